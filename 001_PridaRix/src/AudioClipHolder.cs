@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class AudioClipHolder : MonoBehaviour {
+	public AudioClip _clip;
+}

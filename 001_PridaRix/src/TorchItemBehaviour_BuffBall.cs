@@ -1,0 +1,6 @@
+using UnityEngine;
+using TorchItemDef;
+
+public class TorchItemBehaviour_BuffBall : TorchItemBehaviour 
+{
+}
