@@ -113,7 +113,7 @@ public class AccountManager : MonoBehaviour
 			string remoteGameData = string.Empty;
 
 			PridaRix.ZensaDexData.GameDataError err = PridaRix.ZensaDexData.LoadGameData(ref localGameData);
-			if (err != PridaRix.ZensaDexData.GameDataError.e_None)
+			if (err != PridaRix.ZensaDexData.GameDataError.e_OK)
 			{
 				if (err == PridaRix.ZensaDexData.GameDataError.e_OutOfMemory)
 				{
@@ -121,7 +121,7 @@ public class AccountManager : MonoBehaviour
 				}
 				else
 				{
-					if (PridaRix.ZensaDexData.LoadGameData(ref remoteGameData) != PridaRix.ZensaDexData.GameDataError.e_None)
+					if (PridaRix.ZensaDexData.LoadGameData(ref remoteGameData) != PridaRix.ZensaDexData.GameDataError.e_OK)
 					{
 						if (err == PridaRix.ZensaDexData.GameDataError.e_OutOfMemory)
 						{

@@ -210,7 +210,7 @@ public class AudioManager : MonoBehaviour
         
     }    
     
-    public void Play3DSound(AudioClip clip, Vector3 position, float volume, float pitch, float offsetTime = 0.0f)
+    public void Play3DSound(AudioClip clip, Vector3 position, float volume = 1.0f, float pitch = 1.0f, float offsetTime = 0.0f)
     {
         if(true == _isMute)
             return;

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using UnityEngine;
 using obritia.Game;
-using obritia.Game.JDSaveData_v1;
+using static obritia.Game.JDSaveData_v1;
 
 public class AutoSaveManager : MonoBehaviour
 {

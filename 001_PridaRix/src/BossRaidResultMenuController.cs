@@ -1,5 +1,4 @@
 using UnityEngine;
-using obritia.Core;
 using obritia.Game;
 
 public class BossRaidResultMenuController : MonoBehaviour

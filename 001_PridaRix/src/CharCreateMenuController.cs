@@ -4,6 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 using obritia.Shop;
 using obritia.Game;
+using JDPhase = PridaRix.ZensaDexData.TutorialPhase;
 
 
 public class CharCreateMenuController : MonoBehaviour
@@ -58,7 +59,7 @@ public class CharCreateMenuController : MonoBehaviour
 		OnBtnCreateAssassin();
 
 		JDPhase nPhase = PridaRix.ZensaDexData.GetTutorialPhase();
-		if ( nPhase == JDPhase.TOWNENTRANCE_ENTER2 )
+		if ( nPhase == JDPhase.e_CharCreate )
 		{
 			MenuManager.Instance.ShowMenuBackButton(false);
 			StartCoroutine("Process_Flicker", _btnSelect);
@@ -428,7 +429,7 @@ public class CharCreateMenuController : MonoBehaviour
 	void OnFocusName( UITextField textName, bool gotFocus )
 	{
 		JDPhase nPhase = PridaRix.ZensaDexData.GetTutorialPhase();
-		if ( nPhase == JDPhase.TOWNENTRANCE_ENTER2 && gotFocus == false )
+		if ( nPhase == JDPhase.e_CharCreate && gotFocus == false )
 		{
 			StopCoroutine("Process_Flicker");
 			StartCoroutine("Process_Flicker", _btnCreate);

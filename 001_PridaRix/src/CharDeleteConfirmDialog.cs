@@ -47,7 +47,7 @@ public class CharDeleteConfirmDialog : MonoBehaviour
 	}
 
 
-	public void Show( bool isShow )
+	public void Show( bool isShow = true )
 	{
 		transform.parent = UIManager.instance.uiCameras[0].camera.transform;
 		transform.localPosition = Vector3.forward * 2;

@@ -96,7 +96,7 @@ public class CharMenuController : MonoBehaviour
 			i++;
 		}
 		
-		if (ZensaDexData.GetTutorialPhase() == ZensaDexData.PHASE_TUTORIAL_START) {
+		if (ZensaDexData.GetTutorialPhase() == ZensaDexData.TutorialPhase.e_CharCreate) {
 			MenuManager.Instance.ShowMenuBackButton(false);
 			StartCoroutine("Process_Flicker", _btnSelect);
 		}
@@ -359,7 +359,7 @@ public class CharMenuController : MonoBehaviour
 		}
 		
 		_selectCharacter = true;
-		if (ZensaDexData.GetTutorialPhase() == ZensaDexData.PHASE_TUTORIAL_START) {
+		if (ZensaDexData.GetTutorialPhase() == ZensaDexData.TutorialPhase.e_CharCreate) {
 			ZensaDexData.AdvanceTutorial();
 		}
 		MenuManager.Instance.MenuBack();

@@ -199,7 +199,7 @@ public class ChargeAnimBasedProjectileController : MonoBehaviour
 					_isChargeFired = true;
 				}
 			}
-			else if( TorchPCSkillTable.ChargeSkillType.e_Charge_Start == _ownerController.GetCurrChargeSkillType() )
+			else if( TorchPCSkillTable.ChargeSkillType.e_None == _ownerController.GetCurrChargeSkillType() )
 			{
 				Destroy( transform.gameObject, 0.0f );
 				_ownerController.ShowWeapons( true );

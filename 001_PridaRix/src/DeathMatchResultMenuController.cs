@@ -1,6 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using obritia.Core;
 
 public class DeathMatchResultMenuController : MonoBehaviour
 {

@@ -1,6 +1,6 @@
 using UnityEngine;
 using obritia.Game;
-using obritia.Game.JDSaveData_v1;
+using static obritia.Game.JDSaveData_v1;
 
 public class GameResultMenuController : MonoBehaviour
 {

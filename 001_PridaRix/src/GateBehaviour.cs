@@ -76,7 +76,7 @@ public class GateBehaviour : MonoBehaviour {
 		_isAnimPlaying = false;
 	}
 
-	public void Open(Transform[] openEffects)
+	public void Open(Transform[] openEffects = null)
 	{
 		if(_isOpened)
 			return;
@@ -96,7 +96,7 @@ public class GateBehaviour : MonoBehaviour {
 		StartCoroutine("Process_Gate", true);
 	}
 
-	public void Process_WhenApproached(Transform approacher, float threshold, bool open, Transform[] effects)
+	public void Process_WhenApproached(Transform approacher, float threshold, bool open, Transform[] effects = null)
 	{
 		StartCoroutine(Process_CheckApproach(approacher, threshold, open, effects));
 	}

@@ -268,7 +268,7 @@ public class IsometricCameraController : MonoBehaviour
 		StartCoroutine(Process_iTweenPathCamShake(pathName, duration, delay));
 	}
 	
-	public void ShakeCamera_MaxCamera(int animIndex, float speed, float duration)
+	public void ShakeCamera_MaxCamera(int animIndex, float speed, float duration = 0.0f)
 	{
 		if (isShakingCamera_MaxCamera) return;
 		

@@ -88,7 +88,7 @@ public class ModalDialogController : MonoBehaviour {
 		}
 	}//End of FontSize()
 
-	public	void	Show(bool isShow) {
+	public	void	Show(bool isShow = true) {
 		UIRootController.ShowLikeModal(transform, isShow);
 		if (isShow) {
 			this.ShowButtons();

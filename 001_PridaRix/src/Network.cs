@@ -642,7 +642,7 @@ public class Network : MonoBehaviour
 			bool spawnExactPos = true;
 			TorchMobAIController mobController = controller as TorchMobAIController;
 			if (null != mobController) {
-				mobController.aiState = obj.aiState;
+				mobController.aiState = (TorchMobAIController.AIState)obj.aiState;
 				if (mobController._animContext.runSpeed > 0.1f) {
                     if (obj.defenceModeContext != null)
                         mobController._defenceModeContext = ToDefenceModeContext(obj.defenceModeContext);
@@ -2135,7 +2135,7 @@ public class Network : MonoBehaviour
     }
 
     public bool SendHitReq(TorchCharacterController attacker, TorchCharacterController target, uint skillIndex, uint comboIndex, uint hitDetectIndex,
-		float attackRotation, bool isCritical, float chargeRatio, Vector3 ringOutPos, uint ringOutObjId = 0, bool isAirHit = false, bool isGotoHitState = true, bool isPushBack = true) {
+		float attackRotation, bool isCritical, float chargeRatio = 1f, Vector3 ringOutPos = default(Vector3), uint ringOutObjId = 0, bool isAirHit = false, bool isGotoHitState = true, bool isPushBack = true) {
         if (sock.IsConnected() && _roomContext.roomNo_ != 0 && _roomContext.objectId_ != 0) {
 			var req = new obritia.Game.HitReq();
             req.objectId = attacker.GetObjectId();

@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using obritia.Common.PC;
 using obritia.Common;
-using obritia.Common.BG;
 using UnityEngine;
 
 public class ObjectManager : MonoBehaviour {

@@ -1,5 +1,4 @@
 using PridaRix;
-using PridaRix.Network.Message.Lobby;
 using System;
 using UnityEngine;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using obritia.Common;
-using obritia.Common.PC;
 using UnityEngine;
 
 public class RapidShotSkillUpdater : ProjectileBase {

@@ -30,7 +30,7 @@ public class SettingsMenuController : MonoBehaviour
 	[System.Serializable]
 	public class LangContext
 	{
-		public TorchStringTable.LangID	_langId = TorchStringTable.LangID.e_Lang_US;
+		public TorchStringTable.LangID	_langId = TorchStringTable.LangID.e_English;
 		public UIButton 				_rdoLang;
 	}
 	public LangContext[]				_langList;

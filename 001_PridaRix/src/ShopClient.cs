@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net.Sockets;
 using System.Threading;
-using JsonFx.Json;
 using ProtoBuf;
 using obritia.Common;
 using obritia.Game;
@@ -635,7 +634,7 @@ public class ShopClient : MonoBehaviour
 		if (ans.errorCode != ShopLoginAns.Error.NOERROR) {
 			if (PridaRix.ZensaDexData.IsAccountBased() == true) {
 				_inited = false;
-				ErrorPopup.ShowLoginError(ans.errorCode);
+				ErrorPopup.ShowCustomError(ans.errorCode.ToString());
 				sock.Close();
 				AccountManager.Instance.OnServerLoginFail();
 			}

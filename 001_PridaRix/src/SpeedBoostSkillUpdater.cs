@@ -1,6 +1,5 @@
 using System.Collections;
 using obritia.Common;
-using obritia.Common.PC;
 using UnityEngine;
 
 public class SpeedBoostSkillUpdater : ProjectileBase {

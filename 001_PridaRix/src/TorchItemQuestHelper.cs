@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using obritia.Game.JDSaveData_v1;
+using static obritia.Game.JDSaveData_v1;
 
 public class TorchItemQuestHelper
 {

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Linq;
 using UnityEngine;
 using Hashtable = System.Collections.Hashtable;
-using Boomlagoon.JSON;
 
 public partial class TorchMobLevelTable : MonoBehaviour
 {

@@ -960,7 +960,7 @@ public partial class TorchPCLocalController : TorchCharacterController
 	void UpdateIllusions()
 	{	
 		
-		if( ( TorchQualitySetting.Instance.GetCurrSetting() == QualitySetting.eResolutionLevel.Low ) )
+		if( ( TorchQualitySetting.Instance.GetCurrSetting() == TorchQualitySetting.Quality.Low ) )
 		{
 			return;
 		}

@@ -3,7 +3,6 @@ using UnityEngine;
 using System.Collections;
 using PridaRix;
 using obritia.Game;
-using nStub;
 
 public partial class TorchPCLocalController : TorchCharacterController
 {

@@ -4,7 +4,6 @@ using System.Collections;
 using System.Collections.Generic;
 using PridaRix;
 using obritia.Game;
-using protocol.Game;
 
 public partial class TorchPCLocalController : TorchCharacterController 
 {	

@@ -3,10 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
-using JDFeatures;
 using PridaRix;
 using obritia.Game;
-using Meldera.ROProtocol;
 
 
 public partial class TorchPCLocalController : TorchCharacterController
@@ -474,7 +472,7 @@ public partial class TorchPCLocalController : TorchCharacterController
         }
     }
 
-    void ResetSkillAttackState(bool bForceCancel)
+    void ResetSkillAttackState(bool bForceCancel = false)
     {
         TorchPCSkillTable.Skill skill = _skillList[_selectedSkillIndex];
 

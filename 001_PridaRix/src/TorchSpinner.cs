@@ -29,7 +29,7 @@ public class TorchSpinner : MonoBehaviour
 		_instance =	this;
 	}
 
-	public void ShowSpinner( bool isShow )
+	public void ShowSpinner( bool isShow = true )
 	{
 		if ( null == _spinnerObj ) {
 			if ( null == _spinnerPrefab ) {

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using System;
-using Message;
 
 public class UIRootController : MonoBehaviour
 {
@@ -574,7 +573,7 @@ public class UIRootController : MonoBehaviour
         return _noticeMsgs.Count;
     }
 
-    public float ShowNotice(string notice, float duration, bool checkDuplicated = false)
+    public float ShowNotice(string notice, float duration = 1.0f, bool checkDuplicated = false)
     {
         if (checkDuplicated)
         {
@@ -963,7 +962,7 @@ public class UIRootController : MonoBehaviour
                     continue;
                 }
                 
-                if( target.GetComponent<TorchMobAIController>().aiState == TorchMobAIController.eMOBAISTATE.e_sleep )
+                if( target.GetComponent<TorchMobAIController>().aiState == TorchMobAIController.AIState.Spawning )
                 {
                     continue;
                 }
@@ -1150,7 +1149,7 @@ public class UIRootController : MonoBehaviour
     }
     
     /// Like, FriendInvite 같은 modal dialog의 확인/취소 버튼 영역선택을 지원한다.
-    public static void ShowLikeModal( Transform dialog, bool isShow)
+    public static void ShowLikeModal( Transform dialog, bool isShow = true)
     {
         if(isShow)
         {
@@ -1180,7 +1179,7 @@ public class UIRootController : MonoBehaviour
     }
 
     
-    public static ModalDialogController CreateSimpleModalDialog(Transform parent, float depth = -1.0f)
+    public static ModalDialogController CreateSimpleModalDialog(Transform parent = null, float depth = -1.0f)
     {    
         if( null == _simpleDialogPrefab )
         {

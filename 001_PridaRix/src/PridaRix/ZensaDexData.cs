@@ -588,11 +588,11 @@ namespace PridaRix
             return false;
         }
 
-        public static JDSaveData_v1.PerItemInfo GetSelCharEquipedItem(PridaRix.TorchItemDef.ItemCategory category)
+        public static JDSaveData_v1.PerItemInfo GetSelCharEquipedItem(TorchItemDef.ItemCategory category)
         {
             foreach (JDSaveData_v1.PerItemInfo itemInfo in _selCharData.items)
             {
-                PridaRix.TorchItemDef.ItemData itemData = JDItemTable.GetItemData((TorchItemDef.ItemType)itemInfo.itemType);
+                TorchItemDef.ItemData itemData = JDItemTable.GetItemData((TorchItemDef.ItemType)itemInfo.itemType);
                 if (itemData == null)
 	            {
                     continue;
@@ -1182,7 +1182,7 @@ namespace PridaRix
             charData.skills.Add(skillInfo);
         }
 
-        public static JDSaveData_v1.PerCharData GetDefaultCharData(PridaRix.TorchItemDef.CharClass classType)
+        public static JDSaveData_v1.PerCharData GetDefaultCharData(TorchItemDef.CharClass classType)
         {
             JDSaveData_v1.PerCharData charData = new JDSaveData_v1.PerCharData();
 
@@ -1194,17 +1194,17 @@ namespace PridaRix
             charData.dirtyInven = false;
             charData.dirtySkill = false;
 
-            if (classType == PridaRix.TorchItemDef.CharClass.Assassin)
+            if (classType == TorchItemDef.CharClass.Assassin)
             {
                 addAssassinDefaultItem(charData);
                 addAssassinDefaultSkill(charData);
             }
-            else if (classType == PridaRix.TorchItemDef.CharClass.Archer)
+            else if (classType == TorchItemDef.CharClass.Archer)
             {
                 addArchDefaultItem(charData);
                 addArcherDefaultSkill(charData);
             }
-            else if (classType == PridaRix.TorchItemDef.CharClass.Berserker)
+            else if (classType == TorchItemDef.CharClass.Berserker)
             {
                 addBerserkerDefaultItem(charData);
                 addBerserkerDefaultSkill(charData);
@@ -1217,7 +1217,7 @@ namespace PridaRix
             return charData;
         }
         
-        public static bool CreateChar(uint slotNo, PridaRix.TorchItemDef.CharClass classType, String name, uint charNo)
+        public static bool CreateChar(uint slotNo, TorchItemDef.CharClass classType, String name, uint charNo)
         {
             foreach (JDSaveData_v1.PerCharData charData in _saveData.chars)
             {
@@ -1304,10 +1304,10 @@ namespace PridaRix
 
         public static String GetClassTypeName(uint classType)
         {
-            return TorchStringTable.Instance.GetString(((PridaRix.TorchItemDef.CharClass)classType).ToString(), true);
+            return TorchStringTable.Instance.GetString(((TorchItemDef.CharClass)classType).ToString(), true);
         }
 
-        public static bool Equip(PridaRix.TorchItemDef.ItemData itemData, JDSaveData_v1.PerItemInfo itemInfo) 
+        public static bool Equip(TorchItemDef.ItemData itemData, JDSaveData_v1.PerItemInfo itemInfo) 
         {
             JDSaveData_v1.PerItemInfo existingInfo = GetSelCharEquipedItem(itemData.category);
             if (existingInfo != null)

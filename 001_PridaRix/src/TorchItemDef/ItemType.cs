@@ -36,6 +36,7 @@ namespace TorchItemDef
         Gold = 900005,
         Gem = 900006,
         BP = 900007,
+        InfiniteStrength = 900008,
         /// <summary>
         /// The boxes run 900009 to 900011 and then 900013 to 900014. A range test from
         /// LegendRandomBox to ClothRandomBox would also accept 900012, which is not a member.

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+// The game's log: every line goes to the engine's log.
+public class TorchLogger {
+	public static void Log(string message) {
+		Debug.Log(message);
+	}
+
+	public static void LogWarning(string message) {
+		Debug.LogWarning(message);
+	}
+
+	public static void LogError(string message) {
+		Debug.LogError(message);
+	}
+}

@@ -1,0 +1,152 @@
+// Stand-in for the Unity engine's Input (UnityEngine): touches, keys and the mouse fed by the host
+// (Engine.Touch / PressKey / SetMouse), each valid for one frame.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public sealed class Input
+	{
+		static readonly List<Touch> _queuedTouches = new List<Touch>();
+		static readonly List<KeyCode> _queuedKeys = new List<KeyCode>();
+		static readonly List<Touch> _touches = new List<Touch>();
+		static readonly HashSet<KeyCode> _keysDown = new HashSet<KeyCode>();
+		static readonly HashSet<KeyCode> _keysUp = new HashSet<KeyCode>();
+		static Vector3 _mousePosition;
+		static int _queuedButton = -1;
+		static int _mouseButton = -1;
+		static int _heldButton = -1;
+		static int _releasedButton = -1;
+
+		public static IMECompositionMode imeCompositionMode { get; set; }
+
+		public static int touchCount { get { return _touches.Count; } }
+		public static Touch[] touches { get { return _touches.ToArray(); } }
+		public static Vector3 mousePosition { get { return _mousePosition; } }
+
+		public static Touch GetTouch(int index)
+		{
+			return _touches[index];
+		}
+
+		public static bool GetKeyDown(KeyCode key) { return _keysDown.Contains(key); }
+		public static bool GetKey(KeyCode key) { return _keysDown.Contains(key); }
+		public static bool GetKeyUp(KeyCode key) { return _keysUp.Contains(key); }
+		public static bool GetMouseButtonDown(int button) { return _mouseButton == button; }
+		public static bool GetMouseButton(int button) { return _heldButton == button; }
+		public static bool GetMouseButtonUp(int button) { return _releasedButton == button; }
+
+		public static float GetAxis(string axisName)
+		{
+			return 0f;
+		}
+
+		internal static void QueueTouch(Vector2 position, TouchPhase phase, int fingerId)
+		{
+			Touch t = new Touch();
+			t.fingerId = fingerId;
+			t.position = position;
+			t.phase = phase;
+			_queuedTouches.Add(t);
+		}
+
+		internal static void QueueKey(KeyCode key)
+		{
+			_queuedKeys.Add(key);
+		}
+
+		internal static void QueueMouse(Vector2 position, int button)
+		{
+			_mousePosition = position;
+			_queuedButton = button;
+		}
+
+		internal static void BeginFrame()
+		{
+			_touches.Clear();
+			foreach (Touch t in _queuedTouches)
+			{
+				Touch frameTouch = t;
+				frameTouch.deltaTime = Time.deltaTime;
+				_touches.Add(frameTouch);
+			}
+			_queuedTouches.Clear();
+			_keysUp.Clear();
+			_keysUp.UnionWith(_keysDown);
+			_keysDown.Clear();
+			_keysDown.UnionWith(_queuedKeys);
+			_keysUp.ExceptWith(_keysDown);
+			_queuedKeys.Clear();
+			_releasedButton = _heldButton;
+			_mouseButton = _queuedButton;
+			_heldButton = _queuedButton;
+			if (_heldButton >= 0)
+				_releasedButton = -1;
+			_queuedButton = -1;
+		}
+
+		internal static void EndFrame()
+		{
+			_touches.Clear();
+		}
+
+		internal static void Reset()
+		{
+			_queuedTouches.Clear();
+			_queuedKeys.Clear();
+			_touches.Clear();
+			_keysDown.Clear();
+			_keysUp.Clear();
+			_mousePosition = Vector3.zero;
+			_queuedButton = _mouseButton = _heldButton = _releasedButton = -1;
+		}
+	}
+
+	public struct Touch
+	{
+		public int fingerId;
+		public Vector2 position;
+		public float deltaTime;
+		public TouchPhase phase;
+	}
+
+	public enum TouchPhase
+	{
+		Began,
+		Moved,
+		Stationary,
+		Ended,
+		Canceled
+	}
+
+	public enum IMECompositionMode
+	{
+		Auto,
+		On,
+		Off
+	}
+
+	public enum KeyCode
+	{
+		None = 0,
+		Backspace = 8,
+		Tab = 9,
+		Return = 13,
+		Escape = 27,
+		Space = 32,
+		Alpha0 = 48,
+		Alpha1 = 49,
+		Alpha2 = 50,
+		Alpha3 = 51,
+		A = 97,
+		D = 100,
+		S = 115,
+		W = 119,
+		UpArrow = 273,
+		DownArrow = 274,
+		RightArrow = 275,
+		LeftArrow = 276,
+		Menu = 319,
+		Mouse0 = 323,
+		Mouse1 = 324
+	}
+}
