@@ -90,15 +90,26 @@ public class InvenMenuController : MonoBehaviour
 		_instance = this;
 
 		_shopMode = _startWithShopMode;
+	}
 
+	void Start()
+	{
+		// 대화창들은 메뉴에 들어 있다. (ItemDetailPopupDialog 는 자기 Awake 에서 숨음)
 		hideDialogs();
 	}
 
 	void OnEnable()
 	{
+		// 인벤/상점 메뉴가 겹쳐 열릴 수 있으므로 보이는 메뉴가 Instance 가 된다.
+		_instance = this;
+
 		transform.BroadcastMessage("PositionOnScreen", SendMessageOptions.DontRequireReceiver);
 
-		hideDialogs();
+		// 메뉴가 다시 켜지면 대화창도 같이 켜지므로 숨긴다.
+		if (_inited)
+		{
+			hideDialogs();
+		}
 
 		_btnTabInven.Text = TorchStringTable.Instance.GetString("inventory");
 		_btnTabShop.Text = TorchStringTable.Instance.GetString("shop");
@@ -118,14 +129,7 @@ public class InvenMenuController : MonoBehaviour
 		MenuManager.Instance.UpdateUI_Gold();
 		MenuManager.Instance.PositionLocalPC_Inven(_pcPosition);
 
-		if (_shopMode || !_inited)
-		{
-			changeMode(_shopMode);
-		}
-		else
-		{
-			RefreshInven();
-		}
+		changeMode(_shopMode);
 		_inited = true;
 	}
 
@@ -1095,6 +1099,10 @@ public class InvenMenuController : MonoBehaviour
 
 		// 장비 상품은 캐릭터에 입혀서 보여준다.
 		restoreEquipedParts();
+		if (null == ObjectManager.Instance.GetLocalPC())
+		{
+			return;
+		}
 		foreach (ItemInfo item in product.items)
 		{
 			TorchItemDef.ItemData itemData = JDItemTable.GetItemData((TorchItemDef.ItemType)item.itemType);

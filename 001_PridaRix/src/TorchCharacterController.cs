@@ -622,7 +622,7 @@ public class TorchCharacterController : MonoBehaviour
 			damage = 0;
 	}
 
-	// the attack resists to the stronger of the two priorities
+	// the victim resists the hit state / the push when its priority is above the attack's
 	public virtual void CalcResist( Transform attacker, int hitSkillIndex, HitStatusAttr attr, ref bool isGotoHitState, ref bool isPushBack )
 	{
 		if( null == attacker )

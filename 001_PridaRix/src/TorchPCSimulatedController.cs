@@ -24,7 +24,6 @@ public class TorchPCSimulatedController : TorchCharacterController
 	private int							_currSkillIndex			= 0;
 	private uint						_currComboIndex			= 0;
 	private float						_currChargeRatio		= 0f;
-	private Vector3						_currSkillTargetPos		= Vector3.zero;
 	private bool						_isBeforeMeleeHitFrame	= false;
 
 	private bool						_isRageMode				= false;
@@ -175,7 +174,6 @@ public class TorchPCSimulatedController : TorchCharacterController
 		transform.rotation = Quaternion.Euler( 0f, rotY, 0f );
 
 		_mainTarget			= target;
-		_currSkillTargetPos	= targetPos;
 		_currSkillIndex		= skillIndex;
 		_currComboIndex		= comboIndex;
 		_currChargeRatio	= chargeRatio;

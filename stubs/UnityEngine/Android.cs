@@ -7,11 +7,8 @@ namespace UnityEngine
 {
 	public class AndroidJavaObject : IDisposable
 	{
-		readonly string _className;
-
 		public AndroidJavaObject(string className, params object[] args)
 		{
-			_className = className;
 		}
 
 		public void Call(string methodName, params object[] args)

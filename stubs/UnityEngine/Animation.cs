@@ -16,17 +16,39 @@ namespace UnityEngine
 	{
 		public const float DefaultLength = 1f;
 
+		// Clips made by the host or the scripts (not the on-demand ones): an Animation without a clip of some name
+		// takes the last of these with that name, as the clip assets of a prefab are shared.
+		static readonly List<AnimationClip> _shared = new List<AnimationClip>();
+
 		internal readonly List<AnimationEvent> _events = new List<AnimationEvent>();
 		float _length = DefaultLength;
 
 		public AnimationClip()
 		{
+			_shared.Add(this);
 		}
 
-		internal AnimationClip(string name, float length)
+		internal AnimationClip(string name, float length, bool shared)
 		{
 			this.name = name;
 			_length = length > 0f ? length : DefaultLength;
+			if (shared)
+				_shared.Add(this);
+		}
+
+		internal static AnimationClip FindShared(string name)
+		{
+			for (int i = _shared.Count - 1; i >= 0; i--)
+			{
+				if (_shared[i].name == name)
+					return _shared[i];
+			}
+			return null;
+		}
+
+		internal static void ClearShared()
+		{
+			_shared.Clear();
 		}
 
 		public float length { get { return _length; } }
@@ -39,7 +61,7 @@ namespace UnityEngine
 
 		internal override Object CloneAsset()
 		{
-			AnimationClip copy = new AnimationClip(name, _length);
+			AnimationClip copy = new AnimationClip(name, _length, false);
 			copy.wrapMode = wrapMode;
 			copy._events.AddRange(_events);
 			return copy;
@@ -109,7 +131,8 @@ namespace UnityEngine
 			return null;
 		}
 
-		// The state of that name; created with a default-length clip when the animation has none.
+		// The state of that name; without one, a state for the default clip or a shared clip of that name, else
+		// for a new default-length clip.
 		internal AnimationState GetState(string name)
 		{
 			if (name == null)
@@ -117,8 +140,8 @@ namespace UnityEngine
 			AnimationState s = FindState(name);
 			if (s == null)
 			{
-				AnimationClip c = (object)clip != null && clip.name == name ? clip : new AnimationClip(name, AnimationClip.DefaultLength);
-				s = AddState(c, name);
+				AnimationClip c = (object)clip != null && clip.name == name ? clip : AnimationClip.FindShared(name);
+				s = AddState(c ?? new AnimationClip(name, AnimationClip.DefaultLength, false), name);
 			}
 			return s;
 		}

@@ -1,22 +1,21 @@
 // Stand-in infrastructure, not a Unity API: the host side of the engine stand-in. The start program and the
 // tests use it to register scenes and prefabs, run frames in Unity's order, feed input and read the state.
 //
-//   Engine.RegisterScene(string name, Action build)      builder that creates the objects of a scene
-//   Engine.RegisterPrefab(string path, GameObject prefab) template for Resources.Load (by path or last segment);
-//                                                         it stays out of the scene and gets no callbacks
-//   Engine.Build(Action build)                           runs build with Awake/OnEnable deferred until it returns
-//                                                         (scene builders run this way), so fields can be filled first
-//   Engine.CreateClip(string name, float length)          an animation clip of that length (Animation.AddClip it)
-//   Engine.DataPath / Engine.PersistentDataPath          folder of the Resources data files / of saved files
-//   Engine.AndroidLanguage                               what the Java side answers to getLanguage ("en_US")
-//   Engine.AndroidCalls                                  names of the Java methods the scripts called
-//   Engine.LoadFirstScene(string name)                   loads a scene at once (no frame needed)
-//   Engine.Step(float deltaTime)                         one frame; Engine.Run(float seconds, float step = 1/30f)
-//   Engine.Touch(Vector2 position, TouchPhase phase = TouchPhase.Began, int fingerId = 0), Engine.PressKey(KeyCode),
-//   Engine.SetMouse(Vector2 position, int button = -1)   input valid for the next frame
-//   Engine.QuitRequested, Engine.OpenedUrls              what Application.Quit / OpenURL asked for
-//   Engine.AllObjects                                    the live scene objects (active or not)
-//   Engine.Reset(bool clearRegistrations = false)        destroys everything and clears the static engine state
+//   RegisterScene(string name, Action build)   builder creating the objects of a scene (Application.LoadLevel*)
+//   RegisterPrefab(string path, GameObject p)  template for Resources.Load (by path or last segment); it stays
+//                                              out of the scene and gets no callbacks
+//   Build(Action build)                        runs build with Awake/OnEnable held until it returns (scene
+//                                              builders run this way), so inspector fields can be filled first
+//   CreateClip(string name, float length)      animation clip; an Animation asked for a state of that name uses it
+//   DataPath, PersistentDataPath               folder of the Resources data files / of saved files and prefs
+//   AndroidLanguage, AndroidCalls              what the Java side answers to getLanguage / the methods called
+//   LoadFirstScene(string name)                loads a scene at once
+//   Step(float deltaTime)                      one frame; Run(float seconds, float step = 1/30f) many
+//   Touch(Vector2 position, TouchPhase phase = Began, int fingerId = 0), PressKey(KeyCode),
+//   SetMouse(Vector2 position, int button = -1)  input for the next frame
+//   QuitRequested, OpenedUrls                  what Application.Quit / OpenURL asked for
+//   AllObjects                                 the scene's objects (active or not, prefabs left out)
+//   Reset(bool clearRegistrations = false)     destroys everything and clears the static engine state
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -135,7 +134,7 @@ namespace UnityEngine
 
 		public static AnimationClip CreateClip(string name, float length)
 		{
-			return new AnimationClip(name, length);
+			return new AnimationClip(name, length, true);
 		}
 
 		public static void LoadFirstScene(string name)
@@ -232,6 +231,7 @@ namespace UnityEngine
 				_scenes.Clear();
 				_sceneNames.Clear();
 				_prefabs.Clear();
+				AnimationClip.ClearShared();
 			}
 			Time.ResetClock();
 			Input.Reset();

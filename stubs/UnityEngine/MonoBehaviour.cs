@@ -150,7 +150,7 @@ namespace UnityEngine
 				return null;
 			if (!owner.gameObject.activeInHierarchy)
 			{
-				Debug.LogWarning("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
+				Debug.LogError("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
 				return null;
 			}
 			Coroutine c = new Coroutine();

@@ -275,7 +275,8 @@ namespace UnityEngine
 			return a.bounds.Intersects(b.bounds);
 		}
 
-		// Once a frame: trigger messages for the overlapping pairs in which one collider is a trigger.
+		// Once a frame: trigger messages for the overlapping pairs in which one collider is a trigger. Colliders of one
+		// hierarchy are taken as parts of one body (or as level geometry) and never trigger each other.
 		internal static void UpdateTriggers()
 		{
 			List<Collider> live = Candidates(AllLayers);
@@ -285,7 +286,7 @@ namespace UnityEngine
 				for (int j = i + 1; j < live.Count; j++)
 				{
 					Collider a = live[i], b = live[j];
-					if ((a.isTrigger || b.isTrigger) && a.gameObject != b.gameObject && Overlaps(a, b))
+					if ((a.isTrigger || b.isTrigger) && (object)a.transform.root != b.transform.root && Overlaps(a, b))
 						now.Add(a._instanceId < b._instanceId ? (a, b) : (b, a));
 				}
 			}

@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine's PlayerPrefs (UnityEngine): key/value pairs kept in memory and saved to a file in
 // the persistent data folder (Engine.PersistentDataPath), written at every change.
-using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -75,19 +74,6 @@ namespace UnityEngine
 			return Values.TryGetValue(key, out s) && int.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out v) ? v : defaultValue;
 		}
 
-		public static void SetFloat(string key, float value)
-		{
-			Values[key] = value.ToString("R", CultureInfo.InvariantCulture);
-			Save();
-		}
-
-		public static float GetFloat(string key, float defaultValue = 0f)
-		{
-			string s;
-			float v;
-			return Values.TryGetValue(key, out s) && float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out v) ? v : defaultValue;
-		}
-
 		public static void SetString(string key, string value)
 		{
 			Values[key] = value ?? "";
@@ -98,17 +84,6 @@ namespace UnityEngine
 		{
 			string s;
 			return Values.TryGetValue(key, out s) ? s : defaultValue;
-		}
-
-		public static bool HasKey(string key)
-		{
-			return Values.ContainsKey(key);
-		}
-
-		public static void DeleteKey(string key)
-		{
-			Values.Remove(key);
-			Save();
 		}
 
 		public static void DeleteAll()

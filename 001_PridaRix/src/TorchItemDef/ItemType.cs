@@ -19,9 +19,8 @@ namespace TorchItemDef
     public enum ItemType
     {
         /// <summary>
-        /// These codes start at 900001 but skip numbers: no member has 900008 or 900012. Casting
-        /// either one gives a value that Enum.IsDefined reports as false and whose ToString is just
-        /// the digits.
+        /// These codes start at 900001 but skip numbers: no member has 900012. Casting it gives a
+        /// value that Enum.IsDefined reports as false and whose ToString is just the digits.
         /// </summary>
         HealthPotion_Small = 900001,
         ManaPotion_Small = 900002,
