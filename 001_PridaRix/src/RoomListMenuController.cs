@@ -22,7 +22,7 @@ public class RoomListMenuController : MonoBehaviour
 	public uint _targetScore = 30;
 
 	// 0 번은 아무 맵(찾기 전용), 나머지는 데스매치 맵의 레벨 번호
-	public uint[] _mapOptions = new uint[] { 0, 301, 302, 303 };
+	public uint[] _mapOptions = new uint[] { 0, 301 };
 
 	public SpriteText _textTitle;
 	public SpriteText _textMyRank;
@@ -241,7 +241,7 @@ public class RoomListMenuController : MonoBehaviour
 			ans.rewardExist = false;
 		}
 
-		if (null == this || !gameObject.active || !ans.reqMyRank)
+		if (null == this || !gameObject.active || !ans.reqMyRank || null == ans.myRank)
 		{
 			return;
 		}

@@ -172,7 +172,7 @@ public class UnlimitedTowerMenuController : MonoBehaviour
 			ans.rewardExist = false;
 		}
 
-		if (null == this || !gameObject.active || !ans.reqMyRank)
+		if (null == this || !gameObject.active || !ans.reqMyRank || null == ans.myRank)
 		{
 			return;
 		}

@@ -6,6 +6,7 @@ using UnityEngine;
 public class UIScrollList : MonoBehaviour, IUIObject
 {
 	protected object data;
+	[SerializeField]
 	protected float scrollPos;
 
 	public object Data

@@ -1,0 +1,94 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using obritia.Game;
+using PridaRix;
+using TorchItemDef;
+using UnityEngine;
+using Xunit;
+
+public class ItemTests
+{
+	[Fact]
+	public void NewCharacterWearsItsClassDefaultGearWithItsStats()
+	{
+		Offline.Start();
+		foreach (CharClass charClass in new[] { CharClass.Assassin, CharClass.Archer, CharClass.Berserker }) {
+			ZensaDexData.DeleteChar(3);
+			Assert.True(ZensaDexData.CreateChar(3, charClass, "Gear" + (int)charClass, 0));
+			Assert.True(ZensaDexData.SelectChar(3));
+			var equipped = ZensaDexData.GetSelectedCharData().items.Where(i => i.equiped).ToList();
+			Assert.NotEmpty(equipped);
+			float armor = ZensaDexData.CharArmor;
+			bool weapon = false;
+			foreach (var item in equipped) {
+				ItemData data = JDItemTable.GetItemData((ItemType)item.itemType);
+				Assert.NotNull(data);
+				Assert.True(data.req.classReq == charClass || data.req.classReq == CharClass.All);
+				if (data.IsWeapon()) {
+					weapon = true;
+					Assert.Equal((float)item.minVal, ZensaDexData.WeaponMinAttack);
+					Assert.Equal((float)item.maxVal, ZensaDexData.WeaponMaxAttack);
+					Assert.True(item.minVal > 0 && item.minVal <= item.maxVal);
+				}
+				if (data.IsCloth())
+					armor += item.minVal;
+			}
+			Assert.True(weapon);
+			Assert.Equal(armor, ZensaDexData.TotalArmor);
+		}
+		ZensaDexData.DeleteChar(3);
+	}
+
+	[Fact]
+	public void RandomOptionsNeverExceedTheItemsCaps()
+	{
+		var go = new GameObject("DropItem");
+		var weapon = go.AddComponent<TorchItemBehaviour_Weapon>();
+		var cloth = go.AddComponent<TorchItemBehaviour_Cloth>();
+		var amulet = go.AddComponent<TorchItemBehaviour_Accessary>();
+		int rolled = 0;
+		foreach (ItemType type in Enum.GetValues(typeof(ItemType))) {
+			ItemData data = JDItemTable.GetItemData(type);
+			if (data == null)
+				continue;
+			var options = data.IsWeapon() ? weapon._options : data.IsCloth() ? cloth._options : data.category == ItemCategory.Accessary ? amulet._options : null;
+			if (options == null)
+				continue;
+			TorchItemBehaviour item = data.IsWeapon() ? weapon : data.IsCloth() ? (TorchItemBehaviour)cloth : amulet;
+			options.Clear();
+			item._itemData = data;
+			Assert.True(Task.Run(() => item.SetRandomOption()).Wait(5000), type + " never finishes rolling its options");
+			Assert.Equal(data.GetAddOptionCount(), options.Count);
+			Assert.True(options.Count <= data.options.Count);
+			foreach (var option in options)
+				Assert.True(option.Value.val <= data.options[option.Key], type + " " + option.Key);
+			rolled += options.Count;
+		}
+		Assert.True(rolled > 0);
+		UnityEngine.Object.Destroy(go);
+	}
+
+	[Fact]
+	public void EnchantRowAndPriceFollowTheItemsGradeAndLevel()
+	{
+		ItemType low = Enum.GetValues(typeof(ItemType)).Cast<ItemType>().First(t => {
+			ItemData d = JDItemTable.GetItemData(t);
+			return d != null && d.IsWeapon() && d.grade == ItemData.Grade.MAGIC && d.level <= 40;
+		});
+		ItemType high = Enum.GetValues(typeof(ItemType)).Cast<ItemType>().First(t => {
+			ItemData d = JDItemTable.GetItemData(t);
+			return d != null && d.IsWeapon() && d.grade == ItemData.Grade.MAGIC && d.level > 40;
+		});
+		ItemData lowData = JDItemTable.GetItemData(low);
+		ItemEnchantData row = TorchItemEnchantTable.GetEnchantData(low, lowData.level, 2);
+		Assert.Equal((ItemType)(int)ItemData.Grade.MAGIC, row._itemType);
+		Assert.Equal(2u, row._level);
+		Assert.Equal((uint)(row._gold_a * lowData.level * 2 + row._gold_b), row.CalcGold(lowData.level, lowData.grade));
+		Assert.True(row.CalcGem(lowData.level, lowData.grade) >= 1);
+		Assert.Null(TorchItemEnchantTable.GetEnchantData(low, lowData.level, TorchItemEnchantTable.GetMaxEnchantLevel(low, lowData.level) + 1));
+
+		ItemData highData = JDItemTable.GetItemData(high);
+		Assert.Equal((ItemType)((int)ItemData.Grade.MAGIC + 10), TorchItemEnchantTable.GetEnchantData(high, highData.level, 1)._itemType);
+	}
+}
