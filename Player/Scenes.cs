@@ -9,7 +9,7 @@ using UnityEngine;
 
 namespace PridaRixPlayer
 {
-	public static class Scenes
+	public static partial class Scenes
 	{
 		public const string LogoScene = "JawDropper_Logo";
 		public const string StartScene = "JawDropper_Start";

@@ -67,7 +67,7 @@ public class TorchLocalizedStringTable {
 		table["char_delete_input"] = "Type {0} to delete the character.";
 		table["char_delete_warning"] = "A deleted character cannot be restored. Delete it?";
 		table["char_name"] = "Name";
-		table["char_name_count_error"] = "The name is too long.";
+		table["char_name_count_error"] = "A name has 4 to 10 letters or digits.";
 		table["char_name_special_char_error"] = "The name cannot contain special characters.";
 		table["chat"] = "Chat";
 		table["chat_send_error"] = "The message could not be sent.";
@@ -619,7 +619,7 @@ public class TorchLocalizedStringTable {
 		table["char_delete_input"] = "캐릭터를 삭제하려면 {0}을(를) 입력하세요.";
 		table["char_delete_warning"] = "삭제한 캐릭터는 복구할 수 없습니다. 삭제하시겠습니까?";
 		table["char_name"] = "이름";
-		table["char_name_count_error"] = "이름이 너무 깁니다.";
+		table["char_name_count_error"] = "이름은 4~10자의 글자나 숫자입니다.";
 		table["char_name_special_char_error"] = "이름에 특수 문자를 사용할 수 없습니다.";
 		table["chat"] = "채팅";
 		table["chat_send_error"] = "메시지를 보낼 수 없습니다.";
@@ -1171,7 +1171,7 @@ public class TorchLocalizedStringTable {
 		table["char_delete_input"] = "キャラクターを削除するには{0}と入力してください。";
 		table["char_delete_warning"] = "削除したキャラクターは復元できません。削除しますか？";
 		table["char_name"] = "名前";
-		table["char_name_count_error"] = "名前が長すぎます。";
+		table["char_name_count_error"] = "名前は4～10文字の英数字です。";
 		table["char_name_special_char_error"] = "名前に特殊文字は使えません。";
 		table["chat"] = "チャット";
 		table["chat_send_error"] = "メッセージを送信できませんでした。";
@@ -1723,7 +1723,7 @@ public class TorchLocalizedStringTable {
 		table["char_delete_input"] = "請輸入 {0} 以刪除角色。";
 		table["char_delete_warning"] = "刪除的角色無法復原，確定要刪除嗎？";
 		table["char_name"] = "名稱";
-		table["char_name_count_error"] = "名稱太長。";
+		table["char_name_count_error"] = "名稱須為4到10個字母或數字。";
 		table["char_name_special_char_error"] = "名稱不能包含特殊字元。";
 		table["chat"] = "聊天";
 		table["chat_send_error"] = "無法傳送訊息。";
