@@ -223,7 +223,7 @@ namespace PridaRixPlayer
 					continue;
 				texts.Append("  " + go.name + ": " + OneLine(t.Text) + "\n");
 			}
-			return "--- screen ---\ntexts:\n" + texts + "controls:\n" + controls;
+			return "--- screen ---\ntexts:\n" + texts + "controls:\n" + controls + "\n";
 		}
 
 		static SpriteText Label(AutoSpriteControlBase c)

@@ -1,20 +1,24 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Text;
 
 // Runs the start program (Player/) as a user would: a fresh process on a save folder, fed commands on standard
-// input. Each run is a new start of the game; the same folder again is a restart.
-class PlayerRun
+// input, each answered by the screen it prints (a block that ends with an empty line). Each run is a new start
+// of the game; the same folder again is a restart.
+class PlayerRun : IDisposable
 {
 	public readonly string Folder = Path.Combine(Path.GetTempPath(), "pridarix-player-test-" + Guid.NewGuid().ToString("N"));
-	public string Output;
+	public readonly StringBuilder Output = new StringBuilder();
+	Process _process;
 
 	// The commands that bring a first install from the logo to the main menu with one character.
 	public static readonly string[] NewCharacter = {
 		"wait 4", "tap _gameLogo", "tap _btnArcher", "tap _btnSelect", "type _textName Robin", "tap _btnCreate", "tap _btnSelect"
 	};
 
-	public string Run(params string[] commands)
+	// Starts the program and returns its first screen.
+	public string Start()
 	{
 		string dll = Path.Combine(AppContext.BaseDirectory.Replace(Path.Combine("tests", "PridaRix.Tests"), "Player"), "Player.dll");
 		var start = new ProcessStartInfo("dotnet") {
@@ -22,26 +26,77 @@ class PlayerRun
 		};
 		start.ArgumentList.Add(dll);
 		start.ArgumentList.Add(Folder);
-		using (Process p = Process.Start(start)) {
-			p.ErrorDataReceived += (s, e) => { };
-			p.BeginErrorReadLine();
-			foreach (string command in commands)
-				p.StandardInput.WriteLine(command);
-			p.StandardInput.Close();
-			Output = p.StandardOutput.ReadToEnd();
-			if (!p.WaitForExit(120000))
-				p.Kill();
-		}
-		return Output;
+		_process = Process.Start(start);
+		_process.ErrorDataReceived += (s, e) => { };
+		_process.BeginErrorReadLine();
+		return ReadScreen();
+	}
+
+	// Plays one command and returns the screen printed after it.
+	public string Send(string command)
+	{
+		_process.StandardInput.WriteLine(command);
+		_process.StandardInput.Flush();
+		return ReadScreen();
+	}
+
+	// A new start of the program on the same save folder, with the commands played; returns all it printed.
+	public string Run(params string[] commands)
+	{
+		Stop();
+		Output.Clear();
+		Start();
+		foreach (string command in commands)
+			Send(command);
+		return Output.ToString();
 	}
 
 	// The screen printed after the given command (the last one with that text).
 	public string After(string command)
 	{
-		int at = Output.LastIndexOf("> " + command + "\n", StringComparison.Ordinal);
+		string output = Output.ToString();
+		int at = output.LastIndexOf("> " + command + "\n", StringComparison.Ordinal);
 		if (at < 0)
-			throw new Exception("no command " + command + " in:\n" + Output);
-		int next = Output.IndexOf("\n> ", at + 2, StringComparison.Ordinal);
-		return next < 0 ? Output.Substring(at) : Output.Substring(at, next - at);
+			throw new Exception("no command " + command + " in:\n" + output);
+		int next = output.IndexOf("\n> ", at + 2, StringComparison.Ordinal);
+		return next < 0 ? output.Substring(at) : output.Substring(at, next - at);
+	}
+
+	string ReadScreen()
+	{
+		var screen = new StringBuilder();
+		bool inScreen = false;
+		string line;
+		while ((line = _process.StandardOutput.ReadLine()) != null) {
+			Output.Append(line).Append('\n');
+			screen.Append(line).Append('\n');
+			if (line == "--- screen ---")
+				inScreen = true;
+			else if (inScreen && line.Length == 0)
+				break;
+		}
+		return screen.ToString();
+	}
+
+	public void Stop()
+	{
+		if (_process == null)
+			return;
+		try {
+			_process.StandardInput.Close();
+		}
+		catch (IOException) {
+			// the program has already ended
+		}
+		Output.Append(_process.StandardOutput.ReadToEnd());
+		if (!_process.WaitForExit(30000))
+			_process.Kill();
+		_process.Dispose();
+		_process = null;
+	}
+
+	public void Dispose()
+	{
+		Stop();
 	}
 }
