@@ -12,7 +12,7 @@ using System.Threading;
 
 namespace GameServer
 {
-	abstract class Port
+	abstract class Listener
 	{
 		protected readonly Server _server;
 		protected readonly World _world;
@@ -22,7 +22,7 @@ namespace GameServer
 
 		public int Port { get; private set; }
 
-		protected Port(Server server)
+		protected Listener(Server server)
 		{
 			_server = server;
 			_world = server.World;
@@ -73,6 +73,7 @@ namespace GameServer
 					break;
 				}
 				socket.NoDelay = true;
+				socket.SendTimeout = 5000; // a client that stops reading is dropped rather than stalling the others
 				var session = new Session(this, socket);
 				lock (_server.Sync)
 				{
@@ -140,7 +141,7 @@ namespace GameServer
 
 	class Session
 	{
-		readonly Port _port;
+		readonly Listener _port;
 		readonly Socket _socket;
 		readonly object _sendLock = new object();
 		ushort _seq;
@@ -157,7 +158,7 @@ namespace GameServer
 		public bool ChatOn;
 		public uint ChatRoomNo;
 
-		public Session(Port port, Socket socket)
+		public Session(Listener port, Socket socket)
 		{
 			_port = port;
 			_socket = socket;

@@ -43,6 +43,7 @@ public class ItemTests
 	[Fact]
 	public void RandomOptionsNeverExceedTheItemsCaps()
 	{
+		Offline.Start();
 		var go = new GameObject("DropItem");
 		var weapon = go.AddComponent<TorchItemBehaviour_Weapon>();
 		var cloth = go.AddComponent<TorchItemBehaviour_Cloth>();
@@ -72,6 +73,7 @@ public class ItemTests
 	[Fact]
 	public void EnchantRowAndPriceFollowTheItemsGradeAndLevel()
 	{
+		Offline.Start();
 		ItemType low = Enum.GetValues(typeof(ItemType)).Cast<ItemType>().First(t => {
 			ItemData d = JDItemTable.GetItemData(t);
 			return d != null && d.IsWeapon() && d.grade == ItemData.Grade.MAGIC && d.level <= 40;

@@ -7,6 +7,7 @@ public class MobLevelTableTests
 	[Fact]
 	public void EveryMobGetsTheRowOfItsLevel()
 	{
+		// JawDropper_GameCommon holds the table
 		TorchMobLevelTable table = TorchMobLevelTable.Instance ?? new GameObject("TorchMobLevelTable").AddComponent<TorchMobLevelTable>();
 		int races = 0;
 		foreach (TorchRaceContext.eRaceID race in Enum.GetValues(typeof(TorchRaceContext.eRaceID))) {

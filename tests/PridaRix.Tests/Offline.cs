@@ -3,18 +3,17 @@ using System.IO;
 using PridaRix;
 using UnityEngine;
 
-// Starts the game's offline save data once per test run, in a folder of its own, as the first scene does:
-// RalratiaManager first (its device id keys the save file), then the install id that creates data.jd.
+// The game started offline once per test run, in a save folder of its own, through the start program's
+// builders: the logo scene, then JawDropper_Start (tables, string table) and the menu, up to the title.
 static class Offline
 {
 	public static readonly string DataDir = Path.Combine(Path.GetTempPath(), "pridarix-tests-" + Guid.NewGuid().ToString("N"));
 
 	static Offline()
 	{
-		Directory.CreateDirectory(DataDir);
-		Engine.PersistentDataPath = DataDir;
-		new GameObject("RalratiaManager").AddComponent<RalratiaManager>();
-		ZensaDexData.GetInstallId();
+		PridaRixPlayer.Scenes.Setup(DataDir);
+		PridaRixPlayer.Scenes.Start();
+		Engine.Run(4f);
 		string error = null;
 		ZensaDexData.LoadGameData(ref error);
 	}

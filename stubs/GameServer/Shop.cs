@@ -1,0 +1,417 @@
+// Stand-in for the game's shop server: shop login, notices, global and system chat, the player's
+// save upload and download, characters, item enchant/compose/break/sell, products, gacha, skills,
+// operator gifts and purchase sync. Billing is never granted: purchase verification and the
+// free gem (CPI) check answer unpaid.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using obritia.Game;
+using obritia.Shop;
+
+namespace GameServer
+{
+	class ShopPort : Listener
+	{
+		const uint ChatRoomNo = 1001;
+		const int MaxChars = 4;
+		const uint ItemTypeGold = 900005;
+		const uint ItemTypeNormalStone = 900020;
+		const uint ResurrectGemPrice = 3;
+
+		public ShopPort(Server server) : base(server)
+		{
+		}
+
+		protected override void Dispatch(Session s, ushort msgId, ushort roomNo, MemoryStream body)
+		{
+			switch ((MessageId)msgId)
+			{
+				case MessageId.SHOP_LOGIN_REQ: OnShopLoginReq(s, Read<ShopLoginReq>(body)); break;
+				case MessageId.KEEP_ALIVE_REQ: OnKeepAliveReq(s, Read<KeepAliveReq>(body)); break;
+				case MessageId.GET_NOTICE_REQ: OnGetNoticeReq(s, Read<GetNoticeReq>(body)); break;
+				case MessageId.SWITCH_CHAT_REQ: OnSwitchChatReq(s, Read<SwitchChatReq>(body)); break;
+				case MessageId.CHAT_REQ: OnChatReq(s, roomNo, Read<ChatReq>(body)); break;
+				case MessageId.SAVE_CHAR_DATA_REQ: OnSaveCharDataReq(s, Read<SaveCharDataReq>(body)); break;
+				case MessageId.LOAD_CHAR_DATA_REQ: OnLoadCharDataReq(s, Read<LoadCharDataReq>(body)); break;
+				case MessageId.LOAD_DATA_COMPLETE_REQ: break;
+				case MessageId.CREATE_CHAR_REQ: OnCreateCharReq(s, Read<CreateCharReq>(body)); break;
+				case MessageId.DELETE_CHAR_REQ: OnDeleteCharReq(s, Read<DeleteCharReq>(body)); break;
+				case MessageId.ENCHANT_ITEM_REQ: OnEnchantItemReq(s, Read<EnchantItemReq>(body)); break;
+				case MessageId.COMPOSE_ITEM_REQ: OnComposeItemReq(s, Read<ComposeItemReq>(body)); break;
+				case MessageId.REMOVE_ITEM_REQ: OnRemoveItemReq(s, Read<RemoveItemReq>(body)); break;
+				case MessageId.PRODUCT_LIST_REQ: OnProductListReq(s, Read<ProductListReq>(body)); break;
+				case MessageId.PRODUCT_BUY_REQ: OnProductBuyReq(s, Read<ProductBuyReq>(body)); break;
+				case MessageId.OPEN_GACHA_REQ: OnOpenGachaReq(s, Read<OpenGachaReq>(body)); break;
+				case MessageId.BUY_SKILL_REQ: OnBuySkillReq(s, Read<BuySkillReq>(body)); break;
+				case MessageId.CHECK_OP_GIFT_REQ: OnCheckOpGiftReq(s, Read<CheckOpGiftReq>(body)); break;
+				case MessageId.OP_RECV_GIFT_REQ: OnOpRecvGiftReq(s, Read<OpRecvGiftReq>(body)); break;
+				case MessageId.PURCHASE_SYNC_REQ: OnPurchaseSyncReq(s, Read<PurchaseSyncReq>(body)); break;
+				case MessageId.PURCHASE_VERIFICATION_REQ: OnPurchaseVerificationReq(s, Read<PurchaseVerificationReq>(body)); break;
+				case MessageId.CHECK_GIFT_REQ: OnCheckGiftReq(s, Read<CheckGiftReq>(body)); break;
+				case MessageId.RESURRECT_REQ: OnResurrectReq(s, Read<ResurrectReq>(body)); break;
+				case MessageId.LOG_REQ: break;
+				default:
+					Console.Error.WriteLine("ShopPort: unknown message " + msgId);
+					break;
+			}
+		}
+
+		protected override void Closed(Session s)
+		{
+		}
+
+		void Send(Session s, MessageId id, object msg, uint roomNo = 0)
+		{
+			s.Send((ushort)id, msg, roomNo);
+		}
+
+		// The account of the shop login, or by the id a request names when there was none.
+		Account account(Session s, string id)
+		{
+			if (s.Account == null)
+				s.Account = _world.GetAccount(id);
+			return s.Account;
+		}
+
+		#region Session, notices, chat
+		// -> {NOERROR, the chat room (0 while chat is off), no notices, the account's usn}.
+		void OnShopLoginReq(Session s, ShopLoginReq req)
+		{
+			string id = !string.IsNullOrEmpty(req.id) ? req.id : req.udid;
+			s.Account = _world.GetAccount(id);
+			s.Usn = s.Account.Usn;
+			s.ShopLogined = true;
+			s.ChatOn = !req.chatOff;
+			s.ChatRoomNo = ChatRoomNo;
+
+			var ans = new ShopLoginAns();
+			ans.errorCode = ShopLoginAns.Error.NOERROR;
+			ans.chatRoomNo = s.ChatOn ? ChatRoomNo : 0;
+			ans.usn = s.Account.Usn;
+			Send(s, MessageId.SHOP_LOGIN_ANS, ans);
+		}
+
+		void OnKeepAliveReq(Session s, KeepAliveReq req)
+		{
+			var ans = new KeepAliveReq();
+			ans.usn = req.usn;
+			Send(s, MessageId.KEEP_ALIVE_REQ, ans);
+		}
+
+		void OnGetNoticeReq(Session s, GetNoticeReq req)
+		{
+			Send(s, MessageId.GET_NOTICE_ANS, new GetNoticeAns());
+		}
+
+		void OnSwitchChatReq(Session s, SwitchChatReq req)
+		{
+			s.ChatOn = req.onOff;
+			var ans = new SwitchChatAns();
+			ans.onOff = req.onOff;
+			ans.chatRoomNo = req.onOff ? s.ChatRoomNo : 0;
+			Send(s, MessageId.SWITCH_CHAT_ANS, ans);
+		}
+
+		// Global and system chat -> to the other shop clients of the chat room with chat on.
+		void OnChatReq(Session s, ushort roomNo, ChatReq req)
+		{
+			if (!s.ShopLogined)
+				return;
+			byte[] body = Wire.Body(req);
+			foreach (var other in Sessions)
+			{
+				if (other != s && other.ShopLogined && other.ChatOn && other.ChatRoomNo == s.ChatRoomNo)
+					other.Send((ushort)MessageId.CHAT_REQ, body, s.ChatRoomNo);
+			}
+		}
+		#endregion
+
+		#region Save data
+		// Keeps the upload of the character (curChar); characters no longer in existCharNos are
+		// dropped. The gems in it become the account's known gems.
+		void OnSaveCharDataReq(Session s, SaveCharDataReq req)
+		{
+			var ans = new SaveCharDataAns();
+			CharSyncData data = req.data;
+			if (data == null)
+			{
+				ans.errorCode = SaveCharDataAns.Error.e_FAIL;
+				Send(s, MessageId.SAVE_CHAR_DATA_ANS, ans);
+				return;
+			}
+			Account acc = account(s, req.id);
+			if (data.curChar != null)
+				acc.Saves[data.curChar.charNo] = data;
+			acc.LatestSave = data;
+			foreach (uint charNo in new List<uint>(acc.Saves.Keys))
+			{
+				if (!data.existCharNos.Contains(charNo))
+					acc.Saves.Remove(charNo);
+			}
+			acc.Gem = data.gem;
+			ans.errorCode = SaveCharDataAns.Error.e_OK;
+			Send(s, MessageId.SAVE_CHAR_DATA_ANS, ans);
+		}
+
+		// -> one answer per kept character (curCharIndex 1..total), the account-wide values from
+		// the latest upload; {noSaveData, 0, 0} when there is none.
+		void OnLoadCharDataReq(Session s, LoadCharDataReq req)
+		{
+			Account acc = account(s, string.Empty);
+			var saves = new List<CharSyncData>();
+			foreach (var pair in acc.Saves)
+			{
+				if (req.charNo == 0 || req.charNo == pair.Key)
+					saves.Add(pair.Value);
+			}
+			if (saves.Count == 0)
+			{
+				var none = new LoadCharDataAns();
+				none.errorCode = LoadCharDataAns.Error.noSaveData;
+				none.curCharIndex = 0;
+				none.totalCharCount = 0;
+				Send(s, MessageId.LOAD_CHAR_DATA_ANS, none);
+				return;
+			}
+			CharSyncData latest = acc.LatestSave ?? saves[saves.Count - 1];
+			for (int i = 0; i < saves.Count; i++)
+			{
+				var data = new CharSyncData();
+				data.ver = latest.ver;
+				data.gold = latest.gold;
+				data.gem = latest.gem;
+				data.battlePoint = latest.battlePoint;
+				data.existCharNos.AddRange(latest.existCharNos);
+				data.curCharNo = latest.curCharNo;
+				data.curPurchaseId = latest.curPurchaseId;
+				data.curItemSerial = latest.curItemSerial;
+				data.lastRunDay = latest.lastRunDay;
+				data.curChar = saves[i].curChar;
+
+				var ans = new LoadCharDataAns();
+				ans.errorCode = LoadCharDataAns.Error.noErr;
+				ans.curCharIndex = (uint)(i + 1);
+				ans.totalCharCount = (uint)saves.Count;
+				ans.data = data;
+				Send(s, MessageId.LOAD_CHAR_DATA_ANS, ans);
+			}
+		}
+		#endregion
+
+		#region Characters
+		// A name any account already uses is refused (NickDouble), as are a fifth character
+		// and a used slot.
+		void OnCreateCharReq(Session s, CreateCharReq req)
+		{
+			var ans = new CreateCharAns();
+			Account acc = account(s, string.Empty);
+			bool slotUsed = acc.Chars.Exists(c => c.SlotNo == req.slotNo);
+			if (string.IsNullOrEmpty(req.charName) || _world.IsNameTaken(req.charName))
+				ans.errorCode = CreateCharAns.Error.NickDouble;
+			else if (acc.Chars.Count >= MaxChars)
+				ans.errorCode = CreateCharAns.Error.MaxCharCountOver;
+			else if (slotUsed)
+				ans.errorCode = CreateCharAns.Error.Slot_Is_Full;
+			else
+			{
+				CharRecord c = _world.CreateChar(acc, req.charName, req.classType, req.slotNo);
+				ans.errorCode = CreateCharAns.Error.Success;
+				ans.charNo = c.CharNo;
+			}
+			Send(s, MessageId.CREATE_CHAR_ANS, ans);
+		}
+
+		void OnDeleteCharReq(Session s, DeleteCharReq req)
+		{
+			var ans = new DeleteCharAns();
+			Account acc = account(s, string.Empty);
+			CharRecord c = acc.Chars.Find(x => x.CharNo == req.charNo);
+			if (c == null)
+			{
+				ans.errorCode = DeleteCharAns.Error.ERROR_CHAR_NOT_FOUND;
+			}
+			else
+			{
+				acc.Chars.Remove(c);
+				acc.Saves.Remove(c.CharNo);
+				ans.errorCode = DeleteCharAns.Error.ERROR_SUCCESS;
+			}
+			Send(s, MessageId.DELETE_CHAR_ANS, ans);
+		}
+		#endregion
+
+		#region Items
+		// -> SUCCESS, one level up.
+		void OnEnchantItemReq(Session s, EnchantItemReq req)
+		{
+			var ans = new EnchantItemAns();
+			ans.errorCode = EnchantItemAns.Error.SUCCESS;
+			ans.iid = req.iid;
+			ans.itemType = req.itemType;
+			ans.enchantLevel = req.enchantLevel + 1;
+			ans.minVal = req.minVal;
+			ans.maxVal = req.maxVal;
+			ans.useGem = req.useGem;
+			Send(s, MessageId.ENCHANT_ITEM_ANS, ans);
+		}
+
+		void OnComposeItemReq(Session s, ComposeItemReq req)
+		{
+			var ans = new ComposeItemAns();
+			ans.errorCode = ComposeItemAns.Error.SUCCESS;
+			ans.itemIndex = req.itemIndex;
+			ans.itemType = req.itemType;
+			ans.useGem = req.useGem;
+			Send(s, MessageId.COMPOSE_ITEM_ANS, ans);
+		}
+
+		// Break -> a stone; sell -> nothing. An item without iid does not exist here.
+		void OnRemoveItemReq(Session s, RemoveItemReq req)
+		{
+			var ans = new RemoveItemAns();
+			ans.type = req.type;
+			if (req.iid == 0)
+			{
+				ans.errorCode = RemoveItemAns.Error.NotExist;
+			}
+			else
+			{
+				ans.errorCode = RemoveItemAns.Error.None;
+				if (req.type == RemoveItemReq.Type.BREAK)
+				{
+					var stone = new ItemInfo();
+					stone.itemType = ItemTypeNormalStone;
+					stone.stackCount = 1;
+					ans.items.Add(stone);
+				}
+			}
+			Send(s, MessageId.REMOVE_ITEM_ANS, ans);
+		}
+
+		// Gold for each box opened.
+		void OnOpenGachaReq(Session s, OpenGachaReq req)
+		{
+			var ans = new OpenGachaAns();
+			var gold = new ItemInfo();
+			gold.itemType = ItemTypeGold;
+			gold.stackCount = 100 * Math.Max(1u, req.stackCount);
+			ans.items.Add(gold);
+			Send(s, MessageId.OPEN_GACHA_ANS, ans);
+		}
+
+		void OnBuySkillReq(Session s, BuySkillReq req)
+		{
+			var ans = new BuySkillAns();
+			ans.errorCode = BuySkillAns.Error.SUCCESS;
+			Send(s, MessageId.BUY_SKILL_ANS, ans);
+		}
+
+		// Shop resurrect (offline play) -> RESURRECT_NOTI; the hp and mp are left to the client.
+		// The gems must be known (from a save upload) as the client takes resultGem as its gems.
+		void OnResurrectReq(Session s, ResurrectReq req)
+		{
+			var noti = new ResurrectNoti();
+			noti.objectId = req.objectId;
+			noti.targetObjectId = req.targetObjectId;
+			noti.pos = new Vector();
+			Account acc = account(s, string.Empty);
+			uint resultGem;
+			if (acc.Gem < 0)
+				noti.errorCode = (ResurrectNoti.Error)2; // neither: "request failed"
+			else if (!acc.SpendGem(ResurrectGemPrice, out resultGem))
+			{
+				noti.errorCode = ResurrectNoti.Error.NOT_ENOUGH_GEM;
+				noti.resultGem = resultGem;
+			}
+			else
+			{
+				noti.errorCode = ResurrectNoti.Error.NOERROR;
+				noti.resultGem = resultGem;
+			}
+			Send(s, MessageId.RESURRECT_NOTI, noti);
+		}
+		#endregion
+
+		#region Products, billing, gifts
+		void OnProductListReq(Session s, ProductListReq req)
+		{
+			var ans = new ProductListAns();
+			if (req.sync != null)
+				ans.purchaseId = syncPurchases(s, req.sync);
+			Send(s, MessageId.PRODUCT_LIST_ANS, ans);
+		}
+
+		void OnPurchaseSyncReq(Session s, PurchaseSyncReq req)
+		{
+			var ans = new PurchaseSyncAns();
+			ans.purchaseId = syncPurchases(s, req);
+			Send(s, MessageId.PURCHASE_SYNC_ANS, ans);
+		}
+
+		// The offline purchases are taken as told; the answer is the highest purchase id.
+		uint syncPurchases(Session s, PurchaseSyncReq req)
+		{
+			account(s, req.udid).Gem = req.nowGem;
+			uint purchaseId = 0;
+			foreach (var info in req.infos)
+				purchaseId = Math.Max(purchaseId, info.purchaseId);
+			return purchaseId;
+		}
+
+		// In-game currency products only: NOERROR, and no billing transaction (a cash product
+		// is refused by the client itself).
+		void OnProductBuyReq(Session s, ProductBuyReq req)
+		{
+			var ans = new ProductBuyAns();
+			ans.errorCode = ProductBuyAns.Error.NOERROR;
+			ans.trid = 0;
+			Send(s, MessageId.PRODUCT_BUY_ANS, ans);
+		}
+
+		// Billing stays unpaid: verification fails.
+		void OnPurchaseVerificationReq(Session s, PurchaseVerificationReq req)
+		{
+			var ans = new PurchaseVerificationAns();
+			ans.success = false;
+			ans.iapId = req.iapId ?? string.Empty;
+			ans.orderId = req.orderId ?? string.Empty;
+			ans.trid = req.trid ?? string.Empty;
+			ans.statusCode = 1;
+			ans.addGem = 0;
+			ans.addGold = 0;
+			Send(s, MessageId.PURCHASE_VERIFICATION_ANS, ans);
+		}
+
+		// The free gem offer (CPI) never pays.
+		void OnCheckGiftReq(Session s, CheckGiftReq req)
+		{
+			var ans = new CheckGiftAns();
+			ans.success = false;
+			ans.giftGem = 0;
+			Send(s, MessageId.CHECK_GIFT_ANS, ans);
+		}
+
+		// -> OpGiftNoti with the gifts queued for the account (none unless given; see
+		// Server.QueueGift and the console's "gift" command), no events.
+		void OnCheckOpGiftReq(Session s, CheckOpGiftReq req)
+		{
+			var noti = new OpGiftNoti();
+			noti.eventTower = false;
+			noti.eventDeathMatch = false;
+			noti.eventBossRaid = false;
+			noti.antiAddiction = false;
+			if (s.Account != null)
+				noti.gifts.AddRange(_world.PendingGifts(s.Account.Usn));
+			Send(s, MessageId.OP_GIFT_NOTI, noti);
+		}
+
+		// -> OpRecvGiftAns on OP_RECV_GIFT_NOTI: the gift is taken once.
+		void OnOpRecvGiftReq(Session s, OpRecvGiftReq req)
+		{
+			var ans = new OpRecvGiftAns();
+			ans.success = s.Account != null && _world.TakeGift(s.Account.Usn, req.giftId);
+			Send(s, MessageId.OP_RECV_GIFT_NOTI, ans);
+		}
+		#endregion
+	}
+}
