@@ -1,5 +1,6 @@
 // The start: loads the logo scene, runs the frame loop and plays the user's input from standard input
-// (tap NAME, type NAME TEXT, key escape, wait SECONDS, show, quit), printing the screen after each command.
+// (tap NAME, type NAME TEXT, key escape, drag DX DY [SECONDS], android METHOD [ARG], wait SECONDS, show, quit), printing the screen
+// after each command.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -82,11 +83,28 @@ namespace PridaRixPlayer
 					}
 					Engine.Run(seconds, FrameTime);
 					break;
+				case "drag":
+					string[] drag = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+					float dx, dy, held = 1f;
+					if (drag.Length < 3 || !float.TryParse(drag[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out dx)
+						|| !float.TryParse(drag[2], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out dy)
+						|| (drag.Length > 3 && !float.TryParse(drag[3], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out held)))
+					{
+						Console.Out.WriteLine("drag DX DY [SECONDS]");
+						return true;
+					}
+					Drag(new Vector2(dx, dy), held);
+					break;
+				case "android":
+					if (parts.Length < 2)
+						break;
+					Console.Out.WriteLine(Scenes.AndroidMessage(parts[1], parts.Length > 2 ? parts[2] : null));
+					break;
 				case "show":
 					Console.Out.Write(Screen());
 					return true;
 				default:
-					Console.Out.WriteLine("commands: tap NAME | type NAME TEXT | key escape | wait SECONDS | show | quit");
+					Console.Out.WriteLine("commands: tap NAME | type NAME TEXT | key escape | drag DX DY [SECONDS] | android METHOD [ARG] | wait SECONDS | show | quit");
 					return true;
 			}
 			Engine.Run(AfterCommand, FrameTime);
@@ -120,6 +138,22 @@ namespace PridaRixPlayer
 				}
 			}
 			return "nothing named " + name;
+		}
+
+		// A finger on the screen's lower left (the joystick's area) that moves by (dx, dy) pixels and is held
+		// there for the given seconds, then lifted.
+		static void Drag(Vector2 delta, float seconds)
+		{
+			Vector2 down = new Vector2(0.15f * UnityEngine.Screen.width, 0.25f * UnityEngine.Screen.height);
+			Engine.Touch(down, TouchPhase.Began);
+			Engine.Step(FrameTime);
+			for (float t = 0f; t < seconds - 1e-6f; t += FrameTime)
+			{
+				Engine.Touch(down + delta, TouchPhase.Moved);
+				Engine.Step(FrameTime);
+			}
+			Engine.Touch(down + delta, TouchPhase.Ended);
+			Engine.Step(FrameTime);
 		}
 
 		public static string Type(string name, string text)
@@ -214,7 +248,9 @@ namespace PridaRixPlayer
 					labels.Add(label);
 				string kind = c is UITextField ? "field" : c is UIRadioBtn ? "radio" : "button";
 				string text = label != null && label.gameObject.activeInHierarchy ? label.Text : "";
-				controls.Append("  [" + go.name + "] " + kind + (c.controlIsEnabled ? "" : " (disabled)") + (text.Length > 0 ? ": " + OneLine(text) : "") + "\n");
+				// a gauge (HP, mana, exp bar) shows how much of its sprite is left visible
+				string fill = c.truncateRight < 1f ? " (" + (int)(100f * c.truncateRight + 0.5f) + "% shown)" : "";
+				controls.Append("  [" + go.name + "] " + kind + fill + (c.controlIsEnabled ? "" : " (disabled)") + (text.Length > 0 ? ": " + OneLine(text) : "") + "\n");
 			}
 			foreach (GameObject go in live)
 			{

@@ -15,6 +15,7 @@ namespace PridaRixPlayer
 		public const string StartScene = "JawDropper_Start";
 		public const string MenuScene = "JawDropper_Menu";
 		public const string GameCommonScene = "JawDropper_GameCommon";
+		public const string TowerScene = "Stage_901";
 
 		// TextAsset fields and the data file (001_PridaRix/Resources) each one gets.
 		static readonly Dictionary<string, string> DataFiles = new Dictionary<string, string>
@@ -48,6 +49,8 @@ namespace PridaRixPlayer
 			{ "SinglePlayMenuController._dialogStageInfo_Normal", "OnBtnSelectNormalMode" },
 			{ "SinglePlayMenuController._dialogStageInfo_TimeAttack", "OnBtnSelectTimeAttackMode" },
 			{ "GameResultMenuController._nextBtn", "OnBtnNext" },
+			{ "PauseMenuController._btnContinue", "OnContinue" },
+			{ "PauseMenuController._btnMainMenu", "OnBackToMainMenu" },
 			{ "BossRaidMenuController._startBtn", "OnBtnStart" },
 			{ "MenuManager._btnShop", "OnBtnShop" },
 			{ "MenuManager._btnInven", "OnBtnInven" },
@@ -156,7 +159,7 @@ namespace PridaRixPlayer
 			foreach (string sceneName in StageSceneNames())
 			{
 				string name = sceneName;
-				Engine.RegisterScene(name, () => BuildStage(name));
+				Engine.RegisterScene(name, () => { if (name == TowerScene) BuildTower(name); else BuildStage(name); });
 			}
 			Engine.Build(RegisterPrefabs);
 		}
@@ -195,6 +198,7 @@ namespace PridaRixPlayer
 		{
 			MainCamera();
 			New("RalratiaManager", typeof(RalratiaManager), typeof(AndroidToUnity));
+			AddNetworkPacer();
 			GameObject uiManager = New("UIManager_Logo", typeof(UIManager));
 			uiManager.AddComponent<Camera>();
 			GameObject logo = new GameObject("LogoSceneHandler");
@@ -229,6 +233,7 @@ namespace PridaRixPlayer
 				raceContext._preSetRacePrefabs[i] = new TorchRaceContext.RacePrefab();
 				raceContext._preSetRacePrefabs[i].raceID = i < Races.Length ? (TorchRaceContext.eRaceID)(i + 1) : StageMob;
 			}
+			AddRaidBossRace(raceContext);
 			New("TorchSceneLevelTable", typeof(TorchSceneLevelTable));
 			BuildSkillTable();
 			New("TorchGlobalPrefabs", typeof(TorchGlobalPrefabs));
@@ -238,7 +243,7 @@ namespace PridaRixPlayer
 		}
 
 		// The characters' skills: per class one melee skill (skill 0, the one a new character has) with one combo
-		// hitting around the character.
+		// hitting around the character, and skill 1, a shot (Scenes.Stage.cs).
 		static void BuildSkillTable()
 		{
 			GameObject go = new GameObject("TorchPCSkillTable");
@@ -263,7 +268,7 @@ namespace PridaRixPlayer
 				FillGroup(hit, table, Child(go.transform, Races[i] + "_hit"), 0);
 				table._pcSkills[i] = new TorchPCSkillTable.PCSkill();
 				table._pcSkills[i]._raceID = (TorchRaceContext.eRaceID)(i + 1);
-				table._pcSkills[i]._skillList = new TorchPCSkillTable.Skill[] { skill };
+				table._pcSkills[i]._skillList = new TorchPCSkillTable.Skill[] { skill, ProjectileSkill(table, Child(go.transform, Races[i] + "_shot")) };
 			}
 		}
 
@@ -295,6 +300,7 @@ namespace PridaRixPlayer
 			UIButton back = AddButton(manager._backButton);
 			back.scriptWithMethodToInvoke = manager;
 			back.methodToInvoke = "OnBtnBack";
+			ChatButtons(manager, chatController);
 			// hidden until opened
 			chat.SetActiveRecursively(false);
 			manager._noticeDialog.gameObject.SetActiveRecursively(false);
@@ -312,6 +318,7 @@ namespace PridaRixPlayer
 			HiddenMenu(root._gameResultMenu, typeof(GameResultMenuController));
 			HiddenMenu(root._resurrectMenu, typeof(ResurrectMenuController));
 			HiddenMenu(Child(uiCam.transform, "UI_PauseMenu"), typeof(PauseMenuController));
+			SetUpInGameMenus(root);
 			New("TorchLevelLoader", typeof(TorchLevelLoader));
 			New("TorchMobLevelTable", typeof(TorchMobLevelTable));
 		}
@@ -328,24 +335,24 @@ namespace PridaRixPlayer
 		static void BuildHud(Transform uiCam)
 		{
 			Transform potions = Child(uiCam, "UI_PotionPanel");
-			Child(AddButton(Child(potions, "UI_Potion_HP").gameObject).transform, "HPPotion_Cool").gameObject.AddComponent<SpriteText>();
-			Child(AddButton(Child(potions, "UI_Potion_MP").gameObject).transform, "MPPotion_Cool").gameObject.AddComponent<SpriteText>();
+			PotionButton(potions, "UI_Potion_HP", "HPPotion_Cool", TorchItemDef.ItemType.HealthPotion_Small);
+			PotionButton(potions, "UI_Potion_MP", "MPPotion_Cool", TorchItemDef.ItemType.ManaPotion_Small);
 			AddButton(Child(Child(uiCam, "UI_RageGaugeBg"), "UI_RageGauge").gameObject);
 			for (int i = 1; i <= 5; ++i)
 				AddButton(Child(uiCam, "UI_SkillBtn_" + i).gameObject);
 			AddButton(Child(uiCam.Find("UI_SkillBtn_5"), "UI_ChargeGauge").gameObject);
 			AddButton(Child(uiCam, "UI_ExpGauge").gameObject);
 			Child(Child(uiCam, "UI_CharLevel"), "Text").gameObject.AddComponent<SpriteText>();
-			Child(uiCam, "UI_PCHurt");
-			Child(uiCam, "UI_HPBar");
-			Child(uiCam, "UI_ManaBar");
+			Child(uiCam, "UI_PCHurt").gameObject.AddComponent<MeshRenderer>();
+			AddButton(Child(uiCam, "UI_HPBar").gameObject);
+			AddButton(Child(uiCam, "UI_ManaBar").gameObject);
 			AddButton(Child(uiCam, "UI_AutoTarget").gameObject);
 			GameObject joystick = Child(uiCam, "UI_JoyStick").gameObject;
-			joystick.AddComponent<SimpleSprite>();
+			joystick.AddComponent<SimpleSprite>().SetSize(2f, 2f);
 			joystick.AddComponent<MeshRenderer>();
 			JoystickController stick = joystick.AddComponent<JoystickController>();
 			stick._joystickDir = Child(joystick.transform, "Dir");
-			stick._joystickDir.gameObject.AddComponent<SimpleSprite>();
+			stick._joystickDir.gameObject.AddComponent<SimpleSprite>().SetSize(1f, 1f);
 			stick._joystickDir.gameObject.AddComponent<MeshRenderer>();
 			Transform combo = Child(uiCam, "UI_RageComboRoot");
 			foreach (string name in new[] { "RageComboBg", "RageCombo_1", "RageCombo_10", "RageCombo_100" })
@@ -354,50 +361,14 @@ namespace PridaRixPlayer
 				sprite.AddComponent<MeshRenderer>();
 				sprite.AddComponent<SimpleSprite>();
 			}
-			Fill(Child(uiCam, "UI_RageGauge_FullAni").gameObject.AddComponent<SpriteAnimHandler>());
+			// the full gauge's animation shows (as a control) while rage mode lasts
+			AddButton(SpriteAnim(Child(uiCam, "UI_RageGauge_FullAni").gameObject));
 			GameObject score = Child(uiCam, "UI_DeathMatchScore").gameObject;
-			Fill(score.AddComponent<DeathMatchContext>());
+			DeathMatchScore(score.AddComponent<DeathMatchContext>());
 			Child(score.transform, "Text_RedScore").gameObject.AddComponent<SpriteText>();
 			Child(score.transform, "Text_BlueScore").gameObject.AddComponent<SpriteText>();
 			Child(score.transform, "Text_GoalScore").gameObject.AddComponent<SpriteText>();
 			AddButton(Child(score.transform, "MyTeam_Mark").gameObject);
-		}
-
-		// A stage in its plainest form: a floor, a start point, and the level config of the stage with one
-		// trigger whose spawner brings one mob.
-		public static void BuildStage(string sceneName)
-		{
-			GameObject floor = new GameObject("Floor");
-			floor.layer = TorchCharacterController.bgLayer;
-			BoxCollider box = floor.AddComponent<BoxCollider>();
-			box.size = new Vector3(200f, 1f, 200f);
-			floor.transform.position = new Vector3(0f, -0.5f, 0f);
-			new GameObject("starting_point");
-
-			GameObject root = new GameObject("LevelRoot");
-			root.AddComponent<TorchLightSetting>();
-			GameObject level = Child(root.transform, StageIndex(sceneName).ToString()).gameObject;
-			TorchLevelConfig config = level.AddComponent<TorchLevelConfig>();
-			GameObject trigger = Child(level.transform, "Trigger").gameObject;
-			trigger.AddComponent<TorchTrigger>()._forceTrigger = true;
-			GameObject spawnerObj = Child(trigger.transform, "Spawner").gameObject;
-			spawnerObj.transform.localPosition = new Vector3(0f, 0f, 6f);
-			TorchMobSpawner spawner = spawnerObj.AddComponent<TorchMobSpawner>();
-			spawner._spawnContext = new TorchMobSpawner.SpawnContext();
-			spawner._spawnContext._mobRace = StageMob;
-			spawner._spawnContext._mobCount = 1;
-			spawner._spawnContext._mobLevel = 1;
-			spawner._spawnEffectContext = new TorchMobSpawner.SpawnEffectContext();
-			TorchLevelConfig.TorchLevelTrigger levelTrigger = new TorchLevelConfig.TorchLevelTrigger();
-			levelTrigger._triggerObjs = new Transform[] { trigger.transform };
-			levelTrigger._endGateControls = new TorchLevelConfig.GateControlContext[0];
-			levelTrigger._endCase = TorchLevelConfig.TorchLevelTriggerEndCase.e_MobsAreAllKilled;
-			TorchLevelConfig.TorchLevelTriggerQueue queue = new TorchLevelConfig.TorchLevelTriggerQueue();
-			queue._triggers = new TorchLevelConfig.TorchLevelTrigger[] { levelTrigger };
-			queue._endResult = Child(level.transform, "GameResult").gameObject.AddComponent<TorchGameResult>();
-			config._triggerQueueList = new TorchLevelConfig.TorchLevelTriggerQueue[] { queue };
-
-			New("ProtoLevelSceneHandler", typeof(ProtoLevelSceneHandler));
 		}
 
 		static uint StageIndex(string sceneName)
@@ -444,69 +415,48 @@ namespace PridaRixPlayer
 				{
 					Component c = go.AddComponent(FindType(Prefabs[i, 1]));
 					Fill(c);
+					OnlinePrefab(c);
 					AddHandlerButtons(c);
 				}
+				RaidPrefab(go);
+				ItemPrefab(go);
 				if (Prefabs[i, 0] == "UI_ItemIcon")
 					AddButton(go);
+				// an item of the result screen: its label is the item's name
+				if (Prefabs[i, 0] == "GainedItem")
+					AddButton(go).gameObject.AddComponent<SpriteText>();
 				if (Prefabs[i, 0] == "UI_TitleMessage" || Prefabs[i, 0] == "UI_KillMessage")
 				{
 					AddButton(go);
-					Fill(Child(go.transform, "anim").gameObject.AddComponent<SpriteAnimHandler>());
+					SpriteAnim(Child(go.transform, "anim").gameObject);
 				}
 				Engine.RegisterPrefab(Prefabs[i, 0], go);
 			}
 			RegisterMob();
+			RegisterRaidBoss();
 			RegisterDropItems();
 			foreach (string race in Races)
 			{
 				GameObject local = new GameObject(race + "_Local");
+				local.layer = TorchCharacterController.charPCLayer;
 				local.AddComponent<CharacterController>();
 				local.AddComponent<Animation>();
 				// disabled until the level starts it (ProtoLevelSceneHandler.OnPressOffLineStart)
 				TorchPCLocalController pc = local.AddComponent<TorchPCLocalController>();
 				Fill(pc);
+				SetUpLocalPC(pc);
 				pc.enabled = false;
 				local.AddComponent<AudioListener>();
 				Fill(local.AddComponent<TorchCharacterCustomizer>());
 				Engine.RegisterPrefab(race + "_Local", local);
 
 				GameObject simulated = new GameObject(race + "_Simulated");
+				simulated.layer = TorchCharacterController.charPCLayer;
 				simulated.AddComponent<CharacterController>();
 				simulated.AddComponent<Animation>();
 				Fill(simulated.AddComponent<TorchPCSimulatedController>());
 				Fill(simulated.AddComponent<TorchCharacterCustomizer>());
 				Engine.RegisterPrefab(race + "_Simulated", simulated);
-			}
-		}
-
-		// The stage mob: its race, an attack with a clip, a collider on the mob layer.
-		static void RegisterMob()
-		{
-			string name = StageMob.ToString().Substring(2);
-			GameObject mob = new GameObject(name);
-			mob.layer = TorchCharacterController.charMobLayer;
-			mob.AddComponent<CharacterController>();
-			mob.AddComponent<Animation>();
-			TorchMobAIController ai = mob.AddComponent<TorchMobAIController>();
-			Fill(ai);
-			ai._objectType = StageMob;
-			TorchMobAIController.AttackContext attack = new TorchMobAIController.AttackContext();
-			FillGroup(attack, ai, Child(mob.transform, "attack"), 0);
-			ai.aiContext.normalAttacks = new TorchMobAIController.AttackContext[] { attack };
-			Engine.RegisterPrefab(name, mob);
-		}
-
-		// Drop prefabs of the potions every level preloads ("DropItem/<category>/<item>").
-		static void RegisterDropItems()
-		{
-			TorchItemDef.ItemType[] potions = { TorchItemDef.ItemType.HealthPotion_Small, TorchItemDef.ItemType.ManaPotion_Small };
-			TorchItemDef.ItemCategory[] categories = { TorchItemDef.ItemCategory.HealthPotion, TorchItemDef.ItemCategory.ManaPotion };
-			for (int i = 0; i < potions.Length; ++i)
-			{
-				GameObject item = new GameObject(potions[i].ToString());
-				item.AddComponent<SphereCollider>();
-				Fill(item.AddComponent<TorchItemBehaviour_Potion>());
-				Engine.RegisterPrefab("DropItem/" + categories[i] + "/" + potions[i], item);
 			}
 		}
 
@@ -574,6 +524,15 @@ namespace PridaRixPlayer
 					Fill(stage);
 					for (int i = 1; i <= 10; ++i)
 						AddButton(Child(stage._stageButtonParent, "BtnStage_" + i).gameObject);
+					break;
+				case "InvenMenuController":
+					InvenMenu((InvenMenuController)c, name);
+					break;
+				case "BossRaidMenuController":
+					BossRaidMenu((BossRaidMenuController)c);
+					break;
+				case "NetworkLobbyMenuController":
+					LobbyMenu((NetworkLobbyMenuController)c);
 					break;
 				default:
 					Fill(c);

@@ -163,6 +163,7 @@ public class LoginMenuController : MonoBehaviour
             }
 		    else
 		    {
+		        _phase = LoginPhase.BEGIN;
 		        MenuManager.Instance.ChangeMenu("roomlist");
 		    }
             

@@ -2041,7 +2041,7 @@ public class Network : MonoBehaviour
             return;
         }
         if (null != ChatController.Instance) {
-            ChatController.Instance.AddMessage(noti.charName, noti.message, noti.category == obritia.Shop.ChatReq.Category.ROOM ? true : false);
+            ChatController.Instance.AddMessage(noti.charName, noti.message, noti.category == obritia.Shop.ChatReq.Category.SYSTEM ? true : false);
         }
     }
     private void OnMessage_TowerInfoAns(MemoryStream s) {

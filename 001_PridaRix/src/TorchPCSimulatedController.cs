@@ -370,6 +370,20 @@ public class TorchPCSimulatedController : TorchCharacterController
 	}
 
 	//------------------------------------------------------------------
+	// hit by the local player: the server decides the damage and tells everyone (DamageNoti)
+	public override bool ProcessHit_Local( Transform attacker, uint skillIndex, uint comboIndex, uint hitDetectIndex, int damage,
+		HitStatusAttr applyAttr, bool isProjectile = false, bool isCritical = false, Vector3 skillStartPos = new Vector3(), float skillStartRotY = 0 )
+	{
+		if( !base.ProcessHit_Local( attacker, skillIndex, comboIndex, hitDetectIndex, damage, applyAttr, isProjectile, isCritical, skillStartPos, skillStartRotY ) )
+			return false;
+
+		TorchPCLocalController local = attacker.GetComponent<TorchPCLocalController>();
+		if( null != local && !Network.Instance._offlineMode )
+			Network.Instance.SendHitReq( local, this, skillIndex, comboIndex, hitDetectIndex, skillStartRotY, isCritical );
+		return true;
+	}
+
+	//------------------------------------------------------------------
 	public override void Kill( Transform attacker, Vector3 attackPos )
 	{
 		StopCoroutine( "Process_Skill_Simulated" );

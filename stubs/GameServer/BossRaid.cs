@@ -1,5 +1,5 @@
 // Stand-in for the game's game server: the boss raid. Channels 902 to 905 with their bosses left,
-// keys, rooms per channel, the boss (one frost king per room), its phases, the players' points,
+// keys, rooms per channel, the boss (one frost king per room), its phases and blows, the players' points,
 // and the end: rewards when the boss dies, or the timeout.
 using System;
 using obritia.Game;
@@ -12,7 +12,17 @@ namespace GameServer
 		const uint RaidDefaultPlayers = 4;
 		const int RaidMinutes = 10;
 		const uint RaidKeyGemPrice = 1;
+		// Where the boss stands: 2 m in front of the players' spawn (in tenths of a metre).
+		const int RaidBossZ = 20;
 		const uint ItemTypeGold = 900005;
+
+		// Closed until the next day's raid (Server.SetBossRaidClosed).
+		bool _raidClosed;
+
+		internal void SetBossRaidClosed(bool closed)
+		{
+			_raidClosed = closed;
+		}
 
 		// 96 -> 97: open, the keys left, each channel with its bosses and players.
 		void OnBossRaidInfoReq(Session s, BossRaidInfoReq req)
@@ -20,7 +30,7 @@ namespace GameServer
 			var ans = new BossRaidInfoAns();
 			DateTime now = DateTime.UtcNow;
 			ans.restTime = (float)(now.Date.AddDays(1) - now).TotalSeconds;
-			ans.closed = false;
+			ans.closed = _raidClosed;
 			ans.restKey = s.Account != null ? s.Account.RaidKeys : 0;
 			foreach (var ch in _world.RaidChannels)
 			{
@@ -78,13 +88,13 @@ namespace GameServer
 			s.Send(102, ans);
 		}
 
-		// Entering takes a key. Fast: a room of the channel with room left, else a new one;
+		// Entering takes a key. Fast: a room of the channel with room left, else RoomNotFound;
 		// not fast: a new one.
 		Room findBossRaidRoom(Session s, EnterRoomReq req, out EnterRoomAns.Error error)
 		{
 			uint stage = req.bossRaidStageIndex != 0 ? req.bossRaidStageIndex : req.levelIndex;
 			RaidChannel ch = _world.FindRaidChannel(stage);
-			if (ch == null || ch.RestBossCount == 0)
+			if (ch == null || ch.RestBossCount == 0 || _raidClosed)
 			{
 				error = EnterRoomAns.Error.BossRaidClosed;
 				return null;
@@ -94,18 +104,24 @@ namespace GameServer
 				error = EnterRoomAns.Error.NotEnoughKey;
 				return null;
 			}
-			error = EnterRoomAns.Error.eNONE;
-			s.Account.RaidKeys--;
-
 			if (req.fastEnter)
 			{
 				foreach (var room in _world.Rooms.Values)
 				{
 					if (room.Type == RoomType.BOSS_RAID && room.StageIndex == stage && !room.Ended
 						&& room.Members.Count < room.MaxPlayers)
+					{
+						error = EnterRoomAns.Error.eNONE;
+						s.Account.RaidKeys--;
 						return room;
+					}
 				}
+				// none: the client offers to create one (not fast)
+				error = EnterRoomAns.Error.RoomNotFound;
+				return null;
 			}
+			error = EnterRoomAns.Error.eNONE;
+			s.Account.RaidKeys--;
 			var created = newRoom(RoomType.BOSS_RAID, req.playerCount != 0 ? req.playerCount : RaidDefaultPlayers);
 			created.StageIndex = stage;
 			created.MapLevelIndex = stage;
@@ -115,9 +131,9 @@ namespace GameServer
 			created.Boss.ObjectId = _world.NewObjectId();
 			created.Boss.ObjectType = RaidBossType;
 			created.Boss.Level = 15 * step;
-			created.Boss.MaxHp = 5000 * step * step;
+			created.Boss.MaxHp = 300 * step * step;
 			created.Boss.Hp = created.Boss.MaxHp;
-			created.Boss.Attack = 30 * step;
+			created.Boss.Attack = 20 * step;
 			return created;
 		}
 
@@ -131,7 +147,7 @@ namespace GameServer
 			info.objectType = boss.ObjectType;
 			info.objectId = boss.ObjectId;
 			info.pos = new Vector();
-			info.pos.z = 100;	// 10 m in front of the players' spawn
+			info.pos.z = RaidBossZ;
 			info.rot_y = 180f;
 			info.aiState = AIState.CHASING;
 			info.targetObjectId = m.ObjectId;
@@ -149,7 +165,7 @@ namespace GameServer
 		}
 
 		// Phase 1 below two thirds of the boss's hp, phase 2 below one third (95 to everyone);
-		// its death ends the raid.
+		// its death ends the raid. Alive, it strikes back.
 		void bossDamaged(Room room)
 		{
 			Mob boss = room.Boss;
@@ -168,6 +184,35 @@ namespace GameServer
 			}
 			if (boss.Hp == 0)
 				endBossRaid(room);
+			else
+				bossStrikes(room);
+		}
+
+		// The boss strikes every player in the room, harder in each phase: 4 to everyone.
+		void bossStrikes(Room room)
+		{
+			Mob boss = room.Boss;
+			var noti = new DamageNoti();
+			noti.objectId = boss.ObjectId;
+			noti.attackPos = new Vector();
+			noti.attackPos.z = RaidBossZ;
+			foreach (var m in room.Members)
+			{
+				if (!m.Loaded || m.Dead)
+					continue;
+				uint damage = Math.Min(m.Hp, boss.Attack * (boss.PhaseIndex + 1));
+				m.Hp -= damage;
+				var info = new DamageNoti.TargetInfo();
+				info.objectId = m.ObjectId;
+				info.hpDelta = -(int)damage;
+				info.dead = m.Dead;
+				info.pos = m.Pos;
+				info.resultPos = m.Pos;
+				info.resultHp = m.Hp;
+				noti.targets.Add(info);
+			}
+			if (noti.targets.Count > 0)
+				room.SendAll(4, noti);
 		}
 
 		// -> 98 with each player's reward and point; the players leave themselves (49).
@@ -196,6 +241,18 @@ namespace GameServer
 			room.SendAll(98, noti);
 		}
 
+		internal void TimeOutBossRaids()
+		{
+			DateTime now = DateTime.UtcNow;
+			foreach (var room in new System.Collections.Generic.List<Room>(_world.Rooms.Values))
+			{
+				if (room.Type != RoomType.BOSS_RAID)
+					continue;
+				room.RaidEndTime = now;
+				tickBossRaid(room, now);
+			}
+		}
+
 		// The time is up: 98 (timeout) and the room is closed; the client does not leave itself.
 		void tickBossRaid(Room room, DateTime now)
 		{
@@ -206,6 +263,27 @@ namespace GameServer
 			noti.timeout = true;
 			room.SendAll(98, noti);
 			CloseRoom(room);
+		}
+	}
+
+	public partial class Server
+	{
+		// Ends every raid under way by its timeout, as if its time were up.
+		public void TimeOutBossRaids()
+		{
+			lock (Sync)
+			{
+				_game.TimeOutBossRaids();
+			}
+		}
+
+		// Closes (or opens again) the boss raid, as the daily schedule does.
+		public void SetBossRaidClosed(bool closed)
+		{
+			lock (Sync)
+			{
+				_game.SetBossRaidClosed(closed);
+			}
 		}
 	}
 }

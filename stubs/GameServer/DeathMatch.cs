@@ -1,5 +1,6 @@
 // Stand-in for the game's game server: the death match of a room. Its board (56), kills (57),
-// time (62) and end (58, then 59: the room waits again for the next game).
+// time (62) and end (58 with the battle points and the best player's bonus, then 59: the room
+// waits again for the next game).
 using System;
 using obritia.Game;
 
@@ -13,6 +14,7 @@ namespace GameServer
 		const uint WinBp = 100;
 		const uint LoseBp = 30;
 		const uint DrawBp = 50;
+		const uint BestPlayerBonusBp = 20;	// to the one with the most points of the match
 		const int TimeSyncSeconds = 10;
 
 		void startDeathMatch(Room room)
@@ -127,6 +129,19 @@ namespace GameServer
 				noti.winner = DeathMatchEndNoti.Winner.e_Draw;
 				noti.redBp = DrawBp;
 				noti.blueBp = DrawBp;
+			}
+			Member best = null;
+			foreach (var m in room.Members)
+			{
+				if (m.DmInfo.point > 0 && (best == null || m.DmInfo.point > best.DmInfo.point))
+					best = m;
+			}
+			if (best != null)
+			{
+				var bonus = new DeathMatchEndNoti.BonusInfo();
+				bonus.objectId = best.ObjectId;
+				bonus.bonusBp = BestPlayerBonusBp;
+				noti.bonusInfos.Add(bonus);
 			}
 			foreach (var m in room.Members)
 			{

@@ -16,9 +16,10 @@ namespace GameServer
 		{
 			var ans = new RankRangeAns();
 			ans.success = true;
-			ans.rewardExist = false;
-			ans.reward = new RankRangeAns.RankReward();
 			ans.reqMyRank = req.reqMyRank;
+			RankRangeAns.RankReward reward;
+			ans.rewardExist = _rankRewards.TryGetValue(rewardKey(req.rankTable, World.RankName(req.charNo, req.charName, req.langId, req.classType)), out reward);
+			ans.reward = ans.rewardExist ? reward : new RankRangeAns.RankReward();
 
 			List<RankEntry> table = _world.RankTable(req.rankTable);
 			ans.totalCount = (uint)table.Count;
@@ -51,17 +52,86 @@ namespace GameServer
 			return info;
 		}
 
-		// 139 -> 140.
-		void OnRankRewardReq(Session s, RankRewardReq req)
-		{
-			var ans = new RankRewardAns();
-			ans.errorCode = RankRewardAns.Error.e_notError;
-			s.Send(140, ans);
-		}
-
 		void OnRankListReq(Session s, RankListReq req)
 		{
 			s.Send(82, new RankListAns());
+		}
+
+		// 139 -> 140: the asker's pending reward of that table is received (the client pays it).
+		void OnRankRewardReq(Session s, RankRewardReq req)
+		{
+			var ans = new RankRewardAns();
+			string key = rewardKey(req.rankTable, World.RankName(req.charNo, req.charName, req.langId, req.classType));
+			if (_rankRewards.Remove(key))
+			{
+				_rankRewardsReceived.Add(key);
+				ans.errorCode = RankRewardAns.Error.e_notError;
+			}
+			else if (_rankRewardsReceived.Contains(key))
+				ans.errorCode = RankRewardAns.Error.e_rewardAlready;
+			else
+				ans.errorCode = RankRewardAns.Error.e_notExist;
+			s.Send(140, ans);
+		}
+
+		// The rewards of the last season, by "table:name", until received; and those received.
+		readonly Dictionary<string, RankRangeAns.RankReward> _rankRewards = new Dictionary<string, RankRangeAns.RankReward>();
+		readonly HashSet<string> _rankRewardsReceived = new HashSet<string>();
+
+		static string rewardKey(uint table, string name)
+		{
+			return table + ":" + name;
+		}
+
+		// The season ends: every ranked character gets its reward by rank (the raid channels gold as
+		// their info lists it, the tower and the death match BP), pending until received (139).
+		internal void EndRankingSeason()
+		{
+			_rankRewardsReceived.Clear();
+			var tables = new List<uint> { RankTableTowerScore, RankTableDeathMatchScore, RankTableDeathMatchKillDeath };
+			foreach (var ch in _world.RaidChannels)
+				tables.Add(ch.StageIndex);
+			foreach (uint table in tables)
+			{
+				List<RankEntry> entries = _world.RankTable(table);
+				for (int i = 0; i < entries.Count; i++)
+				{
+					uint rank = (uint)i + 1;
+					var reward = new RankRangeAns.RankReward();
+					reward.lastRank = rank;
+					if (table >= 902)
+					{
+						uint step = table - 901;
+						reward.itemType = ItemTypeGold;
+						reward.stackCount = step * (rank == 1 ? 10000u : rank == 2 ? 5000u : rank == 3 ? 3000u : 1000u);
+					}
+					else
+						reward.rewardBp = rank <= 3 ? 400 - 100 * rank : 100;
+					_rankRewards[rewardKey(table, entries[i].Name)] = reward;
+				}
+			}
+		}
+	}
+
+	public partial class Server
+	{
+		// Ends the ranking season: each ranked character's reward waits until its client receives it.
+		public void EndRankingSeason()
+		{
+			lock (Sync)
+			{
+				_game.EndRankingSeason();
+			}
+		}
+
+		// A game played elsewhere: the character's point in that ranking table (kept if it is its best,
+		// added to in the raid channels).
+		public void RecordRank(uint table, uint charNo, string charName, TorchStringTable.LangID langId, uint classType, uint point)
+		{
+			lock (Sync)
+			{
+				World.RecordRank(table, World.RankName(charNo, charName, langId, classType), point, table >= 902);
+			}
 		}
 	}
 }

@@ -112,6 +112,7 @@ namespace GameServer
 		const uint DeathMatchDefaultMinutes = 5;
 		const uint DeathMatchDefaultGoal = 30;
 		const uint DefaultMaxPlayers = 2;
+		const int DeathMatchSpawnX = 10;	// tenths of a unit: the teams start two units apart, within a blow
 
 		// 32 -> 33: the rooms of that type (friendly matches are found by their number only).
 		void OnRoomListReq(Session s, RoomListReq req)
@@ -281,7 +282,7 @@ namespace GameServer
 
 			// spawn point: the teams a little apart
 			m.Pos = new Vector();
-			m.Pos.x = room.Type == RoomType.DEATH_MATCH ? (m.Info.redTeam ? -20 : 20) : 0;
+			m.Pos.x = room.Type == RoomType.DEATH_MATCH ? (m.Info.redTeam ? -DeathMatchSpawnX : DeathMatchSpawnX) : 0;
 			m.Pos.z = 0;
 			m.RotY = 0;
 			var move = new MoveCommand();
@@ -433,7 +434,7 @@ namespace GameServer
 				return;
 			}
 			m.Info.redTeam = req.redTeam;
-			m.Pos.x = req.redTeam ? -20 : 20;
+			m.Pos.x = req.redTeam ? -DeathMatchSpawnX : DeathMatchSpawnX;
 			ans.success = true;
 			room.SendAll(48, ans);
 		}

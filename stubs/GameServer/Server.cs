@@ -6,7 +6,7 @@ using System.Threading;
 
 namespace GameServer
 {
-	public class Server
+	public partial class Server
 	{
 		public const int DefaultLoginPort = 9997;
 		public const int DefaultShopPort = 9995;
@@ -53,6 +53,24 @@ namespace GameServer
 			lock (Sync)
 			{
 				return World.QueueGift(usn, itemType, count, message);
+			}
+		}
+
+		// Posts the game notices, sent with each shop login (the menu shows the first).
+		public void SetGameNotice(params string[] notices)
+		{
+			lock (Sync)
+			{
+				_shop.GameNotices = new System.Collections.Generic.List<string>(notices);
+			}
+		}
+
+		// Posts the notices a mode's menu asks for: eMODE_NOTICE (single play) or BossRaid.
+		public void SetNotice(obritia.Common.NoticeType type, params string[] notices)
+		{
+			lock (Sync)
+			{
+				_shop.Notices[type] = new System.Collections.Generic.List<string>(notices);
 			}
 		}
 

@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using obritia.Common;
 using obritia.Game;
 using obritia.Shop;
 
@@ -18,8 +19,19 @@ namespace GameServer
 		const uint ItemTypeNormalStone = 900020;
 		const uint ResurrectGemPrice = 3;
 
+		// The notices the operator posted: the game notices of the shop login, and those of each mode's menu
+		// (see Server.SetGameNotice/SetNotice).
+		internal List<string> GameNotices = new List<string>();
+		internal readonly Dictionary<NoticeType, List<string>> Notices = new Dictionary<NoticeType, List<string>>();
+
 		public ShopPort(Server server) : base(server)
 		{
+		}
+
+		List<string> notices(NoticeType type)
+		{
+			List<string> list;
+			return Notices.TryGetValue(type, out list) ? list : new List<string>();
 		}
 
 		protected override void Dispatch(Session s, ushort msgId, ushort roomNo, MemoryStream body)
@@ -74,7 +86,7 @@ namespace GameServer
 		}
 
 		#region Session, notices, chat
-		// -> {NOERROR, the chat room (0 while chat is off), no notices, the account's usn}.
+		// -> {NOERROR, the chat room (0 while chat is off), the game notices, the account's usn}.
 		void OnShopLoginReq(Session s, ShopLoginReq req)
 		{
 			string id = !string.IsNullOrEmpty(req.id) ? req.id : req.udid;
@@ -87,6 +99,7 @@ namespace GameServer
 			var ans = new ShopLoginAns();
 			ans.errorCode = ShopLoginAns.Error.NOERROR;
 			ans.chatRoomNo = s.ChatOn ? ChatRoomNo : 0;
+			ans.notice.AddRange(GameNotices);
 			ans.usn = s.Account.Usn;
 			Send(s, MessageId.SHOP_LOGIN_ANS, ans);
 		}
@@ -100,7 +113,9 @@ namespace GameServer
 
 		void OnGetNoticeReq(Session s, GetNoticeReq req)
 		{
-			Send(s, MessageId.GET_NOTICE_ANS, new GetNoticeAns());
+			var ans = new GetNoticeAns();
+			ans.notice.AddRange(notices(req.type));
+			Send(s, MessageId.GET_NOTICE_ANS, ans);
 		}
 
 		void OnSwitchChatReq(Session s, SwitchChatReq req)

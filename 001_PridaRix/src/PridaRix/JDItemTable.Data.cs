@@ -74,6 +74,8 @@ namespace PridaRix {
 
             if (data.grade == ItemData.Grade.NORMAL)
                 return;
+            // the first option is locked by a quest: weapons reach enchant level 5, cloth kill 10 mobs
+            data.questList.Add(TorchItemQuestTable.GetQuestData(data.IsWeapon() ? 20 : 22));
             float m = optionRate(data.grade);
             if (data.IsWeapon()) {
                 addOption(data, ItemData.OptionName.ADD_CRIT_PER, (10 + L) * m);

@@ -1,0 +1,361 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Xunit;
+
+// The inventory, shop and skill jobs, from the start program as a new user plays them (a first install has
+// 500 gold and 5 gems). Buying, enchanting, composing, opening boxes and buying skills ask the shop server: those
+// tests run the stand-in server in this process.
+public class InventoryTests
+{
+	// A first install in the main menu, the shop opened and the products bought (product codes of the shop
+	// table), each buy confirmed and its notice closed.
+	static string[] Buy(params int[] products)
+	{
+		List<string> commands = new List<string>(PlayerRun.NewCharacter);
+		commands.Add("tap _btnShop");
+		commands.Add("wait 1");
+		foreach (int product in products)
+		{
+			commands.Add("tap product_" + product + "/_btnItem");
+			commands.Add("tap _btnOK");
+			commands.Add("wait 1");
+			commands.Add("tap _btnOK");
+		}
+		commands.Add("tap _btnInven");
+		return commands.ToArray();
+	}
+
+	static string[] Then(string[] first, params string[] more)
+	{
+		List<string> commands = new List<string>(first);
+		commands.AddRange(more);
+		return commands.ToArray();
+	}
+
+	// The screen printed after the command "then" that follows the (last) command "first".
+	static string After(PlayerRun player, string first, string then)
+	{
+		string output = player.Output.ToString();
+		int at = output.LastIndexOf("> " + first + "\n", StringComparison.Ordinal);
+		at = at < 0 ? -1 : output.IndexOf("> " + then + "\n", at + 2, StringComparison.Ordinal);
+		if (at < 0)
+			throw new Exception("no command " + then + " after " + first + " in:\n" + output);
+		int next = output.IndexOf("\n> ", at + 2, StringComparison.Ordinal);
+		return next < 0 ? output.Substring(at) : output.Substring(at, next - at);
+	}
+
+	// Back to the inventory on the next start of the program.
+	static readonly string[] Restart = { "wait 4", "tap _gameLogo", "tap _btnInven" };
+
+	[Fact]
+	public void InventoryShowsTheItemsAndTheirDetailAndEquipsTheSelectedOne()
+	{
+		GameServer.Server server = GameServer.Server.Start();
+		try
+		{
+			using (var player = new PlayerRun())
+			{
+				// the spare bow (the latest LightBow01) replaces the equipped one
+				player.Run(Then(Buy(8, 12), "tap LightBow01m_a", "tap _btnDetail", "tap _detailCacelBtn",
+					"tap LightBow01", "tap _btnDetail", "tap _detailOKBtn", "tap LightBow01"));
+				string inven = player.After("tap _btnInven");
+				Assert.Contains("_textInvenCount: 7/20", inven);
+				Assert.Contains("_textItemGrade: [#49C5FE]Magic", inven);
+				Assert.Contains("_textMainStat: [#19D79B]60", inven);
+				Assert.Contains("_textPrice: 60", inven);
+				Assert.Contains("_textEnchantLevel: 0/4", inven);
+				Assert.Contains("[LightBow01m_a] radio: Level 5", inven);
+				// the two bought items are marked new until selected
+				Assert.Equal(2, inven.Split("UI_NewAnim(Clone): NEW").Length - 1);
+				Assert.Equal(1, player.After("tap LightBow01m_a").Split("UI_NewAnim(Clone): NEW").Length - 1);
+				string detail = After(player, "tap LightBow01m_a", "tap _btnDetail");
+				Assert.Contains("_textEquip: Equipped", detail);
+				Assert.Contains("_textBasicStat: Attack 21~31", detail);
+				Assert.Contains("_textBasicStat: Attack 48~72", detail);
+				Assert.Contains("_textQuestDesc: Upgrade an item to +5", detail);
+				Assert.Contains("[_detailOKBtn] button (disabled): Equip", detail);
+				Assert.Contains("[_btnSell] button: Sell", player.Output.ToString());
+				Assert.Contains("[_detailOKBtn] button: Equip", player.After("tap _btnDetail"));
+				string equiped = After(player, "tap _detailOKBtn", "tap LightBow01");
+				Assert.DoesNotContain("[_btnSell]", equiped);
+				Assert.Contains("_textStats: 250 / 50 / 36.0 / 9.0", equiped);
+
+				player.Run(Then(Restart, "tap LightBow01"));
+				Assert.DoesNotContain("[_btnSell]", player.After("tap LightBow01"));
+			}
+		}
+		finally
+		{
+			server.Stop();
+		}
+	}
+
+	[Fact]
+	public void AnItemQuestAdvancesByEnchantAndGemsCompleteIt()
+	{
+		GameServer.Server server = GameServer.Server.Start();
+		try
+		{
+			using (var player = new PlayerRun())
+			{
+				player.Run(Then(Buy(8, 11), "tap LightBow01m_a", "tap _btnDetail", "tap _btnCompleteByGem", "tap _detailCacelBtn"));
+				string locked = player.After("tap _btnDetail");
+				Assert.Contains("_textQuestDesc: Upgrade an item to +5", locked);
+				Assert.Contains("_textQuestInfo: 0/5 (0%)", locked);
+				Assert.Contains("[_btnCompleteByGem] button: Complete Now / 5 Gem", locked);
+				Assert.Contains("[_btnOption1] button: Critical Chance +1.5%", player.After("tap _btnCompleteByGem"));
+
+				player.Run(Then(Restart, "tap LightBow01m_a", "tap _btnDetail"));
+				Assert.Contains("_textGem: 0", player.After("tap _btnInven"));
+				Assert.Contains("Critical Chance +1.5%", player.After("tap _btnDetail"));
+			}
+			using (var player = new PlayerRun())
+			{
+				player.Run(Then(Buy(8, 11), "tap LightBow01m_a", "tap _btnEnchant", "tap _btnEnchantByGem", "wait 3", "tap _btnOK",
+					"tap OnBtnCancel", "tap _btnDetail"));
+				Assert.Contains("_textQuestInfo: 1/5 (20%)", player.After("tap _btnDetail"));
+			}
+		}
+		finally
+		{
+			server.Stop();
+		}
+	}
+
+	[Fact]
+	public void ASkillBoughtWithAGemIsEquippedAndGetsItsButton()
+	{
+		GameServer.Server server = GameServer.Server.Start();
+		try
+		{
+			using (var player = new PlayerRun())
+			{
+				player.Run(Then(PlayerRun.NewCharacter, "tap _btnSkill", "tap ar_skill_trishot", "tap _btnBuyByGem", "wait 1",
+					"tap ar_skill_normal", "tap _btnBuyByGold", "tap _btnOK",
+					"tap _backButton", "tap _singleBtn", "tap _dialogStageInfo_StartGame", "wait 3"));
+				string skills = player.After("tap _btnSkill");
+				Assert.Contains("[ar_skill_normal] button: [#999999]Shot Lv.1/4 [Equipped]", skills);
+				Assert.Contains("[ar_skill_trishot] button: [#999999]Triple Shot Lv.0/4", skills);
+				Assert.Contains("_textGemPrice: 1 Gem", player.After("tap ar_skill_trishot"));
+				string learned = player.After("tap _btnBuyByGem");
+				Assert.Contains("[ar_skill_trishot] button: [#999999]Triple Shot Lv.1/4 [Equipped]", learned);
+				Assert.Contains("_textGem: 4", learned);
+				Assert.Contains("_textMessage: Level 7", player.After("tap _btnBuyByGold"));
+				string stage = player.After("wait 3");
+				Assert.Contains("[UI_SkillBtn_1]", stage);
+				Assert.Contains("[UI_SkillBtn_2]", stage);
+			}
+		}
+		finally
+		{
+			server.Stop();
+		}
+	}
+
+	[Fact]
+	public void EnchantOffersTheShopWhenGoldIsShortAndSucceedsWithGems()
+	{
+		GameServer.Server server = GameServer.Server.Start();
+		try
+		{
+			using (var player = new PlayerRun())
+			{
+				player.Run(Then(Buy(8, 11), "tap LightBow01m_a", "tap _btnEnchant", "tap _btnEnchantByGold", "tap _btnCancel",
+					"tap _btnEnchantByGem", "wait 3"));
+				string dialog = player.After("tap _btnEnchant");
+				Assert.Contains("[_btnStone] button: NormalStone (Owned 3)", dialog);
+				Assert.Contains("_textGold: 400", dialog);
+				Assert.Contains("_textGem: 1", dialog);
+				Assert.Contains("Not enough gold. / Go to the shop?", player.After("tap _btnEnchantByGold"));
+				string result = player.After("wait 3");
+				Assert.Contains("[_btnTitle] button: Success!", result);
+				Assert.Contains("_textGem: 4", result);
+				Assert.Contains("_textEnchantLevel: 1/4", result);
+
+				player.Run(Restart);
+				string inven = player.After("tap _btnInven");
+				Assert.Contains("_textEnchantLevel: 1/4", inven);
+				Assert.Contains("_textGold: 350", inven);
+			}
+		}
+		finally
+		{
+			server.Stop();
+		}
+	}
+
+	[Fact]
+	public void ThreeStonesComposeIntoOneForGold()
+	{
+		GameServer.Server server = GameServer.Server.Start();
+		try
+		{
+			using (var player = new PlayerRun())
+			{
+				player.Run(Then(Buy(11), "tap NormalStone", "tap _btnEnchant", "tap _btnEnchantByGold", "wait 3", "tap _btnOK"));
+				string dialog = player.After("tap _btnEnchant");
+				Assert.Contains("[_btnTitle] button: Combine NormalStone", dialog);
+				Assert.Contains("_textItemCount: x3", dialog);
+				Assert.Contains("_textGold: 100", dialog);
+				Assert.Contains("[_btnTitle] button: Success!", player.After("wait 3"));
+				string inven = player.After("tap _btnOK");
+				Assert.Contains("_textGold: 350", inven);
+				Assert.Contains("[MiddleStone] radio", inven);
+				Assert.DoesNotContain("[NormalStone] radio", inven);
+			}
+		}
+		finally
+		{
+			server.Stop();
+		}
+	}
+
+	[Fact]
+	public void AnItemBreaksIntoStonesForGoldAndTheStoneSells()
+	{
+		GameServer.Server server = GameServer.Server.Start();
+		try
+		{
+			using (var player = new PlayerRun())
+			{
+				player.Run(Then(Buy(8), "tap LightBow01m_a", "tap _btnBreak", "tap _btnBreakItem", "tap _btnOK",
+					"tap NormalStone", "tap _btnSell", "tap _btnOK"));
+				string ask = player.After("tap _btnBreak");
+				Assert.Contains("_textDesc: Break the item to get NormalStone.", ask);
+				Assert.Contains("_textPriceGold: 100", ask);
+				string broken = player.After("tap _btnBreakItem");
+				Assert.Contains("_textTitle: The item was broken down.", broken);
+				Assert.Contains("_textStoneCount: x1", broken);
+				Assert.Contains("_textGold: 300", broken);
+				Assert.DoesNotContain("[LightBow01m_a] radio", broken);
+				Assert.Contains("Sell [#F0F0F0]NormalStone[#FFFFFF] for 10 gold?", player.After("tap _btnSell"));
+
+				player.Run(Restart);
+				string inven = player.After("tap _btnInven");
+				Assert.Contains("_textGold: 310", inven);
+				Assert.Contains("_textInvenCount: 5/20", inven);
+			}
+		}
+		finally
+		{
+			server.Stop();
+		}
+	}
+
+	[Fact]
+	public void TheInventoryExtendsWithGoldUntilTheGoldRunsOut()
+	{
+		using (var player = new PlayerRun())
+		{
+			player.Run(Then(PlayerRun.NewCharacter, "tap _btnInven", "tap _btnExtend", "tap _btnOK", "tap _btnExtend", "tap _btnOK",
+				"tap _btnExtend", "tap _btnOK"));
+			Assert.Contains("Add one inventory slot for 250 gold?", player.After("tap _btnExtend"));
+			string output = player.Output.ToString();
+			Assert.Contains("_textInvenCount: 5/21", output);
+			Assert.Contains("_textGold: 250", output);
+			string last = player.After("tap _btnOK");
+			Assert.Contains("Not enough gold. / Go to the shop?", last);
+			Assert.Contains("_textInvenCount: 5/22", last);
+			Assert.Contains("_textGold: 0", last);
+
+			player.Run(Restart);
+			Assert.Contains("_textInvenCount: 5/22", player.After("tap _btnInven"));
+		}
+	}
+
+	[Fact]
+	public void TheShopSellsForGoldRefusesShortCurrencyAndCreditsNoCashProduct()
+	{
+		GameServer.Server server = GameServer.Server.Start();
+		try
+		{
+			using (var player = new PlayerRun())
+			{
+				player.Run(Then(PlayerRun.NewCharacter, "tap _btnShop", "wait 1", "tap product_4/_btnLens", "tap _detailCacelBtn",
+					"tap product_13/_btnLens", "tap OnBtnClose",
+					"tap product_1/_btnItem", "tap _btnOK", "wait 1", "tap _btnOK",
+					"tap product_4/_btnItem", "tap _btnOK", "tap _btnCancel",
+					"tap product_6/_btnItem", "tap _btnOK", "tap _btnCancel",
+					"tap product_7/_btnItem", "tap _btnOK", "wait 2", "tap _btnOK", "tap _btnInven"));
+				string shop = player.After("wait 1");
+				Assert.Contains("_textTitle: Shop", shop);
+				Assert.Contains("_textItemName: Health potions", shop);
+				Assert.Contains("_textItemName: Light bow", shop);
+				Assert.DoesNotContain("Twin blades", shop);
+				string detail = player.After("tap product_4/_btnLens");
+				Assert.Contains("_textBasicStat: Attack 21~31", detail);
+				Assert.Contains("[_detailOKBtn] button: Buy", detail);
+				string bundle = player.After("tap product_13/_btnLens");
+				Assert.Contains("_textTitle: [#F0F0F0]Potion set", bundle);
+				Assert.Contains("[_item1] button: 5 [#F0F0F0]HealthPotion_Smalls", bundle);
+				Assert.Contains("[_item2] button: 5 [#F0F0F0]ManaPotion_Smalls", bundle);
+				string bought = player.After("tap product_1/_btnItem");
+				Assert.Contains("Buy Health potions?", bought);
+				Assert.Contains("You bought Health potions.", player.Output.ToString());
+				Assert.Contains("Not enough gems.", player.Output.ToString());
+				Assert.Contains("Not enough BP.", player.Output.ToString());
+				string cash = player.After("wait 2");
+				Assert.Contains("The request failed.", cash);
+				Assert.DoesNotContain("You bought Potion crate", cash);
+				string inven = player.After("tap _btnInven");
+				Assert.Contains("_textGold: 350", inven);
+				Assert.Contains("_textGem: 5", inven);
+				Assert.Contains("[HealthPotion_Small] radio", inven);
+			}
+		}
+		finally
+		{
+			server.Stop();
+		}
+	}
+
+	[Fact]
+	public void ABoxOpensAndItsContentJoinsTheCharacter()
+	{
+		GameServer.Server server = GameServer.Server.Start();
+		try
+		{
+			using (var player = new PlayerRun())
+			{
+				player.Run(Then(PlayerRun.NewCharacter, "tap _btnShop", "wait 1", "tap product_9/_btnItem", "tap _btnOK", "wait 2",
+					"tap _btnOpen", "tap _btnOK", "tap _btnInven"));
+				string result = player.After("wait 2");
+				Assert.Contains("_textTitle: MagicRandomBox", result);
+				Assert.Contains("_textNotice: You got 100 gold.", result);
+				Assert.Contains("_textGold: 500", player.After("tap _btnOpen"));
+				string inven = player.After("tap _btnInven");
+				Assert.DoesNotContain("[MagicRandomBox] radio", inven);
+				Assert.Contains("_textInvenCount: 5/20", inven);
+			}
+		}
+		finally
+		{
+			server.Stop();
+		}
+	}
+
+	[Fact]
+	public void AnExpBoosterInUseIsKeptAcrossRestarts()
+	{
+		GameServer.Server server = GameServer.Server.Start();
+		try
+		{
+			using (var player = new PlayerRun())
+			{
+				player.Run(Then(Buy(10, 10), "tap ExpBooster", "tap _btnUse"));
+				Assert.True(File.Exists(Path.Combine(player.Folder, "b.jd")));
+				Assert.Contains("[ExpBooster] radio", player.After("tap _btnUse"));
+
+				player.Run(Then(Restart, "tap ExpBooster", "tap _btnUse"));
+				string again = player.After("tap _btnUse");
+				Assert.Contains("EXP Booster in use", again);
+				Assert.Contains("[ExpBooster] radio", again);
+			}
+		}
+		finally
+		{
+			server.Stop();
+		}
+	}
+}

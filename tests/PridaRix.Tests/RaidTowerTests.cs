@@ -1,0 +1,300 @@
+using System;
+using System.Text.RegularExpressions;
+using Xunit;
+
+// The boss raid and the unlimited tower against the stand-in server, from the start program as a new user plays them.
+public class RaidTowerTests
+{
+	// A new character (an archer named Robin, English) in the main menu, with the server running.
+	static void Online(Action<PlayerRun, GameServer.Server> play)
+	{
+		GameServer.Server server = GameServer.Server.Start();
+		try {
+			using (var player = new PlayerRun()) {
+				player.Start();
+				foreach (string command in PlayerRun.NewCharacter)
+					player.Send(command);
+				play(player, server);
+			}
+		}
+		finally {
+			server.Stop();
+		}
+	}
+
+	// Robin's ranking name: the first character of an install is number 1; the archer's class is 2.
+	static void Rank(GameServer.Server server, uint table, string name, uint classType, uint point)
+	{
+		server.RecordRank(table, name == "Robin" ? 1u : 0u, name, TorchStringTable.LangID.e_English, classType, point);
+	}
+
+	// Back from the raid menu goes to the login menu (still showing its connecting dialog), then to the main menu.
+	static void BackToMainMenu(PlayerRun player)
+	{
+		player.Send("tap _backButton");
+		Assert.Contains("[_bossRaidBtn]", player.Send("tap _backButton"));
+	}
+
+	// Start in the raid menu: no room of the channel to join fast, so the menu offers to create one; OK enters it.
+	static void EnterNewRoom(PlayerRun player)
+	{
+		Tap(player, "_btnStart", "This room is not available.");
+		Tap(player, "_btnOK", "[UI_SkillBtn_1]");
+	}
+
+	[Fact]
+	public void RaidMenuShowsChannelsKeysAndClosedAndSellsAKey()
+	{
+		Online((player, server) => {
+			string menu = Tap(player, "_bossRaidBtn", "_textKeyCount: x");
+			Assert.Contains("_textName: Easy", menu);
+			Assert.Contains("_textName: Very Hard", menu);
+			Assert.Contains("_textBossCounter: 10/10", menu);
+			Assert.Contains("_textRestTime: Time Left: ", menu);
+			Assert.Contains("_textKeyCount: x3", menu);
+			Assert.Contains("_raidSuggestLevelRange: (Lv. 1-15)", menu);
+			Assert.Contains("Reward1: 1st", menu);
+			Assert.Contains("UI_Price: 10000", menu);
+			string normal = player.Send("tap Channel2/_btnSelectionOverlay");
+			Assert.Contains("_raidDifficulty: Difficulty: Normal", normal);
+			Assert.Contains("UI_Price: 20000", normal);
+
+			// closed: the channels say so, the notice tells when it opens, no start
+			server.SetBossRaidClosed(true);
+			BackToMainMenu(player);
+			string closed = Tap(player, "_bossRaidBtn", "The Boss Raid opens again in ");
+			Assert.Contains("_textName: Boss Raid failed", closed);
+			Assert.Contains("_textRestTime: Next Raid: ", closed);
+			Assert.Contains("Boss Raid closed", closed);
+			Assert.Contains("The Boss Raid opens again in ", closed);
+			Assert.Contains("[_btnStart] button (disabled)", closed);
+			server.SetBossRaidClosed(false);
+			player.Send("tap _btnOK");
+			BackToMainMenu(player);
+			Tap(player, "_bossRaidBtn", "_textKeyCount: x");
+
+			// each entry takes a key; with none left the menu offers one for a gem (of the five a new user has),
+			// then enters
+			for (int i = 0; i < 3; ++i) {
+				EnterNewRoom(player);
+				ExitRaid(player);
+			}
+			Assert.Contains("_textKeyCount: x0", player.Send("show"));
+			for (int gems = 4; gems >= 0; --gems) {
+				string offer = player.Send("tap _btnStart");
+				Assert.Contains("You have no Boss Raid keys left.", offer);
+				Assert.Contains("_btnOK] button: Buy and Enter", offer);
+				Assert.Contains("_textPrice: 1", offer);
+				Tap(player, "_btnOK", "This room is not available.");
+				Tap(player, "_btnOK", "[UI_SkillBtn_1]");
+				string back = ExitRaid(player);
+				Assert.Contains("_textGem: " + gems, back);
+				Assert.Contains("_textKeyCount: x0", back);
+			}
+			// no gem left: refused
+			player.Send("tap _btnStart");
+			Tap(player, "_btnOK", "Not enough gems.");
+		});
+	}
+
+	// The pause menu's Exit, confirmed: back in the raid menu.
+	static string ExitRaid(PlayerRun player)
+	{
+		player.Send("key escape");
+		player.Send("tap _btnExit");
+		return Tap(player, "_btnOK", "_textKeyCount: x");
+	}
+
+	// Taps the control and runs the game until the screen shows the text (the server's answers take real time).
+	static string Tap(PlayerRun player, string control, string text)
+	{
+		string screen = player.Send("tap " + control);
+		return screen.Contains(text) ? screen : WaitUntil(player, text, "wait 0.2");
+	}
+
+	// Runs the game a little at a time until the screen shows the text (at most 30 times); returns that screen.
+	static string WaitUntil(PlayerRun player, string text, string wait = "wait 1")
+	{
+		for (int i = 0; i < 30; ++i) {
+			string screen = player.Send(wait);
+			if (screen.Contains(text))
+				return screen;
+		}
+		throw new Exception("never came: " + text);
+	}
+
+	[Fact]
+	public void RaidBossFightsInPhasesAndAResurrectionWithAGemThenRewardsOrTheTimeoutAndBackToTheMenu()
+	{
+		Online((player, server) => {
+			Tap(player, "_bossRaidBtn", "_textKeyCount: x");
+			EnterNewRoom(player);
+			WaitUntil(player, "[_uiHPBar_Prefab(Clone)] button", "wait 0.2");
+			player.Send("tap OnTouch");
+			player.Send("tap OnTouch");
+			player.Send("tap OnTouch");
+			// the boss strikes back at each blow, harder in each phase (below two thirds, below one third of its
+			// hp) and wins: resurrect for a gem, with the contributions shown
+			string dead = FightUntil(player, "_menuTitle: Resurrect?");
+			Assert.Matches(@"\[_uiHPBar_Prefab\(Clone\)\] button \([1-5]?\d% shown\)", dead);
+			Assert.Contains("_textPrice: 1", dead);
+			Assert.Contains("_rankingName: Robin", dead);
+			Assert.Matches(@"_rankingContribute: [1-9]\d*", dead);
+			Assert.Contains("[_btnResurrect] button: Resurrect Now", dead);
+			string alive = player.Send("tap _btnResurrect");
+			Assert.DoesNotContain("Resurrect?", alive);
+			// full again (91% shown: the bar's ends are its frame), less what the boss struck since
+			Assert.Matches(@"\[UI_HPBar\] button \([6-9]\d% shown\)", alive);
+
+			// the boss falls: each player's reward, then Next leaves the room for the raid menu
+			string result = FightUntil(player, "[_btnOK] button: ");
+			Assert.Contains("_rankingName: Robin", result);
+			Assert.Contains("_rankingGold: 1000", result);
+			Assert.Contains("_rankingXP: 500", result);
+			string menu = Tap(player, "_btnOK", "_textKeyCount: x");
+			Assert.Contains("_textBossCounter: 9/10", menu);
+			Assert.Contains("_textKeyCount: x2", menu);
+			Assert.Contains("_textGold: 1500", menu);
+			Assert.Contains("_textGem: 4", menu);
+
+			// the next raid runs out of time: the server closes the room and the game goes back to the raid menu
+			EnterNewRoom(player);
+			server.TimeOutBossRaids();
+			WaitUntil(player, "[UI_TitleMessage(Clone)] button: Timed out.", "wait 0.1");
+			Assert.Contains("_textKeyCount: x1", WaitUntil(player, "_textKeyCount: x"));
+		});
+	}
+
+	[Fact]
+	public void RaidRankingsPageAndShowMyRankAndPayThePendingReward()
+	{
+		Online((player, server) => {
+			string[] others = { "Alice", "Bruno", "Carla", "Dario", "Elena", "Fabio" };
+			for (int i = 0; i < others.Length; ++i)
+				Rank(server, 902, others[i], 1, (uint)(1000 - 100 * i));
+			Rank(server, 902, "Robin", 2, 50);
+			string first = Tap(player, "_bossRaidBtn", "_rankPageInfo: 1/2");
+			Assert.Contains("_rankPageInfo: 1/2", first);
+			Assert.Contains("_name: Alice", first);
+			Assert.Contains("_score: 1000", first);
+			Assert.Contains("_name: Elena", first);
+			Assert.DoesNotContain("Fabio", first);
+			Assert.Contains("_raidMyScore: 50", first);
+			Assert.Contains("_raidMyRank: 7", first);
+			string second = Tap(player, "_nextRankPageBtn", "_rankPageInfo: 2/2");
+			Assert.Contains("_rankPageInfo: 2/2", second);
+			Assert.Contains("_name: Fabio", second);
+			Assert.Contains("_name: Robin", second);
+			Assert.DoesNotContain("Alice", second);
+			Assert.Contains("_name: Alice", player.Send("tap _prevRankPageBtn"));
+
+			// the season ends: the reward of rank 7 waits for Robin and is received once
+			server.EndRankingSeason();
+			BackToMainMenu(player);
+			string reward = Tap(player, "_bossRaidBtn", "Receive Reward");
+			Assert.Contains("Rank 7 reward", reward);
+			Assert.Contains("_btnOK] button: Receive Reward", reward);
+			Tap(player, "_btnOK", "_textGold: 1500");
+		});
+	}
+
+	[Fact]
+	public void TowerMenuShowsInfoAndStartsFromAnElevatorSpendingKeys()
+	{
+		Online((player, server) => {
+			string menu = Tap(player, "_unlimitedTowerBtn", "_textMyRank: Rank: ");
+			Assert.Contains("_textTitle: Unlimited Tower", menu);
+			Assert.Contains("_textCurLevel: Floor 0", menu);
+			Assert.Contains("_textKeyCount: x10/10", menu);
+			Assert.Contains("_textMyRank: Rank: No ranking yet.", menu);
+			// full: no more keys to buy
+			player.Send("tap _btnBuyKey");
+			Assert.Contains("You can hold at most 10 keys.", player.Send("tap _btnOK"));
+			player.Send("tap _btnOK");
+
+			string start = player.Send("tap _btnStart");
+			Assert.Contains("[_btnNewGame] button: Floor 1", start);
+			Assert.Contains("[_btnFloor31] button: Floor 31", start);
+			Assert.Contains("[_btnContinueGame] button: Continue (Floor 1)", start);
+			Assert.Contains("[UI_SkillBtn_1]", player.Send("tap _btnFloor31"));
+			// two keys for the elevator; the run starts at floor 31
+			player.Run("wait 4", "tap _gameLogo");
+			string again = Tap(player, "_unlimitedTowerBtn", "_textMyRank: Rank: ");
+			Assert.Contains("_textKeyCount: x8/10", again);
+			Assert.Contains("_textCurLevel: Floor 30", again);
+		});
+	}
+
+	// Attacks until the screen shows the text (at most 80 taps); returns that screen.
+	static string FightUntil(PlayerRun player, string text)
+	{
+		for (int i = 0; i < 80; ++i) {
+			string screen = player.Send("tap UI_SkillBtn_1");
+			if (screen.Contains(text))
+				return screen;
+		}
+		throw new Exception("never came: " + text);
+	}
+
+	[Fact]
+	public void TowerFloorsRunOnTheirTimerAndTheThirdGoesOnlineAsTheEventFloor()
+	{
+		Online((player, server) => {
+			Tap(player, "_unlimitedTowerBtn", "_textMyRank: Rank: ");
+			player.Send("tap _btnStart");
+			Tap(player, "_btnNewGame", "[OnTouch]");
+			player.Send("tap OnTouch");
+			player.Send("tap OnTouch");
+			string first = player.Send("tap OnTouch");
+			Assert.Contains("[UI_TitleMessage(Clone)] button: Floor 0", first);
+			Assert.Contains("[_btnTimer] button: 0:59", first);
+
+			for (int floor = 0; floor < 3; ++floor) {
+				if (floor > 0)
+					Assert.Contains("[UI_TitleMessage(Clone)] button: Floor " + floor, player.Send("wait 0.5"));
+				FightUntil(player, "The boss has appeared!");
+				string result = FightUntil(player, "[_btnTitle] button: Floor " + floor + " Clear!");
+				// offline floors pay 100 gold and one for each second left, twice on every fifth (floor 0 too)
+				int rest = int.Parse(Regex.Match(result, @"_textRestTime: Time Left: 0 min (\d+) sec").Groups[1].Value);
+				Assert.Contains("[_btnReward] button: " + (100 + rest) * (floor % 5 == 0 ? 2 : 1) + " [#F0F0F0]Gold", result);
+				if (floor < 2)
+					player.Send("tap _btnNext");
+			}
+			// the server named floor 3 an event floor: Next enters a tower room for it (the title comes with the
+			// room's answer)
+			player.Send("tap _btnNext");
+			WaitUntil(player, "[UI_TitleMessage(Clone)] button: Event Floor!", "wait 0.1");
+
+			// the results went to the server: best score and rank in the tower menu
+			player.Run("wait 4", "tap _gameLogo");
+			string menu = Tap(player, "_unlimitedTowerBtn", "_textMyRank: Rank: ");
+			Assert.Contains("_textCurLevel: Floor 2", menu);
+			Assert.Matches(@"_textBestScore: Score: 2\d\d\d", menu);
+			Assert.Contains("_textMyRank: Rank: 1", menu);
+		});
+	}
+
+	[Fact]
+	public void TowerAndDeathMatchRankingRewardsAreShownAndPaidInBP()
+	{
+		Online((player, server) => {
+			Rank(server, 0, "Alice", 1, 5000);
+			Rank(server, 0, "Robin", 2, 3000);
+			Rank(server, 1, "Robin", 2, 20);
+			server.EndRankingSeason();
+			string menu = Tap(player, "_unlimitedTowerBtn", "Receive Reward");
+			Assert.Contains("_textDesc: Rank 2 reward", menu);
+			Assert.Contains("[icon_BP]", menu);
+			Assert.Contains("_btnOK] button: Receive Reward", menu);
+			string paid = Tap(player, "_btnOK", "The tower level has been reset.");
+			Assert.Contains("_textBP: 200", paid);
+			player.Send("tap _btnOK");
+
+			// the death match's (first of its table), after a restart
+			player.Run("wait 4", "tap _gameLogo");
+			string dm = Tap(player, "_deathMatchBtn", "Receive Reward");
+			Assert.Contains("_textDesc: Rank 1 reward", dm);
+			Tap(player, "_btnOK", "_textBP: 500");
+		});
+	}
+}

@@ -1,0 +1,243 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using obritia.Game;
+using PridaRix;
+using Xunit;
+
+// Single play from the Player start, offline, as a new user plays it: the stage menu, a stage (its HUD, moving,
+// attacking, the mobs, items, exp, the result), the time attack, death and resurrection, and the pause menu.
+public class SinglePlayTests
+{
+	// From a new character in the main menu to the first stage, past its three help pages.
+	static readonly string[] EnterStage = { "tap _singleBtn", "tap _dialogStageInfo_StartGame", "wait 3", "tap OnTouch", "tap OnTouch", "tap OnTouch" };
+
+	static string[] Commands(params IEnumerable<string>[] parts)
+	{
+		return parts.SelectMany(p => p).ToArray();
+	}
+
+	// The screens after each skill press of a fight: press, then wait.
+	static IEnumerable<string> Fight(int presses, string wait = "wait 0.5")
+	{
+		for (int i = 0; i < presses; ++i)
+		{
+			yield return "tap UI_SkillBtn_1";
+			yield return wait;
+		}
+	}
+
+	// A restart of the game on the same save: the logo, then the main menu.
+	static readonly string[] Restart = { "wait 4", "tap _gameLogo" };
+
+	// Loads the save of a Player run's folder (its selected character, slot 1), lets the action read or change
+	// it (changes are written back), then goes back to the tests' own save.
+	static T WithSave<T>(string folder, Func<T> action)
+	{
+		Offline.Start();
+		FieldInfo path = typeof(ZensaDexData).GetField("_gameDataFilePath", BindingFlags.NonPublic | BindingFlags.Static);
+		FieldInfo inited = typeof(ZensaDexData).GetField("_inited", BindingFlags.NonPublic | BindingFlags.Static);
+		object ownPath = path.GetValue(null);
+		string error = null;
+		try
+		{
+			path.SetValue(null, Path.Combine(folder, "data.jd"));
+			inited.SetValue(null, false);
+			Assert.Equal(ZensaDexData.GameDataError.e_OK, ZensaDexData.LoadGameData(ref error));
+			Assert.True(ZensaDexData.SelectChar(1));
+			T result = action();
+			ZensaDexData.Flush();
+			return result;
+		}
+		finally
+		{
+			path.SetValue(null, ownPath);
+			inited.SetValue(null, false);
+			ZensaDexData.LoadGameData(ref error);
+		}
+	}
+
+	static int Shown(string screen, string control)
+	{
+		Match m = Regex.Match(screen, Regex.Escape("[" + control + "]") + @" button \((\d+)% shown\)");
+		Assert.True(m.Success, control + " not on:\n" + screen);
+		return int.Parse(m.Groups[1].Value);
+	}
+
+	[Fact]
+	public void StageMenuShowsTheUnlockedStagesAndModesAndRefusesAFullInventory()
+	{
+		using PlayerRun run = new PlayerRun();
+		run.Run(Commands(PlayerRun.NewCharacter, new[] {
+			"tap _singleBtn", "tap BtnStage_2", "tap _dialogStageInfo_TimeAttack", "tap _dialogStageInfo_Normal" }));
+		string menu = run.After("tap _singleBtn");
+		Assert.Contains("[_dialogStageInfo_Title] button: Stage 1", menu);
+		Assert.Contains("[_dialogStageInfo_Normal] button: Normal", menu);
+		Assert.Contains("[_dialogStageInfo_TimeAttack] button: Time Attack", menu);
+		Assert.Contains("[BtnStage_2] button", menu);
+		// stage 2 is locked until stage 1 is cleared
+		Assert.Contains("[_dialogStageInfo_Title] button: Stage 1", run.After("tap BtnStage_2"));
+		// the time attack of a stage opens once its normal mode is cleared
+		string timeAttack = run.After("tap _dialogStageInfo_TimeAttack");
+		Assert.Contains("Defeat the monsters before the time runs out.", timeAttack);
+		Assert.Contains("[_dialogStageInfo_StartGame] button (disabled)", timeAttack);
+		string normal = run.After("tap _dialogStageInfo_Normal");
+		Assert.Contains("Clear the stage by defeating all monsters.", normal);
+		Assert.DoesNotContain("(disabled)", normal);
+
+		// a full inventory: the stage does not start
+		WithSave(run.Folder, () => {
+			foreach (TorchItemDef.ItemType type in Enum.GetValues(typeof(TorchItemDef.ItemType)))
+			{
+				TorchItemDef.ItemData data = JDItemTable.GetItemData(type);
+				if (data == null || data.maxStackSize > 1 || data.IsGemGoldBP())
+					continue;
+				while (ZensaDexData.CurInvenSize < ZensaDexData.MaxInvenSize)
+					ZensaDexData.AddSelCharItem(new JDSaveData_v1.PerItemInfo { itemType = (uint)type, stackCount = 1 });
+				break;
+			}
+			return ZensaDexData.CurInvenSize;
+		});
+		run.Run(Commands(Restart, new[] { "tap _singleBtn", "tap _dialogStageInfo_StartGame" }));
+		string refused = run.After("tap _dialogStageInfo_StartGame");
+		Assert.Contains("The inventory is full.", refused);
+		Assert.Contains("[_dialogStageInfo_Title] button: Stage 1", refused);
+		Assert.DoesNotContain("UI_SkillBtn_1", refused);
+	}
+
+	[Fact]
+	public void AStageIsPlayedToItsResult()
+	{
+		using PlayerRun run = new PlayerRun();
+		run.Run(Commands(PlayerRun.NewCharacter, EnterStage, Fight(14), new[] { "tap UI_Potion_HP" }, Fight(10),
+			new[] { "wait 12", "tap _nextBtn", "tap BtnStage_1" }));
+
+		// the stage's HUD: skill button, potions, HP/MP bars, exp and level, auto target, pause; then the start title
+		string hud = run.After("tap _dialogStageInfo_StartGame");
+		foreach (string control in new[] { "[UI_SkillBtn_1] button", "[UI_Potion_HP] button: 0", "[UI_Potion_MP] button: 0",
+			"[UI_HPBar] button", "[UI_ManaBar] button", "[UI_ExpGauge] button", "[UI_AutoTarget] button", "[_btnPause] button", "  Text: 1" })
+			Assert.Contains(control, hud);
+		Assert.Contains("[UI_TitleMessage(Clone)] button: Start", run.After("tap OnTouch"));
+
+		string[] screens = run.Output.ToString().Split("\n> ");
+		// hits take the mobs' HP down; the mobs hit back; rage fills the gauge and rage mode starts
+		Assert.Contains(screens, s => s.Contains("[_mobHPPrefab(Clone)] button ("));
+		Assert.Contains(screens, s => s.Contains("_hitDamagePrefab(Clone): "));
+		Assert.Contains(screens, s => s.Contains("[UI_HPBar] button (") && Shown(s, "UI_HPBar") < Shown(hud, "UI_HPBar"));
+		Assert.Contains(screens, s => s.Contains("[UI_RageGauge] button ("));
+		Assert.Contains(screens, s => s.Contains("[UI_RageGauge_FullAni] button"));
+		// a mob that dies gives exp and drops gold and a potion, which the character picks up
+		Assert.Contains(screens, s => s.Contains("EXP +120"));
+		Assert.Contains(screens, s => s.Contains("Gold +"));
+		Assert.Contains(screens, s => s.Contains("Picked up [#F0F0F0]HealthPotion_Small"));
+		// a potion drunk: its cool time shows, the HP bar rises
+		string potion = run.After("tap UI_Potion_HP");
+		Assert.Contains("HPPotion_Cool: 20", potion);
+		string[] beforePotion = screens.TakeWhile(s => !s.StartsWith("tap UI_Potion_HP")).ToArray();
+		Assert.True(Shown(potion, "UI_HPBar") > Shown(beforePotion[beforePotion.Length - 1], "UI_HPBar"), potion);
+
+		// all triggers done: the result, then the next stage is open
+		string result = run.After("wait 12");
+		Assert.Contains("_textTitle: Stage 1 Clear!", result);
+		Assert.Matches(@"_textGold: [1-9]\d*\n", result);
+		Assert.Contains("[_nextBtn] button: Next", result);
+		Assert.Contains("[_dialogStageInfo_Title] button: Stage 2", run.After("tap _nextBtn"));
+		Assert.Contains("[_dialogStageInfo_RankMark] button", run.After("tap BtnStage_1"));
+		WithSave(run.Folder, () => {
+			Assert.Equal(2u, ZensaDexData.Stage);
+			Assert.Equal(600u, ZensaDexData.Exp);
+			Assert.True(ZensaDexData.Gold > 500u);
+			Assert.NotEqual(JDSaveData_v1.PerStageInfo.Rank.NONE, ZensaDexData.GetSelCharStage(1).normalRank);
+			Assert.NotNull(ZensaDexData.GetSelCharItem(TorchItemDef.ItemType.HealthPotion_Small));
+			return 0;
+		});
+	}
+
+	[Fact]
+	public void ALevelUpUnlocksTheShotWhichSpendsManaAndCoolsDown()
+	{
+		using PlayerRun run = new PlayerRun();
+		run.Run(PlayerRun.NewCharacter);
+		WithSave(run.Folder, () => ZensaDexData.Exp = 1290u);
+		run.Run(Commands(Restart, EnterStage, Fight(6, "wait 1"), new[] { "tap UI_SkillBtn_2" }));
+		string[] screens = run.Output.ToString().Split("\n> ");
+		string levelUp = screens.First(s => s.Contains("  Text: 2"));
+		Assert.Contains("New skill unlocked: Triple Shot Lv.1", run.Output.ToString());
+		Assert.Contains(screens, s => s.Contains("[UI_SkillBtn_2] button"));
+		string before = screens[screens.Length - 2];
+		string shot = run.After("tap UI_SkillBtn_2");
+		Assert.Contains("[UI_SkillBtn_2] button: 8", shot);
+		Assert.True(Shown(shot, "UI_ManaBar") < Shown(before, "UI_ManaBar"), shot);
+		Assert.NotNull(levelUp);
+	}
+
+	[Fact]
+	public void TheTimeAttackGivesItsBonusOrFailsWhenTheTimeRunsOut()
+	{
+		using PlayerRun run = new PlayerRun();
+		run.Run(PlayerRun.NewCharacter);
+		WithSave(run.Folder, () => {
+			ZensaDexData.GetSelCharStage(1).normalRank = JDSaveData_v1.PerStageInfo.Rank.A;
+			return ZensaDexData.Stage = 2;
+		});
+		string[] timeAttack = { "tap BtnStage_1", "tap _dialogStageInfo_TimeAttack", "tap _dialogStageInfo_StartGame", "wait 3", "tap OnTouch", "tap OnTouch", "tap OnTouch" };
+		run.Run(Commands(Restart, new[] { "tap _singleBtn" }, timeAttack, Fight(20), new[] { "wait 12", "tap _nextBtn" },
+			timeAttack, new[] { "drag -100 0 20", "wait 15" }));
+		Assert.Contains("[_btnTimer] button: 0:25", run.After("tap _dialogStageInfo_StartGame"));
+		string result = run.Output.ToString().Split("\n> ").First(s => s.Contains("_textTitle: Stage 1 Clear!"));
+		Assert.Matches(@"_textGold: \d+ \+ \[#E2FF00\]\d+", result);
+		Assert.Contains("NormalStone", result);
+		// kept away from the mobs until the time runs out
+		string failed = run.After("wait 15");
+		Assert.Contains("_textMessage: Retry the Time Attack?", failed);
+		Assert.Contains("[_btnBackground] button: Failed!", failed);
+		Assert.NotEqual(JDSaveData_v1.PerStageInfo.Rank.NONE, WithSave(run.Folder, () => ZensaDexData.GetSelCharStage(1).timeAttackRank));
+	}
+
+	[Fact]
+	public void RunningAwayDeathThenResurrectionForGemsOrGivingUp()
+	{
+		using PlayerRun run = new PlayerRun();
+		run.Run(Commands(PlayerRun.NewCharacter, EnterStage, new[] { "drag -100 0 8", "tap UI_SkillBtn_1",
+			"wait 120", "tap _resurrectNow", "wait 120", "tap _resurrectNow", "tap _giveUp", "wait 3" }));
+		// run away with the joystick: a press far from the mobs hits nothing (they catch up and kill the character)
+		string away = run.After("tap UI_SkillBtn_1");
+		Assert.DoesNotContain("_mobHPPrefab", away);
+		Assert.DoesNotContain("_hitDamagePrefab", away);
+		string dead = run.After("wait 120");
+		Assert.Contains("[_resurrectMenu] button: Resurrect?", dead);
+		Assert.Contains("[_resurrectNow] button: Resurrect Now", dead);
+		Assert.Contains("[_giveUp] button: Give Up", dead);
+		Assert.Contains("_textPrice: 3", dead);
+		string[] screens = run.Output.ToString().Split("\n> ");
+		int resurrected = Array.FindIndex(screens, s => s.StartsWith("tap _resurrectNow"));
+		Assert.DoesNotContain("Resurrect?", screens[resurrected]);
+		// 5 gems less 3; with 2 left the next death cannot be undone with gems (the gem shop needs the shop server)
+		string refused = run.After("tap _resurrectNow");
+		Assert.Contains("[_resurrectMenu] button: Resurrect?", refused);
+		Assert.Contains("_textGem: 2", run.After("wait 3"));
+		Assert.Contains("_textTitle: Shop", run.After("wait 3"));
+		Assert.Equal(2u, WithSave(run.Folder, () => ZensaDexData.Gem));
+	}
+
+	[Fact]
+	public void ThePauseMenuStopsTheGameResumesItAndGivesUp()
+	{
+		using PlayerRun run = new PlayerRun();
+		run.Run(Commands(PlayerRun.NewCharacter, EnterStage, new[] { "wait 8", "tap _btnPause", "wait 10", "tap _btnContinue", "tap _btnPause", "tap _btnMainMenu" }));
+		string paused = run.After("tap _btnPause");
+		Assert.Contains("[_btnContinue] button: Continue", paused);
+		Assert.Contains("[_btnMainMenu] button: Give up?", paused);
+		// nothing moves while paused
+		string[] all = run.Output.ToString().Split("\n> ");
+		int at = Array.FindIndex(all, s => s.StartsWith("tap _btnPause"));
+		Assert.Equal(Shown(all[at], "UI_HPBar"), Shown(all[at + 1], "UI_HPBar"));
+		Assert.DoesNotContain("[_btnContinue]", run.After("tap _btnContinue"));
+		string menu = run.After("tap _btnMainMenu");
+		Assert.Contains("[_dialogStageInfo_StartGame] button", menu);
+		Assert.DoesNotContain("UI_SkillBtn_1", menu);
+	}
+}
