@@ -67,7 +67,7 @@ class PlayerRun : IDisposable
 		var screen = new StringBuilder();
 		bool inScreen = false;
 		string line;
-		while ((line = _process.StandardOutput.ReadLine()) != null) {
+		while ((line = ReadLine()) != null) {
 			Output.Append(line).Append('\n');
 			screen.Append(line).Append('\n');
 			if (line == "--- screen ---")
@@ -76,6 +76,16 @@ class PlayerRun : IDisposable
 				break;
 		}
 		return screen.ToString();
+	}
+
+	// A line of the program's output; a program that prints nothing for two minutes has hung and is ended.
+	string ReadLine()
+	{
+		var read = _process.StandardOutput.ReadLineAsync();
+		if (read.Wait(TimeSpan.FromMinutes(2)))
+			return read.Result;
+		_process.Kill();
+		throw new TimeoutException("the program printed nothing for two minutes after:\n" + Output);
 	}
 
 	public void Stop()
@@ -88,9 +98,9 @@ class PlayerRun : IDisposable
 		catch (IOException) {
 			// the program has already ended
 		}
-		Output.Append(_process.StandardOutput.ReadToEnd());
 		if (!_process.WaitForExit(30000))
 			_process.Kill();
+		Output.Append(_process.StandardOutput.ReadToEnd());
 		_process.Dispose();
 		_process = null;
 	}
