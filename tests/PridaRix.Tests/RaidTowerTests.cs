@@ -159,6 +159,7 @@ public class RaidTowerTests
 
 			// the next raid runs out of time: the server closes the room and the game goes back to the raid menu
 			EnterNewRoom(player);
+			WaitUntil(player, "[_uiHPBar_Prefab(Clone)] button", "wait 0.2");
 			server.TimeOutBossRaids();
 			WaitUntil(player, "[UI_TitleMessage(Clone)] button: Timed out.", "wait 0.1");
 			Assert.Contains("_textKeyCount: x1", WaitUntil(player, "_textKeyCount: x"));
