@@ -373,14 +373,29 @@ namespace GameServer
 			return purchaseId;
 		}
 
-		// In-game currency products only: NOERROR, and no billing transaction (a cash product
-		// is refused by the client itself).
+		// A cash product (one with an IAP id in the game's product table) goes to billing with a new
+		// transaction id; the others are paid in game currency: NOERROR.
 		void OnProductBuyReq(Session s, ProductBuyReq req)
 		{
 			var ans = new ProductBuyAns();
-			ans.errorCode = ProductBuyAns.Error.NOERROR;
-			ans.trid = 0;
+			ans.errorCode = cashProducts().Contains(req.productCode) ? ProductBuyAns.Error.GOOGLE_CREDIT_CODE_NEEDED : ProductBuyAns.Error.NOERROR;
+			ans.trid = ans.errorCode == ProductBuyAns.Error.NOERROR ? 0 : ++_lastTrid;
 			Send(s, MessageId.PRODUCT_BUY_ANS, ans);
+		}
+
+		uint _lastTrid;
+		HashSet<uint> _cashProducts;
+
+		HashSet<uint> cashProducts()
+		{
+			if (_cashProducts == null)
+			{
+				_cashProducts = new HashSet<uint>();
+				string table = Path.Combine(AppContext.BaseDirectory, "Resources", "ShopProductTable.csv");
+				foreach (List<object> row in new PridaRix.CSVTableReader(File.ReadAllText(table)).GetTable("IAPIDTable"))
+					_cashProducts.Add(uint.Parse(string.Format("{0}", row[0])));
+			}
+			return _cashProducts;
 		}
 
 		// Billing stays unpaid: verification fails.

@@ -296,7 +296,7 @@ public class InventoryTests
 				Assert.Contains("Not enough gems.", player.Output.ToString());
 				Assert.Contains("Not enough BP.", player.Output.ToString());
 				string cash = player.After("wait 2");
-				Assert.Contains("The request failed.", cash);
+				Assert.Contains("Purchase failed: billing is not available (potion_crate_30).", cash);
 				Assert.DoesNotContain("You bought Potion crate", cash);
 				string inven = player.After("tap _btnInven");
 				Assert.Contains("_textGold: 350", inven);
