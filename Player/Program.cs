@@ -226,7 +226,7 @@ namespace PridaRixPlayer
 			return false;
 		}
 
-		// The active texts, then the active controls with their labels.
+		// The active texts and the marked target, then the active controls with their labels.
 		public static string Screen()
 		{
 			StringBuilder texts = new StringBuilder();
@@ -258,6 +258,13 @@ namespace PridaRixPlayer
 				if (t == null || labels.Contains(t) || string.IsNullOrEmpty(t.Text))
 					continue;
 				texts.Append("  " + go.name + ": " + OneLine(t.Text) + "\n");
+			}
+			// the mob the local character's target ring marks in the world
+			foreach (GameObject go in live)
+			{
+				TorchPCLocalController pc = go.GetComponent<TorchPCLocalController>();
+				if (pc != null && pc.GetCurrentAutoTarget() != null && pc._mainTargetIndicator.gameObject.activeInHierarchy)
+					texts.Append("  target: " + pc.GetCurrentAutoTarget().name + "\n");
 			}
 			return "--- screen ---\ntexts:\n" + texts + "controls:\n" + controls + "\n";
 		}

@@ -1,6 +1,7 @@
 // Stand-in for the Android in-app billing plug-in (GoogleIAB, GoogleIABManager, GooglePurchase, GoogleSkuInfo):
-// billing answers unpaid. init reports billing supported, an inventory query answers with no purchases and no
-// products, every purchase fails and every consume fails. The answers come on the next frame, as the plug-in's
+// billing answers unpaid. init reports billing supported, an inventory query answers with no purchases and lists
+// each asked product by its id (the stand-in store has no titles or prices), every purchase fails and every
+// consume fails. The answers come on the next frame, as the plug-in's
 // answers come back from the Java side, through the static events.
 using System;
 using System.Collections.Generic;
@@ -37,7 +38,7 @@ public class GoogleIAB
 
 	public static void queryInventory(string[] skus)
 	{
-		GoogleIABManager.Post(GoogleIABManager.OnQueryInventorySucceeded);
+		GoogleIABManager.Post(delegate { GoogleIABManager.OnQueryInventorySucceeded(skus); });
 	}
 
 	public static void purchaseProduct(string sku, string developerPayload)
@@ -84,10 +85,13 @@ public class GoogleIABManager : MonoBehaviour
 			billingSupportedEvent();
 	}
 
-	internal static void OnQueryInventorySucceeded()
+	internal static void OnQueryInventorySucceeded(string[] skus)
 	{
+		List<GoogleSkuInfo> infos = new List<GoogleSkuInfo>();
+		foreach (string sku in skus)
+			infos.Add(new GoogleSkuInfo { productId = sku });
 		if (queryInventorySucceededEvent != null)
-			queryInventorySucceededEvent(new List<GooglePurchase>(), new List<GoogleSkuInfo>());
+			queryInventorySucceededEvent(new List<GooglePurchase>(), infos);
 	}
 
 	internal static void OnPurchaseFailed(string error)

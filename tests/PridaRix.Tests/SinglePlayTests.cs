@@ -123,6 +123,8 @@ public class SinglePlayTests
 		Assert.Contains("[UI_TitleMessage(Clone)] button: Start", run.After("tap OnTouch"));
 
 		string[] screens = run.Output.ToString().Split("\n> ");
+		// the auto target marks the nearest mob with the target ring
+		Assert.Contains(screens, s => s.Contains("  target: "));
 		// hits take the mobs' HP down; the mobs hit back; rage fills the gauge and rage mode starts
 		Assert.Contains(screens, s => s.Contains("[_mobHPPrefab(Clone)] button ("));
 		Assert.Contains(screens, s => s.Contains("_hitDamagePrefab(Clone): "));
@@ -200,27 +202,40 @@ public class SinglePlayTests
 	[Fact]
 	public void RunningAwayDeathThenResurrectionForGemsOrGivingUp()
 	{
-		using PlayerRun run = new PlayerRun();
-		run.Run(Commands(PlayerRun.NewCharacter, EnterStage, new[] { "drag -100 0 8", "tap UI_SkillBtn_1",
-			"wait 120", "tap _resurrectNow", "wait 120", "tap _resurrectNow", "tap _giveUp", "wait 3" }));
-		// run away with the joystick: a press far from the mobs hits nothing (they catch up and kill the character)
-		string away = run.After("tap UI_SkillBtn_1");
-		Assert.DoesNotContain("_mobHPPrefab", away);
-		Assert.DoesNotContain("_hitDamagePrefab", away);
-		string dead = run.After("wait 120");
-		Assert.Contains("[_resurrectMenu] button: Resurrect?", dead);
-		Assert.Contains("[_resurrectNow] button: Resurrect Now", dead);
-		Assert.Contains("[_giveUp] button: Give Up", dead);
-		Assert.Contains("_textPrice: 3", dead);
-		string[] screens = run.Output.ToString().Split("\n> ");
-		int resurrected = Array.FindIndex(screens, s => s.StartsWith("tap _resurrectNow"));
-		Assert.DoesNotContain("Resurrect?", screens[resurrected]);
-		// 5 gems less 3; with 2 left the next death cannot be undone with gems (the gem shop needs the shop server)
-		string refused = run.After("tap _resurrectNow");
-		Assert.Contains("[_resurrectMenu] button: Resurrect?", refused);
-		Assert.Contains("_textGem: 2", run.After("wait 3"));
-		Assert.Contains("_textTitle: Shop", run.After("wait 3"));
-		Assert.Equal(2u, WithSave(run.Folder, () => ZensaDexData.Gem));
+		// the gem purchase offered when gems are short goes through the shop server to billing
+		GameServer.Server server = GameServer.Server.Start();
+		try
+		{
+			using PlayerRun run = new PlayerRun();
+			run.Run(Commands(PlayerRun.NewCharacter, EnterStage, new[] { "drag -100 0 8", "tap UI_SkillBtn_1",
+				"wait 120", "tap _resurrectNow", "wait 120", "tap _resurrectNow", "tap OnBtnYes", "wait 2", "tap _btnOK", "tap _giveUp", "wait 3" }));
+			// run away with the joystick: a press far from the mobs hits nothing (they catch up and kill the character)
+			string away = run.After("tap UI_SkillBtn_1");
+			Assert.DoesNotContain("_mobHPPrefab", away);
+			Assert.DoesNotContain("_hitDamagePrefab", away);
+			string dead = run.After("wait 120");
+			Assert.Contains("[_resurrectMenu] button: Resurrect?", dead);
+			Assert.Contains("[_resurrectNow] button: Resurrect Now", dead);
+			Assert.Contains("[_giveUp] button: Give Up", dead);
+			Assert.Contains("_textPrice: 3", dead);
+			string[] screens = run.Output.ToString().Split("\n> ");
+			int resurrected = Array.FindIndex(screens, s => s.StartsWith("tap _resurrectNow"));
+			Assert.DoesNotContain("Resurrect?", screens[resurrected]);
+			// 5 gems less 3; with 2 left the next death cannot be undone with gems: the gem purchase is offered,
+			// and billing answers unpaid
+			string refused = run.After("tap _resurrectNow");
+			Assert.Contains("[_resurrectMenu] button: Resurrect?", refused);
+			Assert.Contains("_desc: Not enough gems. Go to the shop?", refused);
+			Assert.Contains("_gemPrice: $0.99", refused);
+			Assert.Contains("_textMessage: Purchase failed: billing is not available (daaf_7gem).", run.After("wait 2"));
+			Assert.Contains("_textGem: 2", run.After("wait 3"));
+			Assert.Contains("_textTitle: Shop", run.After("wait 3"));
+			Assert.Equal(2u, WithSave(run.Folder, () => ZensaDexData.Gem));
+		}
+		finally
+		{
+			server.Stop();
+		}
 	}
 
 	[Fact]
