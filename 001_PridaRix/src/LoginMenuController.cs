@@ -129,6 +129,7 @@ public class LoginMenuController : MonoBehaviour
 
 				box._flag = ModalDialogController.MB_OK;
 				box._callbackOK = OnCancelConnect;
+				box.Show(true);
 				
 				_phase = LoginPhase.BEGIN;
 				return ;

@@ -165,6 +165,10 @@ public class NetworkLobbyMenuController : MonoBehaviour {
 		}
 	}//End of OnBtnReadyOrStart()
 	
+	void	OnBtnChangeTeam() {
+		Network.Instance.SendChangeTeam(!_myInfo.redTeam);
+	}//End of OnBtnChangeTeam()
+	
 	bool	amIHost() {
 		if (ObjectManager.Instance.GetLocalPCObjectId() == Network.Instance._roomContext.hostObjectId_)
 			return true;

@@ -77,9 +77,14 @@ namespace GameServer
 		}
 
 		#region Login
+		// The game servers are down (Server.SetGameServersDown): the login server lists none.
+		internal bool GameServersDown;
+
 		ServerListAns serverList()
 		{
 			var list = new ServerListAns();
+			if (GameServersDown)
+				return list;
 			foreach (ServerType type in new[] { ServerType.RANDOM, ServerType.DEATH_MATCH, ServerType.BOSS_RAID, ServerType.UNLIMITED_TOWER })
 			{
 				var info = new ServerListAns.ServerInfo();

@@ -54,7 +54,7 @@ namespace GameServer
 		// death match
 		public uint RedPoint;
 		public uint BluePoint;
-		public DateTime EndTime;
+		public DateTime EndTime;	// also the end of a tower event level's time
 		public DateTime NextTimeSync;
 
 		// boss raid
@@ -235,6 +235,7 @@ namespace GameServer
 			room.TowerLevel = req.towerLevel;
 			room.TowerKeyNo = req.towerKeyNo;
 			room.State = RoomState.PLAYING;
+			room.EndTime = DateTime.UtcNow.AddSeconds(TowerEventSeconds);
 			return room;
 		}
 
@@ -449,6 +450,8 @@ namespace GameServer
 					tickDeathMatch(room, now);
 				else if (room.Type == RoomType.BOSS_RAID)
 					tickBossRaid(room, now);
+				else if (room.Type == RoomType.UNLIMIT_TOWER)
+					tickTowerEvent(room, now);
 			}
 		}
 	}

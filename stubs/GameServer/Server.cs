@@ -56,6 +56,15 @@ namespace GameServer
 			}
 		}
 
+		// Takes the game servers down (or up again): logins still succeed, but the login server lists no game server.
+		public void SetGameServersDown(bool down)
+		{
+			lock (Sync)
+			{
+				_game.GameServersDown = down;
+			}
+		}
+
 		// Posts the game notices, sent with each shop login (the menu shows the first).
 		public void SetGameNotice(params string[] notices)
 		{

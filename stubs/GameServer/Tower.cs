@@ -1,6 +1,6 @@
 // Stand-in for the game's game server: the unlimited tower. Its levels run on the client; the
 // server gives the key number of a run, sells keys, takes the result into the ranking and names
-// the next event level (every third level), which is played in a tower room.
+// the next event level (every third level), which is played in a tower room on the server's clock.
 using System;
 using obritia.Game;
 
@@ -9,6 +9,7 @@ namespace GameServer
 	partial class GamePort
 	{
 		const uint RankTableTowerScore = 0;
+		const int TowerEventSeconds = 60;
 
 		void OnTowerInfoReq(Session s, TowerInfoReq req)
 		{
@@ -57,6 +58,7 @@ namespace GameServer
 
 			if (s.Room != null && s.Room.Type == RoomType.UNLIMIT_TOWER)
 			{
+				s.Room.Ended = true;
 				var noti = new TowerEndNoti();
 				var bonus = new TowerEndNoti.BonusInfo();
 				bonus.itemType = ItemTypeGold;
@@ -64,6 +66,39 @@ namespace GameServer
 				bonus.iid = 0;
 				noti.bonus.Add(bonus);
 				s.Send(127, noti, s.Room.RoomNo);
+			}
+		}
+
+		// The event level's time is up unfinished: 74 (time attack end), and the client ends the level.
+		void tickTowerEvent(Room room, DateTime now)
+		{
+			if (room.Ended || now < room.EndTime)
+				return;
+			room.Ended = true;
+			room.SendAll(74, new TimeAttackEndNoti());
+		}
+
+		internal void TimeOutTowerEvents()
+		{
+			DateTime now = DateTime.UtcNow;
+			foreach (var room in new System.Collections.Generic.List<Room>(_world.Rooms.Values))
+			{
+				if (room.Type != RoomType.UNLIMIT_TOWER)
+					continue;
+				room.EndTime = now;
+				tickTowerEvent(room, now);
+			}
+		}
+	}
+
+	public partial class Server
+	{
+		// Ends the time of every tower event level being played now, as if it had run out.
+		public void TimeOutTowerEvents()
+		{
+			lock (Sync)
+			{
+				_game.TimeOutTowerEvents();
 			}
 		}
 	}

@@ -106,6 +106,14 @@ public class DeathMatchTests
 
 			var server = GameServer.Server.Start();
 			try {
+				// the game servers are down: the login server lists none, and the connect fails
+				server.SetGameServersDown(true);
+				a.Send("tap _deathMatchBtn");
+				Until(a, "_textMessage: Could not connect to the server.");
+				a.Send("tap _btnOK");
+				Until(a, "[_deathMatchBtn]");
+				server.SetGameServersDown(false);
+
 				string list = ToRoomList(a);
 				Assert.Contains("_textTitle: Death Match", list);
 				Assert.Contains("_textRoomCount: Room 0", list);
@@ -232,6 +240,12 @@ public class DeathMatchTests
 			lobby = Until(a, "[#FFFFFF]Start");
 			Assert.Contains("_textName: RobinB", lobby);
 			Assert.Contains("_textNotice: Press Start.", lobby);
+
+			// the other changes to the host's team: no one is left in blue, so the start is withdrawn; and back
+			b.Send("tap OnBtnChangeTeam");
+			Until(a, "[#444444]Start");
+			b.Send("tap OnBtnChangeTeam");
+			Until(a, "[#FFFFFF]Start");
 
 			// the one who leaves is gone from the host's lobby, whose start is withdrawn
 			b.Send("tap _backButton");

@@ -265,6 +265,10 @@ public class RaidTowerTests
 			// room's answer)
 			player.Send("tap _btnNext");
 			WaitUntil(player, "[UI_TitleMessage(Clone)] button: Event Floor!", "wait 0.1");
+			// the event floor runs on the server's clock: when its time runs out there, the floor ends unfinished
+			server.TimeOutTowerEvents();
+			WaitUntil(player, "_itemPickUpDisplay: Stage failed.", "wait 0.2");
+			WaitUntil(player, "_textMessage: Failed at floor 3.", "wait 0.2");
 
 			// the results went to the server: best score and rank in the tower menu
 			player.Run("wait 4", "tap _gameLogo");
