@@ -8,6 +8,7 @@ using System.IO;
 using obritia.Common;
 using obritia.Game;
 using obritia.Shop;
+using TorchItemDef;
 
 namespace GameServer
 {
@@ -15,8 +16,6 @@ namespace GameServer
 	{
 		const uint ChatRoomNo = 1001;
 		const int MaxChars = 4;
-		const uint ItemTypeGold = 900005;
-		const uint ItemTypeNormalStone = 900020;
 		const uint ResurrectGemPrice = 3;
 
 		// The notices the operator posted: the game notices of the shop login, and those of each mode's menu
@@ -256,18 +255,81 @@ namespace GameServer
 		#endregion
 
 		#region Items
-		// -> SUCCESS, one level up.
+		// By the enchant table's row of the attempted step: none -> FAIL_MAX_ENCHANT_LEVEL; with gems
+		// SUCCESS, with gold or BP SUCCESS by the row's chance, else FAIL_ENCHANT. The answer names the
+		// attempted step either way, as the client charges by its row (and keeps the item's level when
+		// it failed). A success adds to minVal/maxVal what the enchant dialog showed; a RARE or better
+		// item without an iid gets one, and an item with an iid is kept for its break.
 		void OnEnchantItemReq(Session s, EnchantItemReq req)
 		{
 			var ans = new EnchantItemAns();
-			ans.errorCode = EnchantItemAns.Error.SUCCESS;
 			ans.iid = req.iid;
 			ans.itemType = req.itemType;
 			ans.enchantLevel = req.enchantLevel + 1;
 			ans.minVal = req.minVal;
 			ans.maxVal = req.maxVal;
 			ans.useGem = req.useGem;
+			ItemData item = equipment(req.itemType);
+			ItemEnchantData row = item == null ? null : enchantRow(item, ans.enchantLevel);
+			if (row == null)
+				ans.errorCode = EnchantItemAns.Error.FAIL_MAX_ENCHANT_LEVEL;
+			else if (!req.useGem && _world.RandomRange(0, 100) >= row._successProb100)
+				ans.errorCode = EnchantItemAns.Error.FAIL_ENCHANT;
+			else
+			{
+				ans.errorCode = EnchantItemAns.Error.SUCCESS;
+				ans.minVal = enchantedValue(item, req.enchantLevel, row, req.minVal);
+				ans.maxVal = enchantedValue(item, req.enchantLevel, row, req.maxVal);
+				if (ans.iid == 0 && item.grade >= ItemData.Grade.ADVANCED)
+					ans.iid = _world.NewIid();
+				if (ans.iid != 0)
+					_world.Items[ans.iid] = new KeptItem { ItemType = req.itemType, EnchantLevel = ans.enchantLevel };
+			}
 			Send(s, MessageId.ENCHANT_ITEM_ANS, ans);
+		}
+
+		// An equipment item as the game's item table makes it from its code (JDItemTable.Data.cs: class,
+		// slot, grade, tier; level 1 + 4 * tier up to 60, ANCIENT 60), with only these values; null for the
+		// other items. The item table itself is not built here: its quests need the client's string table.
+		static ItemData equipment(uint itemType)
+		{
+			int code = (int)itemType;
+			if (code >= 900000 || !Enum.IsDefined(typeof(ItemType), code))
+				return null;
+			var item = new ItemData();
+			item.id = (ItemType)code;
+			item.req.classReq = (CharClass)(code / 100000);
+			item.category = (ItemCategory)(code / 10000 % 10);
+			item.grade = (ItemData.Grade)(code / 1000 % 10);
+			item.level = item.grade == ItemData.Grade.ANCIENT ? 60 : Math.Min(60, 1 + 4 * (code / 10 % 100));
+			return item;
+		}
+
+		// The enchant row of the step, under the key TorchItemEnchantTable finds for the item: its grade,
+		// + 10 above item level 40.
+		static ItemEnchantData enchantRow(ItemData item, uint step)
+		{
+			int key = (int)item.grade + (item.level <= 40 ? 0 : 10);
+			return TorchItemEnchantTable.GetEnchantData((ItemType)key, item.level, step);
+		}
+
+		// The value after the step, as EnchantItemDialog.updateEnchantUI previews it: grown by the ratio of
+		// the steps' sums (weighted 0.8 for hair and body, 0.6 for gloves and boots), by at least 1.
+		static uint enchantedValue(ItemData item, uint enchantLevel, ItemEnchantData row, uint val)
+		{
+			uint prev = 0;
+			for (uint i = 1; i <= enchantLevel; ++i)
+				prev += enchantRow(item, i)._minVal;
+			uint cur = prev + row._minVal;
+			float factor;
+			if (item.category == ItemCategory.Cloth_Hair || item.category == ItemCategory.Cloth_Body)
+				factor = (100.0f + 0.8f * (float)cur) / (100.0f + 0.8f * (float)prev);
+			else if (item.category == ItemCategory.Cloth_Gloves || item.category == ItemCategory.Cloth_Boots)
+				factor = (100.0f + 0.6f * (float)cur) / (100.0f + 0.6f * (float)prev);
+			else
+				factor = (float)(100 + cur) / (float)(100 + prev);
+			uint add = (uint)((float)val * factor + 0.5f) - val;
+			return val + Math.Max(1u, add);
 		}
 
 		void OnComposeItemReq(Session s, ComposeItemReq req)
@@ -280,7 +342,10 @@ namespace GameServer
 			Send(s, MessageId.COMPOSE_ITEM_ANS, ans);
 		}
 
-		// Break -> a stone; sell -> nothing. An item without iid does not exist here.
+		// The kept item is no longer kept. Break -> the stones the client counts for it: the stone of its
+		// level, grade to grade + enchant level of them; an item not kept here (one picked up in a room)
+		// -> no stones named, the client counts them. Sell -> nothing. An item without iid does not
+		// exist here.
 		void OnRemoveItemReq(Session s, RemoveItemReq req)
 		{
 			var ans = new RemoveItemAns();
@@ -292,25 +357,62 @@ namespace GameServer
 			else
 			{
 				ans.errorCode = RemoveItemAns.Error.None;
-				if (req.type == RemoveItemReq.Type.BREAK)
+				KeptItem kept;
+				if (_world.Items.TryGetValue(req.iid, out kept))
 				{
-					var stone = new ItemInfo();
-					stone.itemType = ItemTypeNormalStone;
-					stone.stackCount = 1;
-					ans.items.Add(stone);
+					_world.Items.Remove(req.iid);
+					ItemData item = equipment(kept.ItemType);
+					if (req.type == RemoveItemReq.Type.BREAK && item != null)
+					{
+						var stone = new ItemInfo();
+						stone.itemType = (uint)item.GetBreakStoneType();
+						stone.stackCount = (uint)_world.RandomRange((int)item.grade, (int)item.grade + (int)kept.EnchantLevel + 1);
+						ans.items.Add(stone);
+					}
 				}
 			}
 			Send(s, MessageId.REMOVE_ITEM_ANS, ans);
 		}
 
-		// Gold for each box opened.
+		// One piece of equipment at random that fits the box: of the character's class, of the box's grade
+		// (grade boxes) or category (weapon and cloth boxes), at or below the character's level (while
+		// none is that low: of the lowest level there is). None fits -> no items.
 		void OnOpenGachaReq(Session s, OpenGachaReq req)
 		{
 			var ans = new OpenGachaAns();
-			var gold = new ItemInfo();
-			gold.itemType = ItemTypeGold;
-			gold.stackCount = 100 * Math.Max(1u, req.stackCount);
-			ans.items.Add(gold);
+			ItemType boxType = (ItemType)req.itemType;
+			var fits = new List<ItemData>();
+			var seen = new HashSet<ItemType>();
+			int lowest = int.MaxValue;
+			foreach (ItemType id in Enum.GetValues(typeof(ItemType)))
+			{
+				ItemData item = equipment((uint)id);
+				if (item == null || !seen.Add(id) || (uint)item.req.classReq != req.classType)
+					continue;
+				bool fit;
+				if (boxType == ItemType.WeaponRandomBox)
+					fit = item.IsWeapon();
+				else if (boxType == ItemType.ClothRandomBox)
+					fit = item.IsCloth();
+				else if (boxType == ItemType.LegendRandomBox)
+					fit = item.grade == ItemData.Grade.LEGEND;
+				else if (boxType == ItemType.RareRandomBox)
+					fit = item.grade == ItemData.Grade.RARE;
+				else
+					fit = boxType == ItemType.MagicRandomBox && item.grade == ItemData.Grade.MAGIC;
+				if (!fit)
+					continue;
+				fits.Add(item);
+				lowest = Math.Min(lowest, item.level);
+			}
+			fits.RemoveAll(item => item.level > Math.Max(lowest, (int)req.level));
+			if (fits.Count > 0)
+			{
+				var won = new ItemInfo();
+				won.itemType = (uint)fits[_world.RandomRange(0, fits.Count)].id;
+				won.stackCount = 1;
+				ans.items.Add(won);
+			}
 			Send(s, MessageId.OPEN_GACHA_ANS, ans);
 		}
 
@@ -443,5 +545,18 @@ namespace GameServer
 			Send(s, MessageId.OP_RECV_GIFT_NOTI, ans);
 		}
 		#endregion
+	}
+
+	public partial class Server
+	{
+		// Seeds the servers' random draws (enchant chances, boxes, stones of a break ...), so that the
+		// draws after it are always the same.
+		public void SetRandomSeed(int seed)
+		{
+			lock (Sync)
+			{
+				World.SetRandomSeed(seed);
+			}
+		}
 	}
 }

@@ -52,6 +52,13 @@ namespace GameServer
 		public uint Point;
 	}
 
+	// An item the shop server keeps under its iid: what its last enchant left.
+	class KeptItem
+	{
+		public uint ItemType;
+		public uint EnchantLevel;
+	}
+
 	class RaidChannel
 	{
 		public uint StageIndex;
@@ -70,10 +77,12 @@ namespace GameServer
 		readonly Dictionary<uint, Account> _byUsn = new Dictionary<uint, Account>();
 		readonly Dictionary<uint, List<OpGiftNoti.GiftInfo>> _gifts = new Dictionary<uint, List<OpGiftNoti.GiftInfo>>();
 		readonly Dictionary<uint, List<RankEntry>> _ranks = new Dictionary<uint, List<RankEntry>>();
-		readonly Random _random = new Random();
+		Random _random = new Random();
 
 		public readonly Dictionary<uint, Room> Rooms = new Dictionary<uint, Room>();
 		public readonly List<RaidChannel> RaidChannels = new List<RaidChannel>();
+		// The items the shop server keeps under an iid (the enchanted ones), by iid.
+		public readonly Dictionary<ulong, KeptItem> Items = new Dictionary<ulong, KeptItem>();
 
 		uint _nextUsn = 1000;
 		uint _nextCharNo = 1;
@@ -127,6 +136,7 @@ namespace GameServer
 		public ulong NewIid() { return _nextIid++; }
 		public uint NewTowerKeyNo() { return _nextTowerKeyNo++; }
 		public int RandomRange(int min, int max) { return _random.Next(min, max); }
+		public void SetRandomSeed(int seed) { _random = new Random(seed); }
 
 		#region Characters
 		public bool IsNameTaken(string name)

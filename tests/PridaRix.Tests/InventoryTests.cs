@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text.RegularExpressions;
+using obritia.Game;
+using PridaRix;
+using TorchItemDef;
 using Xunit;
 
 // The inventory, shop and skill jobs, from the start program as a new user plays them (a first install has
@@ -47,6 +51,36 @@ public class InventoryTests
 
 	// Back to the inventory on the next start of the program.
 	static readonly string[] Restart = { "wait 4", "tap _gameLogo", "tap _btnInven" };
+
+	// Changes the save of a Player run's folder (see SinglePlayTests.WithSave).
+	static void WithSave(string folder, Action action)
+	{
+		SinglePlayTests.WithSave(folder, () => { action(); return 0; });
+	}
+
+	// A new character, then its save changed.
+	static void NewCharacterWith(PlayerRun player, Action change)
+	{
+		player.Run(PlayerRun.NewCharacter);
+		WithSave(player.Folder, change);
+	}
+
+	// Adds items to the save's character, as the item table makes them.
+	static void AddItem(ItemType item, uint count = 1)
+	{
+		JDSaveData_v1.PerItemInfo info = InvenMenuController.CreateDummyItemInfo(JDItemTable.GetItemData(item));
+		info.stackCount = count;
+		ZensaDexData.AddSelCharItem(info);
+	}
+
+	// A seed of the server's random draws whose first enchant draw (0..99) fails a step of this chance.
+	static int FailingSeed(int successProb100)
+	{
+		int seed = 0;
+		while (new Random(seed).Next(0, 100) < successProb100)
+			seed++;
+		return seed;
+	}
 
 	[Fact]
 	public void InventoryShowsTheItemsAndTheirDetailAndEquipsTheSelectedOne()
@@ -186,6 +220,107 @@ public class InventoryTests
 	}
 
 	[Fact]
+	public void AFailedGoldEnchantChargesItsPriceAndLeavesTheLevel()
+	{
+		GameServer.Server server = GameServer.Server.Start();
+		try
+		{
+			using (var player = new PlayerRun())
+			{
+				// a rare bow of level 13: its first step takes 741 gold and 2 stones, at 90 %
+				NewCharacterWith(player, () => {
+					AddItem(ItemType.LightBow01r_a);
+					AddItem(ItemType.NormalStone, 3);
+					ZensaDexData.Gold = 1000;
+				});
+				player.Run(Then(Restart, "tap LightBow01r_a", "tap _btnEnchant"));
+				Assert.Contains("_textGold: 741", player.After("tap _btnEnchant"));
+				server.SetRandomSeed(FailingSeed(90));
+				player.Send("tap _btnEnchantByGold");
+				player.Send("wait 3");
+				string result = player.After("wait 3");
+				Assert.Contains("[_btnTitle] button: Failed!", result);
+				Assert.Contains("_textGold: 259", result);
+				Assert.Contains("_textEnchantLevel: 0/7", result);
+
+				player.Run(Then(Restart, "tap LightBow01r_a", "tap _btnEnchant"));
+				string again = player.After("tap _btnEnchant");
+				Assert.Contains("_textEnchantLevel: 0/7", again);
+				Assert.Contains("[_btnStone] button: NormalStone (Owned 1)", again);
+			}
+		}
+		finally
+		{
+			server.Stop();
+		}
+	}
+
+	[Fact]
+	public void AnAncientItemBoughtWithBPIsEnchantedWithBPOnly()
+	{
+		GameServer.Server server = GameServer.Server.Start();
+		try
+		{
+			using (var player = new PlayerRun())
+			{
+				// the ancient bow costs 2000 BP; its first step 250 BP and 5 of the highest stones
+				NewCharacterWith(player, () => {
+					AddItem(ItemType.HighestStone, 5);
+					ZensaDexData.BP = 2250;
+				});
+				player.Run("wait 4", "tap _gameLogo", "tap _btnShop", "wait 1", "tap product_15/_btnItem", "tap _btnOK", "wait 1", "tap _btnOK",
+					"tap _btnInven", "tap Trinity01l_a", "tap _btnEnchant", "tap _btnEnchantByGold", "wait 3");
+				string dialog = player.After("tap _btnEnchant");
+				Assert.Contains("_textGold: 250", dialog);
+				Assert.Contains("[_btnEnchantByGold] button: Upgrade", dialog);
+				Assert.DoesNotContain("[_btnEnchantByGem]", dialog);
+				// charged the same whether it succeeded or failed
+				string result = player.After("wait 3");
+				Assert.Contains("_textBP: 0", result);
+				Assert.DoesNotContain("[HighestStone] radio", result);
+			}
+		}
+		finally
+		{
+			server.Stop();
+		}
+	}
+
+	[Fact]
+	public void ARareItemEnchantedOnceBreaksIntoTheServersStones()
+	{
+		GameServer.Server server = GameServer.Server.Start();
+		try
+		{
+			using (var player = new PlayerRun())
+			{
+				// a rare bow of level 13: the gem step (2 gems, 2 stones) gives it an iid; broken, it gives 2 or 3 stones
+				NewCharacterWith(player, () => {
+					AddItem(ItemType.LightBow01r_a);
+					AddItem(ItemType.NormalStone, 2);
+				});
+				player.Run(Then(Restart, "tap LightBow01r_a", "tap _btnEnchant", "tap _btnEnchantByGem", "wait 3", "tap _btnOK",
+					"tap OnBtnCancel", "tap _btnBreak", "tap _btnBreakItem", "wait 1", "tap _btnOK"));
+				Assert.Contains("_textEnchantLevel: 1/7", player.After("wait 3"));
+				string broken = After(player, "tap _btnBreakItem", "wait 1");
+				Match stones = Regex.Match(broken, @"_textStoneCount: x([23])\n");
+				Assert.True(stones.Success, broken);
+				Assert.Contains("_textTitle: The item was broken down.", broken);
+				string inven = player.After("tap _btnOK");
+				Assert.DoesNotContain("[LightBow01r_a] radio", inven);
+				Assert.Contains("_textGold: 400", inven);
+
+				player.Run(Then(Restart, "tap NormalStone", "tap _btnSell"));
+				Assert.Contains("Sell " + stones.Groups[1].Value + " [#F0F0F0]NormalStones[#FFFFFF]", player.After("tap _btnSell"));
+			}
+		}
+		finally
+		{
+			server.Stop();
+		}
+	}
+
+	[Fact]
 	public void ThreeStonesComposeIntoOneForGold()
 	{
 		GameServer.Server server = GameServer.Server.Start();
@@ -311,7 +446,7 @@ public class InventoryTests
 	}
 
 	[Fact]
-	public void ABoxOpensAndItsContentJoinsTheCharacter()
+	public void ABoxOpensAndItsItemJoinsTheInventory()
 	{
 		GameServer.Server server = GameServer.Server.Start();
 		try
@@ -322,11 +457,19 @@ public class InventoryTests
 					"tap _btnOpen", "tap _btnOK", "tap _btnInven"));
 				string result = player.After("wait 2");
 				Assert.Contains("_textTitle: MagicRandomBox", result);
-				Assert.Contains("_textNotice: You got 100 gold.", result);
-				Assert.Contains("_textGold: 500", player.After("tap _btnOpen"));
+				Match won = Regex.Match(result, @"_textNotice: You got \[#\w+\](\w+)\[#FFFFFF\]!");
+				Assert.True(won.Success, result);
+				// a magic item of the archer's, the lowest there are (level 5) for a level 1 character
+				Offline.Start();
+				ItemData item = JDItemTable.GetItemData(Enum.Parse<ItemType>(won.Groups[1].Value));
+				Assert.Equal(ItemData.Grade.MAGIC, item.grade);
+				Assert.Equal(CharClass.Archer, item.req.classReq);
+				Assert.Equal(5, item.level);
 				string inven = player.After("tap _btnInven");
+				Assert.Contains("[" + item.name + "] radio: Level 5", inven);
 				Assert.DoesNotContain("[MagicRandomBox] radio", inven);
-				Assert.Contains("_textInvenCount: 5/20", inven);
+				Assert.Contains("_textInvenCount: 6/20", inven);
+				Assert.Contains("_textGold: 400", inven);
 			}
 		}
 		finally

@@ -35,7 +35,7 @@ public class SinglePlayTests
 
 	// Loads the save of a Player run's folder (its selected character, slot 1), lets the action read or change
 	// it (changes are written back), then goes back to the tests' own save.
-	static T WithSave<T>(string folder, Func<T> action)
+	internal static T WithSave<T>(string folder, Func<T> action)
 	{
 		Offline.Start();
 		FieldInfo path = typeof(ZensaDexData).GetField("_gameDataFilePath", BindingFlags.NonPublic | BindingFlags.Static);
@@ -254,5 +254,137 @@ public class SinglePlayTests
 		string menu = run.After("tap _btnMainMenu");
 		Assert.Contains("[_dialogStageInfo_StartGame] button", menu);
 		Assert.DoesNotContain("UI_SkillBtn_1", menu);
+	}
+
+	// The screen after the command "then" that follows the (last) command "first".
+	static string After(PlayerRun run, string first, string then)
+	{
+		string output = run.Output.ToString();
+		int at = output.LastIndexOf("> " + first + "\n", StringComparison.Ordinal);
+		at = at < 0 ? -1 : output.IndexOf("> " + then + "\n", at + 2, StringComparison.Ordinal);
+		Assert.True(at >= 0, then + " after " + first + " not in:\n" + output);
+		int next = output.IndexOf("\n> ", at + 2, StringComparison.Ordinal);
+		return next < 0 ? output.Substring(at) : output.Substring(at, next - at);
+	}
+
+	// Puts a new MAGIC item of the type into the save's inventory, equipped in place of the one of its category,
+	// with its first option locked by the quest, the quest's count already at the given count.
+	static void AddQuestItem(TorchItemDef.ItemType type, uint questId, uint questCount)
+	{
+		TorchItemDef.ItemData data = JDItemTable.GetItemData(type);
+		foreach (JDSaveData_v1.PerItemInfo item in ZensaDexData.GetSelectedCharData().items)
+		{
+			if (JDItemTable.GetItemData((TorchItemDef.ItemType)item.itemType).category == data.category)
+				item.equiped = false;
+		}
+		JDSaveData_v1.PerItemInfo quest = InvenMenuController.CreateDummyItemInfo(data);
+		quest.equiped = true;
+		quest.options[0].questId = questId;
+		quest.options[0].questCount = questCount;
+		ZensaDexData.AddSelCharItem(quest);
+	}
+
+	[Fact]
+	public void TheQuestsOfEquippedItemsAdvanceByKillsAndRageCombosInAStage()
+	{
+		using PlayerRun run = new PlayerRun();
+		run.Run(PlayerRun.NewCharacter);
+		// kill 10 monsters (22), one of them 8 kills on; make 20 rage combos (15); kill 10 skeletons (26); the rage
+		// passive at level 4 (rage after 16 combos, not 24) makes sure a rage mode starts and ends in the stage
+		WithSave(run.Folder, () => {
+			AddQuestItem(TorchItemDef.ItemType.AR_Body01_c, 22, 0);
+			AddQuestItem(TorchItemDef.ItemType.AR_Boots01_c, 22, 8);
+			AddQuestItem(TorchItemDef.ItemType.AR_Hair01_c, 15, 0);
+			AddQuestItem(TorchItemDef.ItemType.AR_Gloves01_c, 26, 0);
+			ZensaDexData.GetSelectedCharData().skills.Add(new JDSaveData_v1.PerSkillInfo { skillIndex = 1001, skillLevel = 4 });
+			return 0;
+		});
+		string[] items = { "AR_Body01_c", "AR_Boots01_c", "AR_Hair01_c", "AR_Gloves01_c" };
+		run.Run(Commands(Restart, EnterStage, Fight(24), new[] { "wait 12", "tap _nextBtn", "tap _btnInven" },
+			items.SelectMany(item => new[] { "tap " + item, "tap _btnDetail", "tap _detailCacelBtn" })));
+
+		// the five mobs of the stage count; the eighth to tenth kill unlock the option, with a notice in play
+		Assert.Contains("_textQuestInfo: 5/10 (50%)", After(run, "tap AR_Body01_c", "tap _btnDetail"));
+		Assert.Contains("_itemPickUpDisplay: [#49C5FE]AR_Boots01_c[#FFFFFF]: Kill 10 monsters done, Armor +3 unlocked!", run.Output.ToString());
+		string unlocked = After(run, "tap AR_Boots01_c", "tap _btnDetail");
+		Assert.Contains("[_btnOption1] button: Armor +3", unlocked);
+		Assert.DoesNotContain("_btnCompleteByGem", unlocked);
+		// the rage mode that ended counts its combos (beyond the 16 that started it)
+		string combo = After(run, "tap AR_Hair01_c", "tap _btnDetail");
+		Assert.Contains("_textQuestDesc: Make 20 rage combos", combo);
+		Assert.Matches(@"_textQuestInfo: ([2-9]|1\d)/20 ", combo);
+		// the stage's undead dogs are no skeletons
+		Assert.Contains("_textQuestInfo: 0/10 (0%)", After(run, "tap AR_Gloves01_c", "tap _btnDetail"));
+	}
+
+	[Fact]
+	public void TheDailyPlayQuestAdvancesOnTheNextDayAndStartsOverAfterAGap()
+	{
+		using PlayerRun run = new PlayerRun();
+		run.Run(PlayerRun.NewCharacter);
+		FieldInfo saveData = typeof(ZensaDexData).GetField("_saveData", BindingFlags.NonPublic | BindingFlags.Static);
+		Func<int, int> lastPlayedDaysAgo = days => WithSave(run.Folder, () => {
+			JDSaveData_v1 data = (JDSaveData_v1)saveData.GetValue(null);
+			data.lastRunDay = (uint)DateTime.Now.AddDays(-days).DayOfYear;
+			ZensaDexData.SetDirty();
+			return 0;
+		});
+		// play on 2 days (16), one day already played; play on 7 days (17); neither item equipped
+		WithSave(run.Folder, () => {
+			AddQuestItem(TorchItemDef.ItemType.AR_Boots01_c, 16, 1);
+			AddQuestItem(TorchItemDef.ItemType.AR_Gloves01_c, 17, 0);
+			foreach (JDSaveData_v1.PerItemInfo item in ZensaDexData.GetSelectedCharData().items)
+				item.equiped = item.equiped && item.options.Count == 0;
+			return 0;
+		});
+		lastPlayedDaysAgo(1);
+		string[] details = { "tap _btnInven", "tap AR_Boots01_c", "tap _btnDetail", "tap _detailCacelBtn", "tap AR_Gloves01_c", "tap _btnDetail" };
+		run.Run(Commands(Restart, details));
+		string done = After(run, "tap AR_Boots01_c", "tap _btnDetail");
+		Assert.Contains("[_btnOption1] button: Armor +3", done);
+		Assert.DoesNotContain("_btnCompleteByGem", done);
+		Assert.Contains("_textQuestInfo: 1/7 (14%)", After(run, "tap AR_Gloves01_c", "tap _btnDetail"));
+
+		// the same day again counts nothing; after a day without play the count starts over
+		run.Run(Commands(Restart, details));
+		Assert.Contains("_textQuestInfo: 1/7 (14%)", After(run, "tap AR_Gloves01_c", "tap _btnDetail"));
+		lastPlayedDaysAgo(2);
+		run.Run(Commands(Restart, details));
+		Assert.Contains("_textQuestInfo: 0/7 (0%)", After(run, "tap AR_Gloves01_c", "tap _btnDetail"));
+	}
+
+	[Fact]
+	public void AnExpBoosterInUseDoublesTheExpOfAStageForItsHour()
+	{
+		using PlayerRun run = new PlayerRun();
+		run.Run(PlayerRun.NewCharacter);
+		WithSave(run.Folder, () => {
+			ZensaDexData.AddSelCharItem(new JDSaveData_v1.PerItemInfo { itemType = (uint)TorchItemDef.ItemType.ExpBooster, stackCount = 1 });
+			return 0;
+		});
+		run.Run(Commands(Restart, new[] { "tap _btnInven", "tap ExpBooster", "tap _btnUse", "key escape" }, EnterStage, Fight(24), new[] { "wait 12" }));
+		string[] screens = run.Output.ToString().Split("\n> ");
+		Assert.Contains(screens, s => s.Contains("_gainedExpPrefab(Clone): EXP +120 [#FF8600](x2)"));
+		Assert.Contains("_textTitle: Stage 1 Clear!", run.After("wait 12"));
+		// twice the 600 of the stage played without a booster
+		Assert.Equal(1200u, WithSave(run.Folder, () => ZensaDexData.Exp));
+
+		// an hour after its start (b.jd keeps it across the restart) the booster is over: plain exp
+		string boosterFile = Path.Combine(run.Folder, "b.jd");
+		string installId = File.ReadAllLines(Path.Combine(run.Folder, "playerprefs.txt"))
+			.Select(line => line.Split('\t')).First(kv => kv[0] == "install_id")[1];
+		int length = 0;
+		byte[] plain = AESCrypto.DecryptString(File.ReadAllBytes(boosterFile), installId, ref length);
+		MessageSerializer serializer = new MessageSerializer();
+		obritia.Shop.BoosterData boosters = (obritia.Shop.BoosterData)serializer.Deserialize(new MemoryStream(plain, 0, length), null, typeof(obritia.Shop.BoosterData));
+		Assert.Single(boosters.expBoosterInfos);
+		boosters.expBoosterInfos[0].startTick -= TimeSpan.FromHours(1).Ticks;
+		MemoryStream changed = new MemoryStream();
+		serializer.Serialize(changed, boosters);
+		File.WriteAllBytes(boosterFile, AESCrypto.EncryptString(changed.ToArray(), installId));
+		run.Run(Commands(Restart, new[] { "tap _singleBtn", "tap BtnStage_1", "tap _dialogStageInfo_StartGame", "wait 3" }, Fight(10)));
+		screens = run.Output.ToString().Split("\n> ");
+		Assert.Contains(screens, s => s.Contains("_gainedExpPrefab(Clone): EXP +120\n"));
+		Assert.DoesNotContain(screens, s => s.Contains("(x2)"));
 	}
 }
