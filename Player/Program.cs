@@ -15,12 +15,13 @@ namespace PridaRixPlayer
 		const float FrameTime = 1f / 30f;
 		const float AfterCommand = 0.5f;
 
-		// Usage: Player [SAVE_FOLDER]  (the folder of data.jd and the prefs; default: a folder under the temp folder)
+		// Usage: Player [SAVE_FOLDER [SCENE]]  (the folder of data.jd and the prefs; default: a folder under the temp
+		// folder. SCENE: the scene to start in instead of the logo, e.g. Test_, the publisher SDK's test screen)
 		public static int Main(string[] args)
 		{
 			string saveFolder = args.Length > 0 ? args[0] : Path.Combine(Path.GetTempPath(), "pridarix-player");
 			Scenes.Setup(saveFolder);
-			Scenes.Start();
+			Scenes.Start(args.Length > 1 ? args[1] : Scenes.LogoScene);
 			Engine.Run(AfterCommand, FrameTime);
 			Console.Out.Write(Screen());
 
@@ -112,8 +113,9 @@ namespace PridaRixPlayer
 			return true;
 		}
 
-		// Taps the active control of that name (the most recently created one), or sends the name as a message
-		// to the active menu (or, without one, to the latest active object that has such a method).
+		// Taps the active control of that name (the most recently created one) or presses the GUI button of that
+		// label, or sends the name as a message to the active menu (or, without one, to the latest active object
+		// that has such a method).
 		public static string Tap(string name)
 		{
 			AutoSpriteControlBase control = FindControl(name);
@@ -121,6 +123,11 @@ namespace PridaRixPlayer
 			{
 				control.Tap();
 				return "tapped " + control.name;
+			}
+			if (Engine.GuiButtons.Contains(name))
+			{
+				Engine.PressGuiButton(name);
+				return "pressed " + name;
 			}
 			GameObject menu = ActiveMenu();
 			if (menu != null && HasMethod(menu, name))
@@ -226,7 +233,7 @@ namespace PridaRixPlayer
 			return false;
 		}
 
-		// The active texts and the marked target, then the active controls with their labels.
+		// The active texts and the marked target, then the active controls with their labels and the GUI buttons.
 		public static string Screen()
 		{
 			StringBuilder texts = new StringBuilder();
@@ -259,6 +266,12 @@ namespace PridaRixPlayer
 					continue;
 				texts.Append("  " + go.name + ": " + OneLine(t.Text) + "\n");
 			}
+			foreach (GameObject go in live)
+			{
+				GUIText t = go.GetComponent<GUIText>();
+				if (t != null && !string.IsNullOrEmpty(t.text))
+					texts.Append("  " + go.name + ": " + OneLine(t.text) + "\n");
+			}
 			// the mob the local character's target ring marks in the world
 			foreach (GameObject go in live)
 			{
@@ -266,6 +279,8 @@ namespace PridaRixPlayer
 				if (pc != null && pc.GetCurrentAutoTarget() != null && pc._mainTargetIndicator.gameObject.activeInHierarchy)
 					texts.Append("  target: " + pc.GetCurrentAutoTarget().name + "\n");
 			}
+			foreach (string label in Engine.GuiButtons)
+				controls.Append("  [" + label + "] button\n");
 			return "--- screen ---\ntexts:\n" + texts + "controls:\n" + controls + "\n";
 		}
 

@@ -16,6 +16,8 @@ namespace PridaRixPlayer
 		public const string MenuScene = "JawDropper_Menu";
 		public const string GameCommonScene = "JawDropper_GameCommon";
 		public const string TowerScene = "Stage_901";
+		// the publisher SDK's test screen (an iOS screen no scene of the game holds)
+		public const string SdkTestScene = "Test_";
 
 		// TextAsset fields and the data file (001_PridaRix/Resources) each one gets.
 		static readonly Dictionary<string, string> DataFiles = new Dictionary<string, string>
@@ -161,13 +163,14 @@ namespace PridaRixPlayer
 				string name = sceneName;
 				Engine.RegisterScene(name, () => { if (name == TowerScene) BuildTower(name); else BuildStage(name); });
 			}
+			Engine.RegisterScene(SdkTestScene, BuildSdkTest);
 			Engine.Build(RegisterPrefabs);
 		}
 
-		// Loads the first scene (the logo).
-		public static void Start()
+		// Loads the first scene (the logo, or the one named).
+		public static void Start(string scene = LogoScene)
 		{
-			Engine.LoadFirstScene(LogoScene);
+			Engine.LoadFirstScene(scene);
 		}
 
 		// ---- scenes ----
@@ -178,6 +181,14 @@ namespace PridaRixPlayer
 			cam.tag = "MainCamera";
 			cam.AddComponent<Camera>();
 			return cam;
+		}
+
+		// Test_ with its texts, and the SDK's callback receiver pointed at it.
+		public static void BuildSdkTest()
+		{
+			Test_ test = New("Test_", typeof(Test_)).GetComponent<Test_>();
+			test.m_Count.text = "count : 0";
+			new GameObject("RalratiaiOSListener").AddComponent<RalratiaiOSListener>().m_test = test;
 		}
 
 		// A UIManager whose first UI camera is a child "UICamera" (returned).

@@ -165,6 +165,7 @@ public class RalratiaBinding
 	
 	
 	public static void exitGame(){
+		_exitGame();
 	}
 
 	// for Torch
@@ -193,11 +194,13 @@ public class RalratiaBinding
 	
 	/* 1-5 sendProfileData : Profile web page를 띤운다.*/
 	public static void sendProfileData(GVCHostType type){
+		_sendProfileData(type);
 	}
 	
 	/* 2. CPI Function */
 	/* 2-1 sendCPIConnect :  App 시작시 CPI 설치 조회 */
 	public static void sendCPIConnect(){
+		_sendCPIConnect();
 	}
 	
 	/* 2-2 4.1.2 CPI Resume : App resume시 호출해 줍니다.*/
@@ -249,28 +252,34 @@ public class RalratiaBinding
 
 	/* 8-1 openReview :   */
 	public static void openReview(){
+		_openReview();
 	}
 
 
 	/* 4. GvBanner UI form animation */
 	/* 4-1 createNewsBanner :  */
 	public static void createNewsBanner(){
+		_createNewsBanner();
 	}
 	
 	/* 4-2 addBannerAddressID :  */
 	public static void addBannerAddressID(string addressid, int newstype, int direction){
+		_addBannerAddressID(addressid, newstype, direction);
 	}
 	
 	/* 4-3 initBannerConnet :  */
 	public static void initBannerConnet(){
+		_initBannerConnet();
 	}
 	
 	/* 4-4 loadBannerID :  */
 	public static void loadBannerID(string id){
+		_loadBannerID(id);
 	}
 	
 	/* 4-5 showBannerID :  */
 	public static void showBannerID(string id){
+		_showBannerID(id);
 	}
 	
 	/* 4-6 freeBannerID :  */
@@ -279,21 +288,24 @@ public class RalratiaBinding
 	
 	/* 4-7 existBannerID :  */
 	public static bool existBannerID(string id){
-		return false;
+		return _existBannerID(id);
 	}
 	
 
 
 	/* 5-1 initPurchases : item Buy */
 	public static void initPurchases(){
+		_initPurchases();
 	}
 	
 	/* 5-2 addPurchasesItem :  */
 	public static void addPurchasesItem(int iItemSeq, String strItemID){
+		_addPurchasesItem(iItemSeq, strItemID);
 	}
 	
 	/* 5-3 requestProductData :  */
 	public static void requestProductData(int iItem){
+		_requestProductData(iItem);
 	}
 
 
@@ -303,6 +315,7 @@ public class RalratiaBinding
 	
 	/* 7-1 showLive :  */
 	public static void ShowLive(bool bshow){
+		_showLive(bshow);
 	}
 	
 	/* 7-1 GoRalratiaLive :  */
@@ -316,6 +329,7 @@ public class RalratiaBinding
 	
 	/* 7-1 requestLogin :  */
 	public static void RequestLogin(){
+		_requestLogin();
 	}
 	
 	/* 7-1 isDlg :  */
@@ -339,10 +353,12 @@ public class RalratiaBinding
 
 	/* 8-1 DBT_SHOW :   */
 	public static void DBT_SHOW(){
+		_dbt_show();
 	}
 	
 	/* 8-1 DBT_HIDE :   */
 	public static void DBT_HIDE(){
+		_dbt_hide();
 	}
 
 }

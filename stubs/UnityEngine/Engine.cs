@@ -13,6 +13,8 @@
 //   Step(float deltaTime)                      one frame; Run(float seconds, float step = 1/30f) many
 //   Touch(Vector2 position, TouchPhase phase = Began, int fingerId = 0), PressKey(KeyCode),
 //   SetMouse(Vector2 position, int button = -1)  input for the next frame
+//   GuiButtons, PressGuiButton(string label)   labels of the GUI.Button calls of the last OnGUI pass; the
+//                                              next pass's GUI.Button of that label returns true
 //   QuitRequested, OpenedUrls                  what Application.Quit / OpenURL asked for
 //   AllObjects                                 the scene's objects (active or not, prefabs left out)
 //   Reset(bool clearRegistrations = false)     destroys everything and clears the static engine state
@@ -184,6 +186,13 @@ namespace UnityEngine
 				if (!mb._destroyed && mb._enabledState && mb._started)
 					Call(mb, "LateUpdate");
 			}
+			GUI._drawn.Clear();
+			foreach (MonoBehaviour mb in _behaviours.ToArray())
+			{
+				if (!mb._destroyed && mb._enabledState && mb._started)
+					Call(mb, "OnGUI");
+			}
+			GUI._pressed = null;
 			Coroutines.Run(true);
 			ProcessDestroys();
 			Input.EndFrame();
@@ -211,6 +220,16 @@ namespace UnityEngine
 		public static void SetMouse(Vector2 position, int button = -1)
 		{
 			Input.QueueMouse(position, button);
+		}
+
+		public static IList<string> GuiButtons
+		{
+			get { return GUI._drawn.AsReadOnly(); }
+		}
+
+		public static void PressGuiButton(string label)
+		{
+			GUI._pressed = label;
 		}
 
 		public static void Reset(bool clearRegistrations = false)

@@ -1,5 +1,8 @@
-// Stand-in for the Unity engine's immediate-mode GUI and GUIText (UnityEngine): nothing is drawn and no button is
-// ever pressed; GUIText keeps its text.
+// Stand-in for the Unity engine's immediate-mode GUI and GUIText (UnityEngine): nothing is drawn; GUI.Button keeps
+// the labels of the buttons drawn in the last OnGUI pass (Engine.GuiButtons) and returns true once, in the pass
+// after the host pressed that label (Engine.PressGuiButton); GUIText keeps its text.
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
 	public class GUIElement : Behaviour
@@ -13,9 +16,16 @@ namespace UnityEngine
 
 	public sealed class GUI
 	{
+		internal static readonly List<string> _drawn = new List<string>();
+		internal static string _pressed;
+
 		public static bool Button(Rect position, string text)
 		{
-			return false;
+			_drawn.Add(text);
+			if (_pressed != text)
+				return false;
+			_pressed = null;
+			return true;
 		}
 	}
 }

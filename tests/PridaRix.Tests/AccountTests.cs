@@ -314,4 +314,21 @@ public class AccountTests
 			server.Stop();
 		}
 	}
+
+	// The publisher SDK's test screen, started by name: its buttons reach the SDK stand-in, and a purchase there is
+	// not paid, so the count stays.
+	[Fact]
+	public void SdkTestScreenButtonsReachTheSdkStandIn()
+	{
+		using (var player = new PlayerRun()) {
+			string first = player.Start("Test_");
+			Assert.Contains("m_Text: 0123456789abcdef0123456789abcdef", first);
+			Assert.Contains("[full Banner 1] button", first);
+			Assert.Contains("[Item Buy - 1] button", first);
+			Assert.Contains("[iOS SDK] showBannerID 1158\n", player.Send("tap full Banner 1"));
+			string buy = player.Send("tap Item Buy - 1");
+			Assert.Contains("[iOS SDK] requestProductData 0: not paid", buy);
+			Assert.Contains("m_Count: count : 0", buy);
+		}
+	}
 }

@@ -17,8 +17,8 @@ class PlayerRun : IDisposable
 		"wait 4", "tap _gameLogo", "tap _btnArcher", "tap _btnSelect", "type _textName Robin", "tap _btnCreate", "tap _btnSelect"
 	};
 
-	// Starts the program and returns its first screen.
-	public string Start()
+	// Starts the program (in the scene named, else at the logo) and returns its first screen.
+	public string Start(string scene = null)
 	{
 		string dll = Path.Combine(AppContext.BaseDirectory.Replace(Path.Combine("tests", "PridaRix.Tests"), "Player"), "Player.dll");
 		var start = new ProcessStartInfo("dotnet") {
@@ -26,6 +26,8 @@ class PlayerRun : IDisposable
 		};
 		start.ArgumentList.Add(dll);
 		start.ArgumentList.Add(Folder);
+		if (scene != null)
+			start.ArgumentList.Add(scene);
 		_process = Process.Start(start);
 		_process.ErrorDataReceived += (s, e) => { };
 		_process.BeginErrorReadLine();
