@@ -37,18 +37,6 @@ public class InventoryTests
 		return commands.ToArray();
 	}
 
-	// The screen printed after the command "then" that follows the (last) command "first".
-	static string After(PlayerRun player, string first, string then)
-	{
-		string output = player.Output.ToString();
-		int at = output.LastIndexOf("> " + first + "\n", StringComparison.Ordinal);
-		at = at < 0 ? -1 : output.IndexOf("> " + then + "\n", at + 2, StringComparison.Ordinal);
-		if (at < 0)
-			throw new Exception("no command " + then + " after " + first + " in:\n" + output);
-		int next = output.IndexOf("\n> ", at + 2, StringComparison.Ordinal);
-		return next < 0 ? output.Substring(at) : output.Substring(at, next - at);
-	}
-
 	// Back to the inventory on the next start of the program.
 	static readonly string[] Restart = { "wait 4", "tap _gameLogo", "tap _btnInven" };
 
@@ -103,7 +91,7 @@ public class InventoryTests
 				// the two bought items are marked new until selected
 				Assert.Equal(2, inven.Split("UI_NewAnim(Clone): NEW").Length - 1);
 				Assert.Equal(1, player.After("tap LightBow01m_a").Split("UI_NewAnim(Clone): NEW").Length - 1);
-				string detail = After(player, "tap LightBow01m_a", "tap _btnDetail");
+				string detail = player.After("tap LightBow01m_a", "tap _btnDetail");
 				Assert.Contains("_textEquip: Equipped", detail);
 				Assert.Contains("_textBasicStat: Attack 21~31", detail);
 				Assert.Contains("_textBasicStat: Attack 48~72", detail);
@@ -111,7 +99,7 @@ public class InventoryTests
 				Assert.Contains("[_detailOKBtn] button (disabled): Equip", detail);
 				Assert.Contains("[_btnSell] button: Sell", player.Output.ToString());
 				Assert.Contains("[_detailOKBtn] button: Equip", player.After("tap _btnDetail"));
-				string equiped = After(player, "tap _detailOKBtn", "tap LightBow01");
+				string equiped = player.After("tap _detailOKBtn", "tap LightBow01");
 				Assert.DoesNotContain("[_btnSell]", equiped);
 				Assert.Contains("_textStats: 250 / 50 / 36.0 / 9.0", equiped);
 
@@ -302,7 +290,7 @@ public class InventoryTests
 				player.Run(Then(Restart, "tap LightBow01r_a", "tap _btnEnchant", "tap _btnEnchantByGem", "wait 3", "tap _btnOK",
 					"tap OnBtnCancel", "tap _btnBreak", "tap _btnBreakItem", "wait 1", "tap _btnOK"));
 				Assert.Contains("_textEnchantLevel: 1/7", player.After("wait 3"));
-				string broken = After(player, "tap _btnBreakItem", "wait 1");
+				string broken = player.After("tap _btnBreakItem", "wait 1");
 				Match stones = Regex.Match(broken, @"_textStoneCount: x([23])\n");
 				Assert.True(stones.Success, broken);
 				Assert.Contains("_textTitle: The item was broken down.", broken);

@@ -64,6 +64,18 @@ class PlayerRun : IDisposable
 		return next < 0 ? output.Substring(at) : output.Substring(at, next - at);
 	}
 
+	// The screen printed after the command "then" that follows the (last) command "first".
+	public string After(string first, string then)
+	{
+		string output = Output.ToString();
+		int at = output.LastIndexOf("> " + first + "\n", StringComparison.Ordinal);
+		at = at < 0 ? -1 : output.IndexOf("> " + then + "\n", at + 2, StringComparison.Ordinal);
+		if (at < 0)
+			throw new Exception("no command " + then + " after " + first + " in:\n" + output);
+		int next = output.IndexOf("\n> ", at + 2, StringComparison.Ordinal);
+		return next < 0 ? output.Substring(at) : output.Substring(at, next - at);
+	}
+
 	string ReadScreen()
 	{
 		var screen = new StringBuilder();

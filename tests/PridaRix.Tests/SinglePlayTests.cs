@@ -256,17 +256,6 @@ public class SinglePlayTests
 		Assert.DoesNotContain("UI_SkillBtn_1", menu);
 	}
 
-	// The screen after the command "then" that follows the (last) command "first".
-	static string After(PlayerRun run, string first, string then)
-	{
-		string output = run.Output.ToString();
-		int at = output.LastIndexOf("> " + first + "\n", StringComparison.Ordinal);
-		at = at < 0 ? -1 : output.IndexOf("> " + then + "\n", at + 2, StringComparison.Ordinal);
-		Assert.True(at >= 0, then + " after " + first + " not in:\n" + output);
-		int next = output.IndexOf("\n> ", at + 2, StringComparison.Ordinal);
-		return next < 0 ? output.Substring(at) : output.Substring(at, next - at);
-	}
-
 	// Puts a new MAGIC item of the type into the save's inventory, equipped in place of the one of its category,
 	// with its first option locked by the quest, the quest's count already at the given count.
 	static void AddQuestItem(TorchItemDef.ItemType type, uint questId, uint questCount)
@@ -304,17 +293,17 @@ public class SinglePlayTests
 			items.SelectMany(item => new[] { "tap " + item, "tap _btnDetail", "tap _detailCacelBtn" })));
 
 		// the five mobs of the stage count; the eighth to tenth kill unlock the option, with a notice in play
-		Assert.Contains("_textQuestInfo: 5/10 (50%)", After(run, "tap AR_Body01_c", "tap _btnDetail"));
+		Assert.Contains("_textQuestInfo: 5/10 (50%)", run.After("tap AR_Body01_c", "tap _btnDetail"));
 		Assert.Contains("_itemPickUpDisplay: [#49C5FE]AR_Boots01_c[#FFFFFF]: Kill 10 monsters done, Armor +3 unlocked!", run.Output.ToString());
-		string unlocked = After(run, "tap AR_Boots01_c", "tap _btnDetail");
+		string unlocked = run.After("tap AR_Boots01_c", "tap _btnDetail");
 		Assert.Contains("[_btnOption1] button: Armor +3", unlocked);
 		Assert.DoesNotContain("_btnCompleteByGem", unlocked);
 		// the rage mode that ended counts its combos (beyond the 16 that started it)
-		string combo = After(run, "tap AR_Hair01_c", "tap _btnDetail");
+		string combo = run.After("tap AR_Hair01_c", "tap _btnDetail");
 		Assert.Contains("_textQuestDesc: Make 20 rage combos", combo);
 		Assert.Matches(@"_textQuestInfo: ([2-9]|1\d)/20 ", combo);
 		// the stage's undead dogs are no skeletons
-		Assert.Contains("_textQuestInfo: 0/10 (0%)", After(run, "tap AR_Gloves01_c", "tap _btnDetail"));
+		Assert.Contains("_textQuestInfo: 0/10 (0%)", run.After("tap AR_Gloves01_c", "tap _btnDetail"));
 	}
 
 	[Fact]
@@ -340,17 +329,17 @@ public class SinglePlayTests
 		lastPlayedDaysAgo(1);
 		string[] details = { "tap _btnInven", "tap AR_Boots01_c", "tap _btnDetail", "tap _detailCacelBtn", "tap AR_Gloves01_c", "tap _btnDetail" };
 		run.Run(Commands(Restart, details));
-		string done = After(run, "tap AR_Boots01_c", "tap _btnDetail");
+		string done = run.After("tap AR_Boots01_c", "tap _btnDetail");
 		Assert.Contains("[_btnOption1] button: Armor +3", done);
 		Assert.DoesNotContain("_btnCompleteByGem", done);
-		Assert.Contains("_textQuestInfo: 1/7 (14%)", After(run, "tap AR_Gloves01_c", "tap _btnDetail"));
+		Assert.Contains("_textQuestInfo: 1/7 (14%)", run.After("tap AR_Gloves01_c", "tap _btnDetail"));
 
 		// the same day again counts nothing; after a day without play the count starts over
 		run.Run(Commands(Restart, details));
-		Assert.Contains("_textQuestInfo: 1/7 (14%)", After(run, "tap AR_Gloves01_c", "tap _btnDetail"));
+		Assert.Contains("_textQuestInfo: 1/7 (14%)", run.After("tap AR_Gloves01_c", "tap _btnDetail"));
 		lastPlayedDaysAgo(2);
 		run.Run(Commands(Restart, details));
-		Assert.Contains("_textQuestInfo: 0/7 (0%)", After(run, "tap AR_Gloves01_c", "tap _btnDetail"));
+		Assert.Contains("_textQuestInfo: 0/7 (0%)", run.After("tap AR_Gloves01_c", "tap _btnDetail"));
 	}
 
 	[Fact]
