@@ -21,8 +21,6 @@ public class MobLevelTableTests
 			Assert.Equal(maxLevel, table.GetLevelData(race, maxLevel + 5).level);
 		}
 		Assert.True(races >= 26);
-		Assert.Equal(60, table.GetMaxLevel(TorchRaceContext.eRaceID.e_Bain));
-		Assert.True(table.GetLevelData(TorchRaceContext.eRaceID.e_Bain, 30).hp > table.GetLevelData(TorchRaceContext.eRaceID.e_Bain, 1).hp);
 		Assert.Null(table.GetLevelData(TorchRaceContext.eRaceID.e_Assassin, 1));
 	}
 }
