@@ -35,6 +35,7 @@ public class StartTests
 			foreach (string command in PlayerRun.NewCharacter)
 				player.Send(command);
 			Assert.True(File.Exists(save + ".bak"));
+			Assert.DoesNotContain("Robin", File.ReadAllText(save));
 
 			player.Run("wait 4", "tap _gameLogo");
 			string menu = player.After("tap _gameLogo");
