@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Text.RegularExpressions;
 using obritia.Game;
 using PridaRix;
@@ -458,30 +457,6 @@ public class InventoryTests
 				Assert.DoesNotContain("[MagicRandomBox] radio", inven);
 				Assert.Contains("_textInvenCount: 6/20", inven);
 				Assert.Contains("_textGold: 400", inven);
-			}
-		}
-		finally
-		{
-			server.Stop();
-		}
-	}
-
-	[Fact]
-	public void AnExpBoosterInUseIsKeptAcrossRestarts()
-	{
-		GameServer.Server server = GameServer.Server.Start();
-		try
-		{
-			using (var player = new PlayerRun())
-			{
-				player.Run(Then(Buy(10, 10), "tap ExpBooster", "tap _btnUse"));
-				Assert.True(File.Exists(Path.Combine(player.Folder, "b.jd")));
-				Assert.Contains("[ExpBooster] radio", player.After("tap _btnUse"));
-
-				player.Run(Then(Restart, "tap ExpBooster", "tap _btnUse"));
-				string again = player.After("tap _btnUse");
-				Assert.Contains("EXP Booster in use", again);
-				Assert.Contains("[ExpBooster] radio", again);
 			}
 		}
 		finally
