@@ -1,4 +1,4 @@
-// Stand-in for the EZ GUI library's UIButton: keeps its control state, methodToInvoke/scriptWithMethodToInvoke and
+// Stand-in for the EZ GUI library's UIButton: keeps methodToInvoke/scriptWithMethodToInvoke and
 // input delegates; a tap (Tap(), from AutoSpriteControlBase) calls them as the library does. Nothing is drawn.
 using UnityEngine;
 
@@ -16,14 +16,6 @@ public class UIButton : AutoSpriteControlBase
 	public MonoBehaviour scriptWithMethodToInvoke;
 	public string methodToInvoke = "";
 
-	[SerializeField]
-	protected CONTROL_STATE m_ctrlState;
-
-	public CONTROL_STATE controlState
-	{
-		get { return m_ctrlState; }
-	}
-
 	public override bool controlIsEnabled
 	{
 		get { return m_controlIsEnabled; }
@@ -37,7 +29,6 @@ public class UIButton : AutoSpriteControlBase
 	// DISABLED turns input off, any other state turns it on.
 	public void SetControlState(CONTROL_STATE s)
 	{
-		m_ctrlState = s;
 		m_controlIsEnabled = s != CONTROL_STATE.DISABLED;
 	}
 

@@ -1,13 +1,11 @@
 // Stand-in for the EZ GUI library's UIScrollList and UIListItemContainer: the list's items are the controls
-// (and item containers) placed under it, in child order; scrolling is a plain position; nothing is drawn.
+// (and item containers) placed under it, in child order; nothing is drawn, so scrolling does nothing.
 using System.Collections.Generic;
 using UnityEngine;
 
 public class UIScrollList : MonoBehaviour, IUIObject
 {
 	protected object data;
-	[SerializeField]
-	protected float scrollPos;
 
 	public object Data
 	{
@@ -15,25 +13,13 @@ public class UIScrollList : MonoBehaviour, IUIObject
 		set { data = value; }
 	}
 
-	// 0 = top of the list, 1 = bottom.
-	public float ScrollPosition
-	{
-		get { return scrollPos; }
-	}
-
 	public int Count
 	{
 		get { return Items().Count; }
 	}
 
-	public IUIObject GetItem(int index)
-	{
-		return Items()[index];
-	}
-
 	public void ScrollListTo(float pos)
 	{
-		scrollPos = Mathf.Clamp01(pos);
 	}
 
 	// The scripts call this after placing or removing items; the item order is read from the children.

@@ -12,16 +12,9 @@ public class UITextField : AutoSpriteControlBase, IKeyFocusable
 	[NonSerialized]
 	protected FocusDelegate focusDelegate;
 
-	protected bool m_hasFocus;
-
 	public string Content
 	{
 		get { return Text; }
-	}
-
-	public bool HasFocus
-	{
-		get { return m_hasFocus; }
 	}
 
 	public void AddCommitDelegate(EZKeyboardCommitDelegate del)
@@ -36,14 +29,12 @@ public class UITextField : AutoSpriteControlBase, IKeyFocusable
 
 	public void GotFocus()
 	{
-		m_hasFocus = true;
 		if (focusDelegate != null)
 			focusDelegate(this, true);
 	}
 
 	public void LostFocus()
 	{
-		m_hasFocus = false;
 		if (focusDelegate != null)
 			focusDelegate(this, false);
 	}

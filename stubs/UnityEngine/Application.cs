@@ -31,11 +31,6 @@ namespace UnityEngine
 			return Engine.RequestLoad(levelName, false);
 		}
 
-		public static void LoadLevelAdditive(string levelName)
-		{
-			Engine.RequestLoad(levelName, true);
-		}
-
 		public static AsyncOperation LoadLevelAdditiveAsync(string levelName)
 		{
 			return Engine.RequestLoad(levelName, true);

@@ -11,8 +11,7 @@
 //   AndroidLanguage, AndroidCalls              what the Java side answers to getLanguage / the methods called
 //   LoadFirstScene(string name)                loads a scene at once
 //   Step(float deltaTime)                      one frame; Run(float seconds, float step = 1/30f) many
-//   Touch(Vector2 position, TouchPhase phase = Began, int fingerId = 0), PressKey(KeyCode),
-//   SetMouse(Vector2 position, int button = -1)  input for the next frame
+//   Touch(Vector2 position, TouchPhase phase = Began, int fingerId = 0), PressKey(KeyCode)  input for the next frame
 //   GuiButtons, PressGuiButton(string label)   labels of the GUI.Button calls of the last OnGUI pass; the
 //                                              next pass's GUI.Button of that label returns true
 //   QuitRequested, OpenedUrls                  what Application.Quit / OpenURL asked for
@@ -33,7 +32,6 @@ namespace UnityEngine
 			public MonoBehaviour owner;
 			public string methodName;
 			public float time;
-			public float repeatRate;
 		}
 
 		sealed class PendingLoad
@@ -215,11 +213,6 @@ namespace UnityEngine
 		public static void PressKey(KeyCode key)
 		{
 			Input.QueueKey(key);
-		}
-
-		public static void SetMouse(Vector2 position, int button = -1)
-		{
-			Input.QueueMouse(position, button);
 		}
 
 		public static IList<string> GuiButtons
@@ -601,13 +594,12 @@ namespace UnityEngine
 
 		// ---- Invoke ----
 
-		internal static void AddInvoke(MonoBehaviour owner, string methodName, float time, float repeatRate)
+		internal static void AddInvoke(MonoBehaviour owner, string methodName, float time)
 		{
 			InvokeEntry e = new InvokeEntry();
 			e.owner = owner;
 			e.methodName = methodName;
 			e.time = Time.time + time;
-			e.repeatRate = repeatRate;
 			_invokes.Add(e);
 		}
 
@@ -632,10 +624,7 @@ namespace UnityEngine
 				}
 				if (Time.time < e.time || !_invokes.Contains(e))
 					continue;
-				if (e.repeatRate > 0f)
-					e.time += e.repeatRate;
-				else
-					_invokes.Remove(e);
+				_invokes.Remove(e);
 				Messages.Invoke(e.owner, e.methodName, null);
 			}
 		}

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's Input (UnityEngine): touches, keys and the mouse fed by the host
-// (Engine.Touch / PressKey / SetMouse), each valid for one frame.
+// (Engine.Touch / PressKey), each valid for one frame.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -10,18 +10,10 @@ namespace UnityEngine
 		static readonly List<KeyCode> _queuedKeys = new List<KeyCode>();
 		static readonly List<Touch> _touches = new List<Touch>();
 		static readonly HashSet<KeyCode> _keysDown = new HashSet<KeyCode>();
-		static readonly HashSet<KeyCode> _keysUp = new HashSet<KeyCode>();
-		static Vector3 _mousePosition;
-		static int _queuedButton = -1;
-		static int _mouseButton = -1;
-		static int _heldButton = -1;
-		static int _releasedButton = -1;
 
 		public static IMECompositionMode imeCompositionMode { get; set; }
 
 		public static int touchCount { get { return _touches.Count; } }
-		public static Touch[] touches { get { return _touches.ToArray(); } }
-		public static Vector3 mousePosition { get { return _mousePosition; } }
 
 		public static Touch GetTouch(int index)
 		{
@@ -29,16 +21,6 @@ namespace UnityEngine
 		}
 
 		public static bool GetKeyDown(KeyCode key) { return _keysDown.Contains(key); }
-		public static bool GetKey(KeyCode key) { return _keysDown.Contains(key); }
-		public static bool GetKeyUp(KeyCode key) { return _keysUp.Contains(key); }
-		public static bool GetMouseButtonDown(int button) { return _mouseButton == button; }
-		public static bool GetMouseButton(int button) { return _heldButton == button; }
-		public static bool GetMouseButtonUp(int button) { return _releasedButton == button; }
-
-		public static float GetAxis(string axisName)
-		{
-			return 0f;
-		}
 
 		internal static void QueueTouch(Vector2 position, TouchPhase phase, int fingerId)
 		{
@@ -54,12 +36,6 @@ namespace UnityEngine
 			_queuedKeys.Add(key);
 		}
 
-		internal static void QueueMouse(Vector2 position, int button)
-		{
-			_mousePosition = position;
-			_queuedButton = button;
-		}
-
 		internal static void BeginFrame()
 		{
 			_touches.Clear();
@@ -70,18 +46,9 @@ namespace UnityEngine
 				_touches.Add(frameTouch);
 			}
 			_queuedTouches.Clear();
-			_keysUp.Clear();
-			_keysUp.UnionWith(_keysDown);
 			_keysDown.Clear();
 			_keysDown.UnionWith(_queuedKeys);
-			_keysUp.ExceptWith(_keysDown);
 			_queuedKeys.Clear();
-			_releasedButton = _heldButton;
-			_mouseButton = _queuedButton;
-			_heldButton = _queuedButton;
-			if (_heldButton >= 0)
-				_releasedButton = -1;
-			_queuedButton = -1;
 		}
 
 		internal static void EndFrame()
@@ -95,9 +62,6 @@ namespace UnityEngine
 			_queuedKeys.Clear();
 			_touches.Clear();
 			_keysDown.Clear();
-			_keysUp.Clear();
-			_mousePosition = Vector3.zero;
-			_queuedButton = _mouseButton = _heldButton = _releasedButton = -1;
 		}
 	}
 

@@ -108,16 +108,6 @@ namespace UnityEngine
 			Engine.Destroy(obj, t);
 		}
 
-		public static void DestroyImmediate(Object obj)
-		{
-			Engine.DestroyNow(obj);
-		}
-
-		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets)
-		{
-			Engine.DestroyNow(obj);
-		}
-
 		// Marks the object itself: a root with the mark survives a level load (a marked child once it is made a root).
 		public static void DontDestroyOnLoad(Object target)
 		{

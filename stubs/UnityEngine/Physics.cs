@@ -86,8 +86,6 @@ namespace UnityEngine
 		public float radius = 0.5f;
 		public float height = 2f;
 
-		public bool isGrounded { get { return true; } }
-
 		internal override Vector3 LocalCenter() { return center; }
 		internal override Vector3 LocalExtents() { return new Vector3(radius, Math.Max(radius, height * 0.5f), radius); }
 
@@ -105,7 +103,6 @@ namespace UnityEngine
 
 	public class Rigidbody : Component
 	{
-		public bool isKinematic;
 	}
 
 	[Flags]

@@ -6,14 +6,12 @@ namespace UnityEngine
 		static float _time;
 		static float _deltaTime;
 		static float _unscaledDeltaTime;
-		static float _realtime;
 		static float _levelLoadTime;
 		static int _frameCount;
 
 		public static float time { get { return _time; } }
 		public static float deltaTime { get { return _deltaTime; } }
 		public static float unscaledDeltaTime { get { return _unscaledDeltaTime; } }
-		public static float realtimeSinceStartup { get { return _realtime; } }
 		public static float timeSinceLevelLoad { get { return _time - _levelLoadTime; } }
 		public static int frameCount { get { return _frameCount; } }
 		public static float timeScale { get; set; } = 1f;
@@ -24,7 +22,6 @@ namespace UnityEngine
 			_unscaledDeltaTime = realDelta;
 			_deltaTime = realDelta * timeScale;
 			_time += _deltaTime;
-			_realtime += realDelta;
 			_frameCount++;
 		}
 
@@ -38,7 +35,6 @@ namespace UnityEngine
 			_time = 0f;
 			_deltaTime = 0f;
 			_unscaledDeltaTime = 0f;
-			_realtime = 0f;
 			_levelLoadTime = 0f;
 			_frameCount = 0;
 			timeScale = 1f;
