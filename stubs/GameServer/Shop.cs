@@ -85,7 +85,8 @@ namespace GameServer
 		}
 
 		#region Session, notices, chat
-		// -> {NOERROR, the chat room (0 while chat is off), the game notices, the account's usn}.
+		// -> {NOERROR, the chat room (0 while chat is off), the game notices, the account's usn}; the usn is
+		// printed for the operator's gifts.
 		void OnShopLoginReq(Session s, ShopLoginReq req)
 		{
 			string id = !string.IsNullOrEmpty(req.id) ? req.id : req.udid;
@@ -101,6 +102,7 @@ namespace GameServer
 			ans.notice.AddRange(GameNotices);
 			ans.usn = s.Account.Usn;
 			Send(s, MessageId.SHOP_LOGIN_ANS, ans);
+			Console.WriteLine(string.Format("shop login: {0} usn {1}", id, s.Account.Usn));
 		}
 
 		void OnKeepAliveReq(Session s, KeepAliveReq req)
