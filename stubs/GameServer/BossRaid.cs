@@ -215,7 +215,8 @@ namespace GameServer
 				room.SendAll(4, noti);
 		}
 
-		// -> 98 with each player's reward and point; the players leave themselves (49).
+		// -> 98 with each player's reward and point, highest point first (the result numbers its rows in that
+		// order); the players leave themselves (49).
 		void endBossRaid(Room room)
 		{
 			room.Ended = true;
@@ -238,6 +239,7 @@ namespace GameServer
 				var simple = m.Info.simpleInfo;
 				_world.RecordRank(room.StageIndex, World.RankName(simple.charNo, simple.name, simple.langId, simple.objectType), m.RaidRec.point, true);
 			}
+			noti.rewards.Sort((a, b) => b.point.CompareTo(a.point));
 			room.SendAll(98, noti);
 		}
 

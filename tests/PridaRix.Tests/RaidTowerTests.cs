@@ -167,6 +167,33 @@ public class RaidTowerTests
 	}
 
 	[Fact]
+	public void RaidResultRanksThePlayersByTheirPointsNotByWhoCameFirst()
+	{
+		Online((player, server) => {
+			Tap(player, "_bossRaidBtn", "_textKeyCount: x");
+			EnterNewRoom(player);
+			using (var other = new PlayerRun()) {
+				other.Start();
+				foreach (string command in PlayerRun.NewCharacter)
+					other.Send(command.Replace("Robin", "Conan"));
+				// Conan enters Robin's room and fights the boss alone
+				Tap(other, "_bossRaidBtn", "_textKeyCount: x");
+				Tap(other, "_btnStart", "[UI_SkillBtn_1]");
+				WaitUntil(other, "[_uiHPBar_Prefab(Clone)] button", "wait 0.2");
+				other.Send("tap OnTouch");
+				other.Send("tap OnTouch");
+				other.Send("tap OnTouch");
+				FightUntil(other, "_menuTitle: Resurrect?");
+				other.Send("tap _btnResurrect");
+				string result = FightUntil(other, "[_btnOK] button: ");
+				Assert.Contains("_myRankTextRank: Rank 1", result);
+				Assert.Matches(@"_rankingRank: 1\n  _rankingName: Conan\n.*\n  _rankingContribute: [1-9]", result);
+				Assert.Matches(@"_rankingRank: 2\n  _rankingName: Robin\n.*\n  _rankingContribute: 0\n", result);
+			}
+		});
+	}
+
+	[Fact]
 	public void RaidRankingsPageAndShowMyRankAndPayThePendingReward()
 	{
 		Online((player, server) => {
