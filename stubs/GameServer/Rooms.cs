@@ -146,7 +146,6 @@ namespace GameServer
 
 			var ans = new EnterRoomAns();
 			ans.fastEnter = req.fastEnter;
-			ans.friendlyMatch = req.friendlyMatch;
 
 			Room room = null;
 			EnterRoomAns.Error error = EnterRoomAns.Error.RoomNotFound;
@@ -170,6 +169,7 @@ namespace GameServer
 			Member m = join(s, room, req);
 
 			ans.errorCode = EnterRoomAns.Error.eNONE;
+			ans.friendlyMatch = room.FriendlyMatch;
 			ans.roomNo = room.RoomNo;
 			ans.mapLevelIndex = room.MapLevelIndex;
 			ans.timeLimitMin = room.TimeLimitMin;

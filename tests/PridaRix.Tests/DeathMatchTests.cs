@@ -168,6 +168,15 @@ public class DeathMatchTests
 			Until(b, "No room was found.");
 			b.Send("tap _btnOK");
 
+			// an ordinary room entered by its number stays a death match
+			b.Send("tap _btnFriendlyMatch");
+			b.Send("tap _btnEnterFriendlyRoom");
+			b.Send("type _editRoomNo 1");
+			b.Send("tap _btnConfirmEnterFriendlyRoom");
+			Assert.Contains("_textGameType: Death Match", Until(b, "_textRoomNo: Room 1"));
+			b.Send("tap _backButton");
+			Until(b, "[_btnFriendlyMatch]");
+
 			// the host opens a friendly match; the friend enters by its number
 			a.Send("tap _backButton");
 			Until(a, "[_btnFriendlyMatch]");
