@@ -87,6 +87,9 @@ namespace GameServer
 			noti.blueTeamPoint = room.BluePoint;
 			noti.restTime = restTime(room, DateTime.UtcNow);
 			room.SendAll(57, noti);
+			// avenged: the client saw the victim as the attacker's last killer (its revenge tag); now cleared
+			if (attacker.DmInfo.lastKillMeObjectId == victim.ObjectId)
+				attacker.DmInfo.lastKillMeObjectId = 0;
 
 			if (room.RedPoint >= room.GoalPoint || room.BluePoint >= room.GoalPoint)
 				endDeathMatch(room, DeathMatchEndNoti.EndType.e_GoalScore);
@@ -100,10 +103,7 @@ namespace GameServer
 			if (a.curStreakCount > a.maxStreakCount)
 				a.maxStreakCount = a.curStreakCount;
 			if (a.lastKillMeObjectId == victim.ObjectId)
-			{
 				a.revengeCount++;
-				a.lastKillMeObjectId = 0;
-			}
 			attacker.DmRec.kill++;
 		}
 

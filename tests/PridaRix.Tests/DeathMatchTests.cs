@@ -296,6 +296,10 @@ public class DeathMatchTests
 			Assert.Contains("Waiting to resurrect...", Until(b, "Waiting to resurrect"));
 			Assert.DoesNotContain("Waiting to resurrect", Until(b, "[UI_HPBar] button (91% shown)"));
 
+			// the victim kills back: both see the revenge
+			Assert.Contains("[UI_KillMessage(Clone)] button: Revenge!", HitUntil(b, "Text_BlueScore: 10"));
+			Assert.Contains("act: killed [#0000FF](Revenge +10)", Until(a, "Text_BlueScore: 10"));
+
 			// the time: the match's five minutes run by the clock the server keeps (it sends the rest time),
 			// not by the frames: sixty simulated seconds take no minute off
 			string timer = TimerOf(a.Send("wait 60"));
