@@ -99,12 +99,15 @@ namespace PridaRixPlayer
 
 		// The tower (stage 901): the plain stage, its levels in turn from its trigger queues. A level announces
 		// itself and starts its timer, then brings its boss (one stage mob) with a notice, then shows the result
-		// menu and waits for its Next.
+		// menu and waits for its Next. The end triggers send to one result notifier beside them, so that the
+		// server's trigger notice (online, on the event level) reaches it while the triggers are inactive.
 		public static void BuildTower(string sceneName)
 		{
 			BuildStage(sceneName);
 			TorchLevelConfig config = (TorchLevelConfig)UnityEngine.Object.FindObjectOfType(typeof(TorchLevelConfig));
 			TorchGameResult result = config._triggerQueueList[0]._endResult;
+			GameObject resultNotifier = Child(config.transform, "Result").gameObject;
+			resultNotifier.AddComponent<TowerResultNotifier>();
 			foreach (TorchLevelConfig.TorchLevelTrigger old in config._triggerQueueList[0]._triggers)
 				old._triggerObjs[0].gameObject.SetActiveRecursively(false);
 			config._isSequentialTriggerQueue = true;
@@ -117,7 +120,7 @@ namespace PridaRixPlayer
 				start._totalTimeLimit = 120;
 				start._timeLimitAtStart = 60;
 				TowerTrigger(config, level + "_Boss", 1, 1).AddComponent<TowerBossSpawnNotifier>();
-				TowerTrigger(config, level + "_End", 0, 0).AddComponent<TowerResultNotifier>();
+				TowerTrigger(config, level + "_End", 0, 0).GetComponent<TorchTrigger>()._targeObj = resultNotifier;
 
 				TorchLevelConfig.TorchLevelTriggerQueue queue = new TorchLevelConfig.TorchLevelTriggerQueue();
 				queue._triggers = new TorchLevelConfig.TorchLevelTrigger[3];

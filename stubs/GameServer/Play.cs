@@ -231,7 +231,7 @@ namespace GameServer
 			noti.hitDetectIndex = req.hitDetectIndex;
 
 			var killed = new List<Member>();
-			bool bossHit = false;
+			bool bossHit = false, mobKilled = false;
 			foreach (var t in req.targets)
 			{
 				uint damage = req.noDamage ? 0 : damageOf(room, req.objectId, t.critical, req.chargeRatio);
@@ -239,6 +239,7 @@ namespace GameServer
 				bool dead = false;
 
 				Member target = room.Find(t.objectId);
+				Mob mob = towerMob(room, t.objectId);
 				if (target != null)
 				{
 					if (target.Dead)
@@ -262,6 +263,16 @@ namespace GameServer
 					bossHit = true;
 					if (attacker != null)
 						attacker.RaidRec.point += damage;
+				}
+				else if (mob != null)
+				{
+					if (mob.Hp == 0 || room.Ended)
+						continue;
+					damage = Math.Min(damage, mob.Hp);
+					mob.Hp -= damage;
+					resultHp = mob.Hp;
+					dead = mob.Hp == 0;
+					mobKilled |= dead;
 				}
 
 				var info = new DamageNoti.TargetInfo();
@@ -289,6 +300,8 @@ namespace GameServer
 			}
 			if (bossHit)
 				bossDamaged(room);
+			if (mobKilled)
+				towerMobKilled(room);
 		}
 		#endregion
 

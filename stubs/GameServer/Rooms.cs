@@ -66,6 +66,7 @@ namespace GameServer
 		// tower event
 		public uint TowerLevel;
 		public uint TowerKeyNo;
+		public readonly List<Mob> Mobs = new List<Mob>();
 
 		public Member Find(uint objectId)
 		{
@@ -192,7 +193,7 @@ namespace GameServer
 			room.SendOthers(m, 10, noti);
 
 			if (room.Type == RoomType.UNLIMIT_TOWER)
-				s.Send(73, new TimeAttackStartNoti(), room.RoomNo);
+				startTowerEvent(s, room, m);
 		}
 
 		// Join by number, search (fast) or create (number 0, not fast).

@@ -1,6 +1,7 @@
 // Stand-in for the game's game server: the unlimited tower. Its levels run on the client; the
 // server gives the key number of a run, sells keys, takes the result into the ranking and names
-// the next event level (every third level), which is played in a tower room on the server's clock.
+// the next event level (every third level), which is played in a tower room: the server spawns its
+// mobs, keeps its time (60 s) and ends it cleared when they fall, or failed when the time is up.
 using System;
 using obritia.Game;
 
@@ -10,6 +11,10 @@ namespace GameServer
 	{
 		const uint RankTableTowerScore = 0;
 		const int TowerEventSeconds = 60;
+		const uint TowerEventMobType = 30;		// TorchRaceContext.eRaceID.e_UndeadDog
+		const int TowerEventMobCount = 3;
+		const int TowerEventMobSpacing = 15;	// tenths of a metre between them
+		const string TowerEventEndTrigger = "Level1_End";	// an end trigger of the tower scene, as the Player builds it
 
 		void OnTowerInfoReq(Session s, TowerInfoReq req)
 		{
@@ -69,11 +74,79 @@ namespace GameServer
 			}
 		}
 
-		// The event level's time is up unfinished: 74 (time attack end), and the client ends the level.
+		// The event level starts: 73 (time attack start), 62 with the time the server gives it, and 11 with
+		// its mobs, chasing the player.
+		void startTowerEvent(Session s, Room room, Member m)
+		{
+			s.Send(73, new TimeAttackStartNoti(), room.RoomNo);
+			syncTowerEvent(room, DateTime.UtcNow);
+
+			var noti = new SpawnObjectNoti();
+			for (int i = 0; i < TowerEventMobCount; i++)
+			{
+				var mob = new Mob();
+				mob.ObjectId = _world.NewObjectId();
+				mob.ObjectType = TowerEventMobType;
+				mob.Level = Math.Max(1u, room.TowerLevel);
+				mob.MaxHp = 20 * mob.Level;
+				mob.Hp = mob.MaxHp;
+				room.Mobs.Add(mob);
+
+				var info = new SpawnObjectInfo();
+				info.objectType = mob.ObjectType;
+				info.objectId = mob.ObjectId;
+				info.pos = new Vector();
+				info.pos.x = (i - 1) * TowerEventMobSpacing;
+				info.pos.z = RaidBossZ;
+				info.rot_y = 180f;
+				info.aiState = AIState.CHASING;
+				info.targetObjectId = m.ObjectId;
+				info.hp = mob.Hp;
+				info.level = mob.Level;
+				info.speed = 3.5f;
+				info.maxHp = mob.MaxHp;
+				info.spawnerPos = info.pos;
+				noti.objects.Add(info);
+			}
+			s.Send(11, noti, room.RoomNo);
+		}
+
+		Mob towerMob(Room room, uint objectId)
+		{
+			return room.Mobs.Find(mob => mob.ObjectId == objectId);
+		}
+
+		// The last mob killed clears the level: 21 with its end trigger, whose result menu sends 77.
+		void towerMobKilled(Room room)
+		{
+			if (room.Mobs.Exists(mob => mob.Hp > 0))
+				return;
+			room.Ended = true;
+			var noti = new TriggerNoti();
+			noti.triggerName = TowerEventEndTrigger;
+			room.SendAll(21, noti);
+		}
+
+		void syncTowerEvent(Room room, DateTime now)
+		{
+			room.NextTimeSync = now.AddSeconds(TimeSyncSeconds);
+			var noti = new TimeSyncNoti();
+			noti.restTime = restTime(room, now);
+			room.SendAll(62, noti);
+		}
+
+		// The event level's time: 62 every few seconds; when it is up unfinished, 74 (time attack end), and the
+		// client ends the level.
 		void tickTowerEvent(Room room, DateTime now)
 		{
-			if (room.Ended || now < room.EndTime)
+			if (room.Ended)
 				return;
+			if (now < room.EndTime)
+			{
+				if (now >= room.NextTimeSync)
+					syncTowerEvent(room, now);
+				return;
+			}
 			room.Ended = true;
 			room.SendAll(74, new TimeAttackEndNoti());
 		}

@@ -264,35 +264,44 @@ public class RaidTowerTests
 		throw new Exception("never came: " + text);
 	}
 
+	// A new tower run from floor 0: three floors offline, then Next enters the event floor that the server named.
+	static void ToTheEventFloor(PlayerRun player)
+	{
+		Tap(player, "_unlimitedTowerBtn", "_textMyRank: Rank: ");
+		player.Send("tap _btnStart");
+		Tap(player, "_btnNewGame", "[OnTouch]");
+		player.Send("tap OnTouch");
+		player.Send("tap OnTouch");
+		string first = player.Send("tap OnTouch");
+		Assert.Contains("[UI_TitleMessage(Clone)] button: Floor 0", first);
+		Assert.Contains("[_btnTimer] button: 0:59", first);
+
+		for (int floor = 0; floor < 3; ++floor) {
+			if (floor > 0)
+				Assert.Contains("[UI_TitleMessage(Clone)] button: Floor " + floor, player.Send("wait 0.5"));
+			FightUntil(player, "The boss has appeared!");
+			string result = FightUntil(player, "[_btnTitle] button: Floor " + floor + " Clear!");
+			// offline floors pay 100 gold and one for each second left, twice on every fifth (floor 0 too)
+			int rest = int.Parse(Regex.Match(result, @"_textRestTime: Time Left: 0 min (\d+) sec").Groups[1].Value);
+			Assert.Contains("[_btnReward] button: " + (100 + rest) * (floor % 5 == 0 ? 2 : 1) + " [#F0F0F0]Gold", result);
+			if (floor < 2)
+				player.Send("tap _btnNext");
+		}
+		// the server named floor 3 an event floor: Next enters a tower room for it (the title comes with the
+		// room's answer)
+		player.Send("tap _btnNext");
+		WaitUntil(player, "[UI_TitleMessage(Clone)] button: Event Floor!", "wait 0.1");
+	}
+
 	[Fact]
 	public void TowerFloorsRunOnTheirTimerAndTheThirdGoesOnlineAsTheEventFloor()
 	{
 		Online((player, server) => {
-			Tap(player, "_unlimitedTowerBtn", "_textMyRank: Rank: ");
-			player.Send("tap _btnStart");
-			Tap(player, "_btnNewGame", "[OnTouch]");
-			player.Send("tap OnTouch");
-			player.Send("tap OnTouch");
-			string first = player.Send("tap OnTouch");
-			Assert.Contains("[UI_TitleMessage(Clone)] button: Floor 0", first);
-			Assert.Contains("[_btnTimer] button: 0:59", first);
-
-			for (int floor = 0; floor < 3; ++floor) {
-				if (floor > 0)
-					Assert.Contains("[UI_TitleMessage(Clone)] button: Floor " + floor, player.Send("wait 0.5"));
-				FightUntil(player, "The boss has appeared!");
-				string result = FightUntil(player, "[_btnTitle] button: Floor " + floor + " Clear!");
-				// offline floors pay 100 gold and one for each second left, twice on every fifth (floor 0 too)
-				int rest = int.Parse(Regex.Match(result, @"_textRestTime: Time Left: 0 min (\d+) sec").Groups[1].Value);
-				Assert.Contains("[_btnReward] button: " + (100 + rest) * (floor % 5 == 0 ? 2 : 1) + " [#F0F0F0]Gold", result);
-				if (floor < 2)
-					player.Send("tap _btnNext");
-			}
-			// the server named floor 3 an event floor: Next enters a tower room for it (the title comes with the
-			// room's answer)
-			player.Send("tap _btnNext");
-			WaitUntil(player, "[UI_TitleMessage(Clone)] button: Event Floor!", "wait 0.1");
-			// the event floor runs on the server's clock: when its time runs out there, the floor ends unfinished
+			ToTheEventFloor(player);
+			// the event floor runs on the server's clock (its minute, not the level's own start time) with the
+			// mobs the server brings: when its time runs out there, the floor ends unfinished
+			Assert.Matches(@"\[_btnTimer\] button: (0:5\d|1:00)", player.Send("show"));
+			WaitUntil(player, "target: UndeadDog(Clone)", "wait 0.2");
 			server.TimeOutTowerEvents();
 			WaitUntil(player, "_itemPickUpDisplay: Stage failed.", "wait 0.2");
 			WaitUntil(player, "_textMessage: Failed at floor 3.", "wait 0.2");
@@ -303,6 +312,19 @@ public class RaidTowerTests
 			Assert.Contains("_textCurLevel: Floor 2", menu);
 			Assert.Matches(@"_textBestScore: Score: 2\d\d\d", menu);
 			Assert.Contains("_textMyRank: Rank: 1", menu);
+		});
+	}
+
+	[Fact]
+	public void TheEventFloorIsClearedWhenItsMobsFallWithTheServersBonusThenTheNextFloorIsOffline()
+	{
+		Online((player, server) => {
+			ToTheEventFloor(player);
+			string cleared = FightUntil(player, "[_btnTitle] button: Floor 3 Clear!");
+			// the bonus comes from the server: 100 gold a floor
+			Assert.Contains("[_btnReward] button: 300 [#F0F0F0]Gold", cleared + WaitUntil(player, "[_btnReward] button: ", "wait 0.2"));
+			player.Send("tap _btnNext");
+			Assert.Contains("[UI_TitleMessage(Clone)] button: Floor 4", player.Send("wait 0.5"));
 		});
 	}
 
