@@ -66,6 +66,7 @@ namespace GameServer
 		// tower event
 		public uint TowerLevel;
 		public uint TowerKeyNo;
+		public readonly List<Mob> Mobs = new List<Mob>();
 
 		public Member Find(uint objectId)
 		{
@@ -146,7 +147,6 @@ namespace GameServer
 
 			var ans = new EnterRoomAns();
 			ans.fastEnter = req.fastEnter;
-			ans.friendlyMatch = req.friendlyMatch;
 
 			Room room = null;
 			EnterRoomAns.Error error = EnterRoomAns.Error.RoomNotFound;
@@ -170,6 +170,7 @@ namespace GameServer
 			Member m = join(s, room, req);
 
 			ans.errorCode = EnterRoomAns.Error.eNONE;
+			ans.friendlyMatch = room.FriendlyMatch;
 			ans.roomNo = room.RoomNo;
 			ans.mapLevelIndex = room.MapLevelIndex;
 			ans.timeLimitMin = room.TimeLimitMin;
@@ -192,7 +193,7 @@ namespace GameServer
 			room.SendOthers(m, 10, noti);
 
 			if (room.Type == RoomType.UNLIMIT_TOWER)
-				s.Send(73, new TimeAttackStartNoti(), room.RoomNo);
+				startTowerEvent(s, room, m);
 		}
 
 		// Join by number, search (fast) or create (number 0, not fast).

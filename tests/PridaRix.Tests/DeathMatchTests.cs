@@ -168,6 +168,15 @@ public class DeathMatchTests
 			Until(b, "No room was found.");
 			b.Send("tap _btnOK");
 
+			// an ordinary room entered by its number stays a death match
+			b.Send("tap _btnFriendlyMatch");
+			b.Send("tap _btnEnterFriendlyRoom");
+			b.Send("type _editRoomNo 1");
+			b.Send("tap _btnConfirmEnterFriendlyRoom");
+			Assert.Contains("_textGameType: Death Match", Until(b, "_textRoomNo: Room 1"));
+			b.Send("tap _backButton");
+			Until(b, "[_btnFriendlyMatch]");
+
 			// the host opens a friendly match; the friend enters by its number
 			a.Send("tap _backButton");
 			Until(a, "[_btnFriendlyMatch]");
@@ -286,6 +295,10 @@ public class DeathMatchTests
 			Assert.Contains("target: [#00FF00]RobinB", victim);
 			Assert.Contains("Waiting to resurrect...", Until(b, "Waiting to resurrect"));
 			Assert.DoesNotContain("Waiting to resurrect", Until(b, "[UI_HPBar] button (91% shown)"));
+
+			// the victim kills back: both see the revenge
+			Assert.Contains("[UI_KillMessage(Clone)] button: Revenge!", HitUntil(b, "Text_BlueScore: 10"));
+			Assert.Contains("act: killed [#0000FF](Revenge +10)", Until(a, "Text_BlueScore: 10"));
 
 			// the time: the match's five minutes run by the clock the server keeps (it sends the rest time),
 			// not by the frames: sixty simulated seconds take no minute off
