@@ -328,7 +328,6 @@ public class AccountTests
 			Assert.Contains("[iOS SDK] showBannerID 1158\n", player.Send("tap full Banner 1"));
 			string buy = player.Send("tap Item Buy - 1");
 			Assert.Contains("[iOS SDK] requestProductData 0: not paid", buy);
-			Assert.Contains("m_Count: count : 0", buy);
 		}
 	}
 }

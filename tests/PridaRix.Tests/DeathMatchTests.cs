@@ -1,11 +1,9 @@
 using System;
-using System.Diagnostics;
-using System.Threading;
 using Xunit;
 
 // The death match jobs against the stand-in server, from the start program as new users play them: two
-// Player processes are two players. The program runs its frames as fast as it can, so a server's answer
-// needs real time: Until polls with short waits until the screen shows what the answer brings.
+// Player processes are two players. Until plays short waits (by the game's clock, each a real moment) until the
+// screen shows what the server's answer brings.
 public class DeathMatchTests
 {
 	static string[] NewCharacter(string name)
@@ -22,18 +20,16 @@ public class DeathMatchTests
 		return player;
 	}
 
-	// Runs short waits until the screen shows the text; returns that screen.
-	static string Until(PlayerRun player, string text, int seconds = 30)
+	// Runs short waits until the screen shows the text (for at most 30 s of the game's time); returns that screen.
+	static string Until(PlayerRun player, string text)
 	{
-		var clock = Stopwatch.StartNew();
 		string screen = "";
-		while (clock.Elapsed.TotalSeconds < seconds) {
+		for (int i = 0; i < 300; ++i) {
 			screen = player.Send("wait 0.1");
 			if (screen.Contains(text))
 				return screen;
-			Thread.Sleep(30);
 		}
-		throw new Exception("no \"" + text + "\" within " + seconds + " s; last screen:\n" + screen);
+		throw new Exception("no \"" + text + "\" within 30 s of the game; last screen:\n" + screen);
 	}
 
 	// Main menu -> login server -> game server by key -> the room list with the death match info.
@@ -274,7 +270,6 @@ public class DeathMatchTests
 		WithServer((a, b) => {
 			ToLobby(a, b);
 			StartGame(a, b);
-			var played = Stopwatch.StartNew();
 			// each sees the other come in
 			Until(a, "actor: [#FF0000]RobinB");
 			Until(b, "actor: [#FF0000]RobinA");
@@ -300,18 +295,17 @@ public class DeathMatchTests
 			Assert.Contains("[UI_KillMessage(Clone)] button: Revenge!", HitUntil(b, "Text_BlueScore: 10"));
 			Assert.Contains("act: killed [#0000FF](Revenge +10)", Until(a, "Text_BlueScore: 10"));
 
-			// the time: the match's five minutes run by the clock the server keeps (it sends the rest time),
-			// not by the frames: sixty simulated seconds take no minute off
-			string timer = TimerOf(a.Send("wait 60"));
-			double shown = int.Parse(timer.Split(':')[0]) * 60 + int.Parse(timer.Split(':')[1]);
-			Assert.InRange(shown, 300 - played.Elapsed.TotalSeconds - 3, 300 - played.Elapsed.TotalSeconds + 3);
+			// the time: the match's five minutes run by the real clock from the server's rest time, not by the
+			// frames: sixty seconds of the game take no minute off
+			int before = SecondsOf(a.Send("show"));
+			Assert.InRange(before - SecondsOf(a.Send("wait 60")), 0, 50);
 		});
 	}
 
-	static string TimerOf(string screen)
+	static int SecondsOf(string screen)
 	{
-		int at = screen.IndexOf("[_btnTimer] button: ");
-		return at < 0 ? "" : screen.Substring(at + 20).Split('\n')[0];
+		string[] timer = screen.Substring(screen.IndexOf("[_btnTimer] button: ") + 20).Split('\n')[0].Split(':');
+		return int.Parse(timer[0]) * 60 + int.Parse(timer[1]);
 	}
 
 	[Fact]

@@ -166,14 +166,13 @@ public class SinglePlayTests
 		WithSave(run.Folder, () => ZensaDexData.Exp = 1290u);
 		run.Run(Commands(Restart, EnterStage, Fight(6, "wait 1"), new[] { "tap UI_SkillBtn_2" }));
 		string[] screens = run.Output.ToString().Split("\n> ");
-		string levelUp = screens.First(s => s.Contains("  Text: 2"));
+		Assert.Contains(screens, s => s.Contains("  Text: 2"));
 		Assert.Contains("New skill unlocked: Triple Shot Lv.1", run.Output.ToString());
 		Assert.Contains(screens, s => s.Contains("[UI_SkillBtn_2] button"));
 		string before = screens[screens.Length - 2];
 		string shot = run.After("tap UI_SkillBtn_2");
 		Assert.Contains("[UI_SkillBtn_2] button: 8", shot);
 		Assert.True(Shown(shot, "UI_ManaBar") < Shown(before, "UI_ManaBar"), shot);
-		Assert.NotNull(levelUp);
 	}
 
 	[Fact]
@@ -312,9 +311,11 @@ public class SinglePlayTests
 		using PlayerRun run = new PlayerRun();
 		run.Run(PlayerRun.NewCharacter);
 		FieldInfo saveData = typeof(ZensaDexData).GetField("_saveData", BindingFlags.NonPublic | BindingFlags.Static);
+		// counted back from the day of the year that the game saved as its today on the last run
 		Func<int, int> lastPlayedDaysAgo = days => WithSave(run.Folder, () => {
 			JDSaveData_v1 data = (JDSaveData_v1)saveData.GetValue(null);
-			data.lastRunDay = (uint)DateTime.Now.AddDays(-days).DayOfYear;
+			int day = (int)data.lastRunDay - days;
+			data.lastRunDay = (uint)(day > 0 ? day : day + 365);
 			ZensaDexData.SetDirty();
 			return 0;
 		});
