@@ -113,7 +113,6 @@ public class BoosterManager : MonoBehaviour {
         newInfo.restTimeInSec = 3600.0f;
 
         _data.expBoosterInfos.Add(newInfo);
-        _dirty = true;
 
         return true;
     }

@@ -793,7 +793,6 @@ public class InvenMenuController : MonoBehaviour
 			ErrorPopup.ShowCustomError("in_use_exp_booster");
 			return;
 		}
-		BoosterManager.Instance.Flush();
 
 		JDSaveData_v1.PerItemInfo itemInfo = _selectedItemInfo;
 		if (itemInfo.stackCount > 1)

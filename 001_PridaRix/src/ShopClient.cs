@@ -296,11 +296,6 @@ public class ShopClient : MonoBehaviour
 	void Start ()
 	{
 		initProducts ();
-		// the shop server is the one the server list names, also before Init
-		_serverInfo = Network.Instance.GetServerInfo();
-		if (_serverInfo != null) {
-			ip_ = _serverInfo._serverIp;
-		}
 
 		dispatcher_.AddPacketHandler((ushort)MessageId.SHOP_LOGIN_ANS, OnMessage_ShopLoginAns);
 		dispatcher_.AddPacketHandler((ushort)MessageId.PRODUCT_BUY_ANS, OnMessage_ProductBuyAns);
