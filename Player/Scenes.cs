@@ -312,8 +312,10 @@ namespace PridaRixPlayer
 			back.scriptWithMethodToInvoke = manager;
 			back.methodToInvoke = "OnBtnBack";
 			ChatButtons(manager, chatController);
-			// hidden until opened
+			// hidden until opened; the menu buttons and back until a menu shows them
 			chat.SetActiveRecursively(false);
+			foreach (UIButton b in new[] { manager._btnShop, manager._btnInven, manager._btnSkill, manager._btnChatting, back })
+				b.gameObject.SetActiveRecursively(false);
 			manager._noticeDialog.gameObject.SetActiveRecursively(false);
 			manager._goldGemBPController.gameObject.SetActiveRecursively(false);
 		}
@@ -492,6 +494,8 @@ namespace PridaRixPlayer
 					{
 						GameObject slot = Child(go.transform, "Slot" + i).gameObject;
 						UIButton btn = AddButton(slot);
+						// its own label (the character's name), apart from the level text
+						slot.AddComponent<SpriteText>();
 						btn.scriptWithMethodToInvoke = chars;
 						btn.methodToInvoke = "OnBtnSlot" + i;
 						AddButton(Child(slot.transform, "Btn_Add").gameObject);

@@ -15,6 +15,8 @@ public class StartTests
 			Assert.Contains("_textVersion: v 1.2.0", title);
 			Assert.Contains("[_gameLogo]", title);
 			Assert.Contains("Touch the screen", title);
+			// the menu's buttons lie hidden until a menu shows them
+			Assert.DoesNotContain("[_btnShop]", title);
 			Assert.Contains("Exit the game?", player.Send("key escape"));
 			player.Send("tap _btnOK");
 			player.Stop();
@@ -82,7 +84,11 @@ public class StartTests
 			player.Send("type _textName Conan");
 			player.Send("tap _btnCreate");
 			Assert.Contains("Archer Level 1", player.Send("tap Slot1"));
-			Assert.Contains("Berserker Level 1", player.Send("tap Slot2"));
+			string slots = player.Send("tap Slot2");
+			Assert.Contains("Berserker Level 1", slots);
+			// each slot shows its character's name
+			Assert.Contains("[Slot1] button: Robin", slots);
+			Assert.Contains("[Slot2] button: Conan", slots);
 
 			player.Send("tap OnBtnCharDelete");
 			string code = Regex.Match(player.Send("tap _btnOK"), @"Type (\d+) to delete").Groups[1].Value;
