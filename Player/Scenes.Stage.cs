@@ -109,9 +109,9 @@ namespace PridaRixPlayer
 			Engine.RegisterPrefab(name, mob);
 		}
 
-		// Skill 1 of each class, learned at the level its skill level table gives: a shot that flies ahead of the
-		// character (or at its auto target) and hits the first mob it meets.
-		static TorchPCSkillTable.Skill ProjectileSkill(TorchPCSkillTable table, Transform parent)
+		// A projectile skill, learned at the level its skill level table gives: its projectile flies from ahead of the
+		// character (or at its auto target).
+		static TorchPCSkillTable.Skill ProjectileSkill(TorchPCSkillTable table, Transform parent, Transform projectile)
 		{
 			TorchPCSkillTable.Skill skill = new TorchPCSkillTable.Skill();
 			skill._skillCategory = TorchPCSkillTable.SkillCategory.e_Projectile;
@@ -121,11 +121,15 @@ namespace PridaRixPlayer
 			skill._projContext._spawnDelay = 0.3f;
 			skill._projContext._spawnOffset = new Vector3(0f, 1f, 0.5f);
 			skill._projContext._damage = 100;
-			skill._projContext._prefab_Projectile = Shot();
+			// the slow trap slows the mobs on it and lasts its level's MaxCombo % of this
+			if (projectile.GetComponent<GroundStickyProjectileUpdater>() != null)
+				skill._projContext._applyAttr.slowDuration = 3f;
+			skill._projContext._prefab_Projectile = projectile;
 			return skill;
 		}
 
-		// The flying shot: a trigger sphere on the projectile updater.
+		// The flying shot (skill 1 of each class): a trigger sphere on the projectile updater that hits the first mob
+		// it meets.
 		static Transform Shot()
 		{
 			const string name = "Skill_Shot";
@@ -140,6 +144,67 @@ namespace PridaRixPlayer
 			updater._hitCamShakeName = "";
 			Engine.RegisterPrefab(name, shot);
 			return shot.transform;
+		}
+
+		// The projectile of a skill the game holds an updater for (by its name in the skill level table), else null:
+		// the archer's slow trap, rain of arrows, exploding arrows (missiles along a path), speed boost and rapid
+		// shot, and the berserker's air shooter (a wall of shots in three directions).
+		static Transform SkillProjectile(string skill)
+		{
+			GameObject go = new GameObject("Skill_" + skill);
+			switch (skill)
+			{
+				case "ar_skill_slowtrap":
+					go.AddComponent<GroundStickyProjectileUpdater>();
+					break;
+				case "ar_skill_arrowhell":
+					FallingProjectileUpdater rain = go.AddComponent<FallingProjectileUpdater>();
+					rain.projectilePrefabs = new GameObject[] { Prefab("Skill_Arrow") };
+					rain.thisManyTimes = 8;
+					rain.overThisTime = 1f;
+					rain.spawnRadii = 2f;
+					rain.hitDetectRadii = 3f;
+					rain.targetOffset = new Vector3(0f, 0f, 2f);
+					break;
+				case "ar_skill_arrowbomb":
+					MissileProjectileSpawner spawner = go.AddComponent<MissileProjectileSpawner>();
+					spawner._missileDirs = new float[] { -30f, 0f, 30f };
+					spawner._missilePathName = "Skill_Missile";
+					// the path (time, height, distance) goes with the spawner
+					iTweenPath path = go.AddComponent<iTweenPath>();
+					path.pathName = spawner._missilePathName;
+					path.nodes.AddRange(new[] { Vector3.zero, new Vector3(0.5f, 3f, 3f), new Vector3(1f, 0f, 6f) });
+					spawner._missilePrefab = Prefab("Skill_Missile").transform;
+					spawner._missilePrefab.gameObject.AddComponent<MissileProjectileUpdater>()._hitDetectRadii = 1.5f;
+					break;
+				case "ar_skill_speedboost":
+					go.AddComponent<SpeedBoostSkillUpdater>();
+					break;
+				case "ar_skill_rapidshot":
+					RapidShotSkillUpdater rapid = go.AddComponent<RapidShotSkillUpdater>();
+					rapid._projectilePrefab = Shot();
+					rapid._projectileFirePrefab = Prefab("Skill_Fire").transform;
+					rapid._shotContexts = new RapidShotSkillUpdater.ShotContext[5];
+					for (int i = 0; i < rapid._shotContexts.Length; ++i)
+						rapid._shotContexts[i] = new RapidShotSkillUpdater.ShotContext() { _fireTime = 0.1f * i };
+					break;
+				case "bs_skill_airshooter":
+					go.AddComponent<ProjectileWallGenerator>()._singleProjectilePrefab = Shot();
+					break;
+				default:
+					UnityEngine.Object.Destroy(go);
+					return null;
+			}
+			Engine.RegisterPrefab(go.name, go);
+			return go.transform;
+		}
+
+		// A registered prefab of that name: an empty object (an effect with nothing to draw).
+		static GameObject Prefab(string name)
+		{
+			GameObject go = new GameObject(name);
+			Engine.RegisterPrefab(name, go);
+			return go;
 		}
 
 		// The local character's sounds that the scripts pick at random, and its mana regeneration (2 a second;

@@ -253,34 +253,53 @@ namespace PridaRixPlayer
 			New("ConfigSceneHandler", typeof(ConfigSceneHandler));
 		}
 
-		// The characters' skills: per class one melee skill (skill 0, the one a new character has) with one combo
-		// hitting around the character, and skill 1, a shot (Scenes.Stage.cs).
+		// The characters' skills: per class an entry for each active skill of its skill level table, in the table's
+		// order (its skill index): skill 1 a shot, a skill the game holds an updater for a projectile carrying it
+		// (Scenes.Stage.cs), the others melee with one combo hitting around the character.
 		static void BuildSkillTable()
 		{
 			GameObject go = new GameObject("TorchPCSkillTable");
 			TorchPCSkillTable table = go.AddComponent<TorchPCSkillTable>();
-			table._pcSkills = new TorchPCSkillTable.PCSkill[Races.Length];
-			for (int i = 0; i < Races.Length; ++i)
+			// (its Awake fills the level table again once the scene is built)
+			TorchSkillLevelTable.Init();
+			List<TorchSkillLevelTable.SkillList> lists = (List<TorchSkillLevelTable.SkillList>)typeof(TorchSkillLevelTable)
+				.GetField("_skills", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+			table._pcSkills = new TorchPCSkillTable.PCSkill[lists.Count];
+			for (int i = 0; i < lists.Count; ++i)
 			{
-				TorchPCSkillTable.Skill skill = new TorchPCSkillTable.Skill();
-				skill._skillCategory = TorchPCSkillTable.SkillCategory.e_Melee;
-				skill._meleeContext = new TorchPCSkillTable.Skill_Melee();
-				TorchPCSkillTable.ComboData combo = new TorchPCSkillTable.ComboData();
-				TorchPCSkillTable.HitDetectContext hit = new TorchPCSkillTable.HitDetectContext();
-				hit._damage = 100;
-				hit._hitDetectMethodIdx = 1;
-				hit._hitDetectRadii = 3f;
-				hit._hitFrameStart = 0.2f;
-				hit._hitFrameEnd = 0.5f;
-				combo._hitDetects = new TorchPCSkillTable.HitDetectContext[] { hit };
-				skill._meleeContext._combos = new TorchPCSkillTable.ComboData[] { combo };
-				FillGroup(skill, table, Child(go.transform, Races[i]), 0);
-				FillGroup(combo, table, Child(go.transform, Races[i] + "_combo"), 0);
-				FillGroup(hit, table, Child(go.transform, Races[i] + "_hit"), 0);
+				List<TorchPCSkillTable.Skill> skills = new List<TorchPCSkillTable.Skill>();
+				foreach (SkillLevelData data in lists[i].levelDataList)
+				{
+					if (data.SkillLevel == 1)
+						skills.Add(Skill(table, Child(go.transform, data.SkillName), data));
+				}
 				table._pcSkills[i] = new TorchPCSkillTable.PCSkill();
-				table._pcSkills[i]._raceID = (TorchRaceContext.eRaceID)(i + 1);
-				table._pcSkills[i]._skillList = new TorchPCSkillTable.Skill[] { skill, ProjectileSkill(table, Child(go.transform, Races[i] + "_shot")) };
+				table._pcSkills[i]._raceID = lists[i].objectType;
+				table._pcSkills[i]._skillList = skills.ToArray();
 			}
+		}
+
+		static TorchPCSkillTable.Skill Skill(TorchPCSkillTable table, Transform parent, SkillLevelData data)
+		{
+			Transform projectile = data.SkillIndex == 1 ? Shot() : SkillProjectile(data.SkillName);
+			if (projectile != null)
+				return ProjectileSkill(table, parent, projectile);
+			TorchPCSkillTable.Skill skill = new TorchPCSkillTable.Skill();
+			skill._skillCategory = TorchPCSkillTable.SkillCategory.e_Melee;
+			skill._meleeContext = new TorchPCSkillTable.Skill_Melee();
+			TorchPCSkillTable.ComboData combo = new TorchPCSkillTable.ComboData();
+			TorchPCSkillTable.HitDetectContext hit = new TorchPCSkillTable.HitDetectContext();
+			hit._damage = 100;
+			hit._hitDetectMethodIdx = 1;
+			hit._hitDetectRadii = 3f;
+			hit._hitFrameStart = 0.2f;
+			hit._hitFrameEnd = 0.5f;
+			combo._hitDetects = new TorchPCSkillTable.HitDetectContext[] { hit };
+			skill._meleeContext._combos = new TorchPCSkillTable.ComboData[] { combo };
+			FillGroup(skill, table, parent, 0);
+			FillGroup(combo, table, Child(parent, "combo"), 0);
+			FillGroup(hit, table, Child(parent, "hit"), 0);
+			return skill;
 		}
 
 		public static void BuildMenu()

@@ -41,7 +41,7 @@ public class MissileProjectileUpdater : ProjectileBase
 
 		// Stopping first keeps a repeated call from running two flights at once.
 		StopCoroutine("Process_Missile");
-		StartCoroutine("Process_Missile", _duration);
+		StartCoroutine("Process_Missile");
 	}
 	
 

@@ -176,6 +176,51 @@ public class SinglePlayTests
 		Assert.NotNull(levelUp);
 	}
 
+	// Gives the save's character these skills (index: equipped), level 1 each.
+	static void Skills(params (uint index, bool equipped)[] skills)
+	{
+		foreach ((uint index, bool equipped) in skills)
+			ZensaDexData.GetSelectedCharData().skills.Add(new JDSaveData_v1.PerSkillInfo { skillIndex = index, skillLevel = 1, equiped = equipped });
+		ZensaDexData.SetDirty();
+	}
+
+	[Fact]
+	public void ASkillLearnedAtLevelFourShowsItsButtonAndKeepsItOnTheNextStage()
+	{
+		using PlayerRun run = new PlayerRun();
+		run.Run(PlayerRun.NewCharacter);
+		// a level 3 archer, 104 exp short of level 4, with the skill of level 2
+		WithSave(run.Folder, () => {
+			Skills((1, true));
+			return ZensaDexData.Exp = 14600u;
+		});
+		run.Run(Commands(Restart, EnterStage, Fight(24), new[] { "wait 12", "tap _nextBtn" }));
+		Assert.Contains("New skill unlocked: Evade Lv.1", run.Output.ToString());
+		Assert.Contains(run.Output.ToString().Split("\n> "), s => s.Contains("[UI_SkillBtn_3] button"));
+		// the third equipped skill: its button from the start of the next stage
+		run.Run(Commands(Restart, new[] { "tap _singleBtn", "tap _dialogStageInfo_StartGame" }));
+		Assert.Contains("[UI_SkillBtn_3] button", run.After("tap _dialogStageInfo_StartGame"));
+	}
+
+	[Fact]
+	public void TheArchersSkillsWithTheirOwnProjectilesHitTheMobs()
+	{
+		using PlayerRun run = new PlayerRun();
+		run.Run(PlayerRun.NewCharacter);
+		// level 33; exploding arrows, slow trap, rain of arrows, rapid shot in the buttons 2 to 5
+		WithSave(run.Folder, () => {
+			Skills((4, true), (5, true), (6, true), (8, true));
+			return ZensaDexData.Exp = 2000000u;
+		});
+		// each pressed at the start of a stage (then given up): its hits on the mobs show (their bites do 19)
+		string[] buttons = { "tap UI_SkillBtn_2", "tap UI_SkillBtn_3", "tap UI_SkillBtn_4", "tap UI_SkillBtn_5" };
+		run.Run(Commands(Restart, EnterStage, buttons.SelectMany(b => new[] {
+			b, "wait 1", "tap _btnPause", "tap _btnMainMenu", "tap _dialogStageInfo_StartGame" })));
+		Func<string, int> hits = screen => Regex.Matches(screen, @"_hitDamagePrefab\(Clone\): \D*(\d+)").Count(m => int.Parse(m.Groups[1].Value) >= 50);
+		foreach (string button in buttons)
+			Assert.True(hits(run.After(button)) + hits(run.After(button, "wait 1")) > 0, run.After(button, "wait 1"));
+	}
+
 	[Fact]
 	public void TheTimeAttackGivesItsBonusOrFailsWhenTheTimeRunsOut()
 	{
