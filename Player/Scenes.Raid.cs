@@ -98,8 +98,8 @@ namespace PridaRixPlayer
 		const int TowerLevels = 2;
 
 		// The tower (stage 901): the plain stage, its levels in turn from its trigger queues. A level announces
-		// itself and starts its timer, then brings its boss (one stage mob) with a notice, then shows the result
-		// menu and waits for its Next.
+		// itself and starts its timer, then brings its boss (one mob of the stage's race) with a notice, then shows
+		// the result menu and waits for its Next.
 		public static void BuildTower(string sceneName)
 		{
 			BuildStage(sceneName);
@@ -135,7 +135,8 @@ namespace PridaRixPlayer
 			}
 		}
 
-		// A trigger of the tower under the level config, with a spawner of that many stage mobs (none: no spawner).
+		// A trigger of the tower under the level config, with a spawner of that many mobs of the tower's race (none: no
+		// spawner).
 		static GameObject TowerTrigger(TorchLevelConfig config, string name, int mobs, int mobLevel)
 		{
 			GameObject trigger = Child(config.transform, name).gameObject;
@@ -146,7 +147,7 @@ namespace PridaRixPlayer
 			spawnerObj.transform.localPosition = new Vector3(0f, 0f, 6f);
 			TorchMobSpawner spawner = spawnerObj.AddComponent<TorchMobSpawner>();
 			spawner._spawnContext = new TorchMobSpawner.SpawnContext();
-			spawner._spawnContext._mobRace = StageMob;
+			spawner._spawnContext._mobRace = StageRace(StageIndex(TowerScene));
 			spawner._spawnContext._mobCount = mobs;
 			spawner._spawnContext._spawnRadii = 1.5f;
 			spawner._spawnContext._mobLevel = mobLevel;
@@ -157,18 +158,9 @@ namespace PridaRixPlayer
 		// The boss of every raid channel.
 		const TorchRaceContext.eRaceID RaidBoss = TorchRaceContext.eRaceID.e_FrostKing;
 
-		// The race context's entry of the raid boss, after those it has.
-		static void AddRaidBossRace(TorchRaceContext raceContext)
-		{
-			TorchRaceContext.RacePrefab[] races = new TorchRaceContext.RacePrefab[raceContext._preSetRacePrefabs.Length + 1];
-			raceContext._preSetRacePrefabs.CopyTo(races, 0);
-			races[races.Length - 1] = new TorchRaceContext.RacePrefab();
-			races[races.Length - 1].raceID = RaidBoss;
-			raceContext._preSetRacePrefabs = races;
-		}
-
-		// The raid boss: a mob of its race with a blow that reaches the player, three phases, its strategy with
-		// the boss HP bar shown on the screen, and no meshes to switch between phases.
+		// The raid boss (also the mob of the stages its race falls to): a mob of its race with a blow that reaches the
+		// player, three phases, its strategy with the boss HP bar shown on the screen, and no meshes to switch between
+		// phases.
 		static void RegisterRaidBoss()
 		{
 			ExtraComponents["TorchAIStrategy_FrostKing._uiHPBar_Prefab"] = new[] { typeof(UIButton) };

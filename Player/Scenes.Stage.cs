@@ -1,6 +1,7 @@
 // The stage scenes and the in-game prefabs: each stage in its plainest form (a floor, a start point, the
-// level config with a trigger queue whose spawners bring the stage's mobs and their drops), the stage mob
-// with an attack that reaches the player, and the prefabs of the items dropped to the ground.
+// level config with a trigger queue whose spawners bring the stage's mobs and their drops), the mobs of the
+// stages' races with an attack that reaches the player and their strategies, and the prefabs of the items
+// dropped to the ground.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -45,7 +46,7 @@ namespace PridaRixPlayer
 				spawnerObj.transform.localPosition = new Vector3(0f, 0f, 6f);
 				TorchMobSpawner spawner = spawnerObj.AddComponent<TorchMobSpawner>();
 				spawner._spawnContext = new TorchMobSpawner.SpawnContext();
-				spawner._spawnContext._mobRace = StageMob;
+				spawner._spawnContext._mobRace = StageRace(stageIndex);
 				spawner._spawnContext._mobCount = StageWaves[i];
 				spawner._spawnContext._spawnRadii = 1.5f;
 				spawner._spawnContext._mobLevel = 1;
@@ -80,22 +81,41 @@ namespace PridaRixPlayer
 			return group;
 		}
 
-		// The stage mob: its race, a bite that reaches the player in front of it, a collider on the mob layer.
-		static void RegisterMob()
+		// The clip names of the attacks that the races' strategies play: UndeadDog's powerful attack (played after its
+		// notice), TheInfernal's leap, ZombieShaman's grab and Warlock's beam; the others bite with "attack1".
+		static readonly Dictionary<TorchRaceContext.eRaceID, string> MobAttacks = new Dictionary<TorchRaceContext.eRaceID, string>
 		{
-			string name = StageMob.ToString().Substring(2);
+			{ TorchRaceContext.eRaceID.e_UndeadDog, "attack2" },
+			{ TorchRaceContext.eRaceID.e_TheInfernal, "attack4" },
+			{ TorchRaceContext.eRaceID.e_ZombieShaman, "attack2" },
+			{ TorchRaceContext.eRaceID.e_Warlock, "attack2" },
+		};
+
+		// A stage mob: its race, a bite that reaches the player in front of it (HellAvenger and Warlock: a shot from
+		// behind it through it), a collider on the mob layer, a body, and its race's strategy with what that plays.
+		static void RegisterMob(TorchRaceContext.eRaceID race)
+		{
+			ExtraComponents["TorchAIStrategy_ZombieShaman._summonEffect"] = new[] { typeof(XffectComponent) };
+			ExtraComponents["TorchAIStrategy_Spider._explosionEffectPrefab"] = new[] { typeof(Animation), typeof(SelfExplosionHandler) };
+			string name = race.ToString().Substring(2);
 			GameObject mob = new GameObject(name);
 			mob.layer = TorchCharacterController.charMobLayer;
 			mob.AddComponent<CharacterController>();
 			mob.AddComponent<Animation>();
+			// the body whose glow TheInfernal's and HellAvenger's strategies change
+			Child(mob.transform, "body").gameObject.AddComponent<SkinnedMeshRenderer>();
 			TorchMobAIController ai = mob.AddComponent<TorchMobAIController>();
 			Fill(ai);
-			ai._objectType = StageMob;
+			ai._objectType = race;
 			TorchMobAIController.AttackContext attack = new TorchMobAIController.AttackContext();
 			FillGroup(attack, ai, Child(mob.transform, "attack"), 0);
+			string clip;
+			attack.attackAnim = Engine.CreateClip(MobAttacks.TryGetValue(race, out clip) ? clip : "attack1", 1f);
 			attack.attackType = TorchMobAIController.AIAttackType.Melee;
 			attack.attackAnimPlayRate = 1f;
 			attack.maxDist = 2.5f;
+			if (race == TorchRaceContext.eRaceID.e_UndeadDog)
+				attack.preDelayForAttackNoti = 0.3f;
 			TorchMobAIController.HitDetectContext bite = new TorchMobAIController.HitDetectContext();
 			FillGroup(bite, ai, Child(mob.transform, "bite"), 0);
 			bite.detectTime = 0.4f;
@@ -105,7 +125,20 @@ namespace PridaRixPlayer
 			bite.hitDetector = Child(mob.transform, "bite_point");
 			bite.hitDetector.localPosition = new Vector3(0f, 0.5f, 1f);
 			attack.hitDetects = new TorchMobAIController.HitDetectContext[] { bite };
+			if (race == TorchRaceContext.eRaceID.e_HellAvenger || race == TorchRaceContext.eRaceID.e_Warlock)
+			{
+				TorchMobAIController.ProjectileSpawnContext shot = new TorchMobAIController.ProjectileSpawnContext();
+				FillGroup(shot, ai, Child(mob.transform, "shot"), 0);
+				shot.spawnTime = 0.4f;
+				shot.spawnOffset = new Vector3(0f, 1f, -1f);
+				shot.projectilePrefab = Shot();
+				shot.damage = 100;
+				shot.camShakeName = "";
+				attack.attackType = TorchMobAIController.AIAttackType.Projectile;
+				attack.projDetectors = new TorchMobAIController.ProjectileSpawnContext[] { shot };
+			}
 			ai.aiContext.normalAttacks = new TorchMobAIController.AttackContext[] { attack };
+			Fill(mob.AddComponent(FindType("TorchAIStrategy_" + name)));
 			Engine.RegisterPrefab(name, mob);
 		}
 

@@ -140,8 +140,26 @@ namespace PridaRixPlayer
 
 		static readonly string[] Races = { "Assassin", "Archer", "Berserker" };
 
-		// The mob every stage spawns.
-		const TorchRaceContext.eRaceID StageMob = TorchRaceContext.eRaceID.e_UndeadDog;
+		// The races of the stages' mobs: those the game holds a strategy for (TorchAIStrategy_<Race>), by their ids.
+		static List<TorchRaceContext.eRaceID> StageRaces()
+		{
+			List<TorchRaceContext.eRaceID> races = new List<TorchRaceContext.eRaceID>();
+			foreach (TorchRaceContext.eRaceID race in Enum.GetValues(typeof(TorchRaceContext.eRaceID)))
+			{
+				if (_game.GetType("TorchAIStrategy_" + race.ToString().Substring(2)) != null)
+					races.Add(race);
+			}
+			return races;
+		}
+
+		// The race of a stage's mobs: stage N of its kind (index K0N: 101 is stage 1, 902 the second raid stage)
+		// takes the Nth of those races from the UndeadDog on.
+		static TorchRaceContext.eRaceID StageRace(uint stageIndex)
+		{
+			List<TorchRaceContext.eRaceID> races = StageRaces();
+			int first = races.IndexOf(TorchRaceContext.eRaceID.e_UndeadDog);
+			return races[(int)((first + stageIndex % 100 + races.Count - 1) % races.Count)];
+		}
 
 		static Assembly _game;
 
@@ -238,13 +256,13 @@ namespace PridaRixPlayer
 			New("ShopClient", typeof(ShopClient));
 			GameObject race = New("TorchRaceContext", typeof(TorchRaceContext));
 			TorchRaceContext raceContext = race.GetComponent<TorchRaceContext>();
-			raceContext._preSetRacePrefabs = new TorchRaceContext.RacePrefab[Races.Length + 1];
-			for (int i = 0; i <= Races.Length; ++i)
+			List<TorchRaceContext.eRaceID> mobs = StageRaces();
+			raceContext._preSetRacePrefabs = new TorchRaceContext.RacePrefab[Races.Length + mobs.Count];
+			for (int i = 0; i < raceContext._preSetRacePrefabs.Length; ++i)
 			{
 				raceContext._preSetRacePrefabs[i] = new TorchRaceContext.RacePrefab();
-				raceContext._preSetRacePrefabs[i].raceID = i < Races.Length ? (TorchRaceContext.eRaceID)(i + 1) : StageMob;
+				raceContext._preSetRacePrefabs[i].raceID = i < Races.Length ? (TorchRaceContext.eRaceID)(i + 1) : mobs[i - Races.Length];
 			}
-			AddRaidBossRace(raceContext);
 			New("TorchSceneLevelTable", typeof(TorchSceneLevelTable));
 			BuildSkillTable();
 			New("TorchGlobalPrefabs", typeof(TorchGlobalPrefabs));
@@ -464,7 +482,11 @@ namespace PridaRixPlayer
 				}
 				Engine.RegisterPrefab(Prefabs[i, 0], go);
 			}
-			RegisterMob();
+			foreach (TorchRaceContext.eRaceID race in StageRaces())
+			{
+				if (race != RaidBoss)
+					RegisterMob(race);
+			}
 			RegisterRaidBoss();
 			RegisterDropItems();
 			foreach (string race in Races)

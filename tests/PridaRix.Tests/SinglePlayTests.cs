@@ -222,6 +222,22 @@ public class SinglePlayTests
 	}
 
 	[Fact]
+	public void EachStageBringsMobsOfARaceThatHasAStrategy()
+	{
+		using PlayerRun run = new PlayerRun();
+		run.Run(PlayerRun.NewCharacter);
+		WithSave(run.Folder, () => ZensaDexData.Stage = 9);
+		string[] races = { "UndeadDog", "ZombieShaman", "Spider", "DarkPagan", "Warlock", "FrostKing", "TheInfernal", "HellAvenger" };
+		string[] leave = { "tap _btnPause", "tap _btnMainMenu" };
+		run.Run(Commands(Restart, EnterStage, leave, Enumerable.Range(2, races.Length - 1).SelectMany(n =>
+			new[] { "tap BtnStage_" + n, "tap _dialogStageInfo_StartGame" }.Concat(leave))));
+		// the auto target marks a mob of the stage's race
+		string[] stages = run.Output.ToString().Split("> tap BtnStage_");
+		for (int i = 0; i < races.Length; ++i)
+			Assert.Contains("target: " + races[i] + "(Clone)", stages[i]);
+	}
+
+	[Fact]
 	public void TheTimeAttackGivesItsBonusOrFailsWhenTheTimeRunsOut()
 	{
 		using PlayerRun run = new PlayerRun();
