@@ -121,6 +121,7 @@ namespace PridaRixPlayer
 			{ "UIRootController._friendIndicatorPrefab", new[] { typeof(SimpleSprite) } },
 			{ "UIRootController._mobHPPrefab", new[] { typeof(UIButton) } },
 			{ "UIRootController._hitDamagePrefab", new[] { typeof(MeshRenderer), typeof(SpriteText) } },
+			{ "UIRootController._timeGainedEffectPrefab", new[] { typeof(ValueGainedEffectHandler) } },
 			{ "UIRootController._gainedExpPrefab", new[] { typeof(MeshRenderer), typeof(SpriteText) } },
 			{ "UIRootController._partyPCNamePrefab", new[] { typeof(MeshRenderer), typeof(SpriteText) } },
 			{ "UIRootController._itemDisplayNamePrefab", new[] { typeof(MeshRenderer), typeof(SpriteText) } },

@@ -250,6 +250,8 @@ public class SinglePlayTests
 		run.Run(Commands(Restart, new[] { "tap _singleBtn" }, timeAttack, Fight(20), new[] { "wait 12", "tap _nextBtn" },
 			timeAttack, new[] { "drag -100 0 20", "wait 15" }));
 		Assert.Contains("[_btnTimer] button: 0:25", run.After("tap _dialogStageInfo_StartGame"));
+		// each kill adds 10 seconds: the timer goes past its start
+		Assert.Contains(run.Output.ToString().Split("\n> "), s => Regex.IsMatch(s, @"\[_btnTimer\] button: 0:(2[6-9]|[3-9]\d)"));
 		string result = run.Output.ToString().Split("\n> ").First(s => s.Contains("_textTitle: Stage 1 Clear!"));
 		Assert.Matches(@"_textGold: \d+ \+ \[#E2FF00\]\d+", result);
 		Assert.Contains("NormalStone", result);
