@@ -273,16 +273,13 @@ namespace PridaRixPlayer
 			return go;
 		}
 
-		// The pause button pauses the game as the device's pause does (RalratiaManager.OnPauseGame opens the
-		// pause menu outside the menus); the resurrect menu lies on a backdrop button that it hides on giving up.
+		// The pause button opens the pause menu (its OnPause); the resurrect menu lies on a backdrop button that it
+		// hides on giving up.
 		static void SetUpInGameMenus(UIRootController root)
 		{
 			AddButton(root._resurrectMenu.gameObject);
-			RalratiaManager manager = UnityEngine.Object.FindObjectOfType(typeof(RalratiaManager)) as RalratiaManager;
-			if (manager == null)
-				return;
-			root._btnPause.scriptWithMethodToInvoke = manager;
-			root._btnPause.methodToInvoke = "OnPauseGame";
+			root._btnPause.scriptWithMethodToInvoke = root.transform.Find("UI_PauseMenu").GetComponent<PauseMenuController>();
+			root._btnPause.methodToInvoke = "OnPause";
 		}
 
 		// Drop prefabs ("DropItem/<category>/<item>") of the items the stages drop: a trigger collider to pick
