@@ -53,6 +53,8 @@ namespace PridaRixPlayer
 			{ "GameResultMenuController._nextBtn", "OnBtnNext" },
 			{ "PauseMenuController._btnContinue", "OnContinue" },
 			{ "PauseMenuController._btnMainMenu", "OnBackToMainMenu" },
+			{ "PauseMenuController._btnCamera", "OnBtnCameraMode" },
+			{ "TowerResultMenuController._btnGiveUp", "OnBtnExit" },
 			{ "BossRaidMenuController._startBtn", "OnBtnStart" },
 			{ "MenuManager._btnShop", "OnBtnShop" },
 			{ "MenuManager._btnInven", "OnBtnInven" },

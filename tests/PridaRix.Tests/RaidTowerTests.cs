@@ -276,6 +276,11 @@ public class RaidTowerTests
 			Assert.Contains("_textCurLevel: Floor 2", menu);
 			Assert.Matches(@"_textBestScore: Score: 2\d\d\d", menu);
 			Assert.Contains("_textMyRank: Rank: 1", menu);
+			// the next floor's result offers Exit: back to the tower menu
+			player.Send("tap _btnStart");
+			Tap(player, "_btnContinueGame", "[UI_SkillBtn_1]");
+			FightUntil(player, "[_btnGiveUp] button: Exit");
+			Assert.Contains("_textTitle: Unlimited Tower", Tap(player, "_btnGiveUp", "_textMyRank: Rank: "));
 		});
 	}
 

@@ -305,10 +305,12 @@ public class SinglePlayTests
 	public void ThePauseMenuStopsTheGameResumesItAndGivesUp()
 	{
 		using PlayerRun run = new PlayerRun();
-		run.Run(Commands(PlayerRun.NewCharacter, EnterStage, new[] { "wait 8", "tap _btnPause", "wait 10", "tap _btnContinue", "tap _btnPause", "tap _btnMainMenu" }));
+		run.Run(Commands(PlayerRun.NewCharacter, EnterStage, new[] { "wait 8", "tap _btnPause", "wait 10", "tap _btnContinue", "tap _btnPause", "tap _btnCamera", "tap _btnMainMenu" }));
 		string paused = run.After("tap _btnPause");
 		Assert.Contains("[_btnContinue] button: Continue", paused);
 		Assert.Contains("[_btnMainMenu] button: Give up?", paused);
+		Assert.Contains("[_btnCamera] button: Camera: Default", paused);
+		Assert.Contains("[_btnCamera] button: Camera: Action", run.After("tap _btnCamera"));
 		// nothing moves while paused
 		string[] all = run.Output.ToString().Split("\n> ");
 		int at = Array.FindIndex(all, s => s.StartsWith("tap _btnPause"));
