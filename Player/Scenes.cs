@@ -122,7 +122,7 @@ namespace PridaRixPlayer
 			{ "UIRootController._enemyIndicatorPrefab", new[] { typeof(SimpleSprite) } },
 			{ "UIRootController._friendIndicatorPrefab", new[] { typeof(SimpleSprite) } },
 			{ "UIRootController._mobHPPrefab", new[] { typeof(UIButton) } },
-			{ "UIRootController._hitDamagePrefab", new[] { typeof(MeshRenderer), typeof(SpriteText) } },
+			{ "UIRootController._hitDamagePrefab", new[] { typeof(MeshRenderer), typeof(SpriteText), typeof(Animation) } },
 			{ "UIRootController._timeGainedEffectPrefab", new[] { typeof(ValueGainedEffectHandler) } },
 			{ "UIRootController._gainedExpPrefab", new[] { typeof(MeshRenderer), typeof(SpriteText) } },
 			{ "UIRootController._partyPCNamePrefab", new[] { typeof(MeshRenderer), typeof(SpriteText) } },
@@ -366,6 +366,8 @@ namespace PridaRixPlayer
 			GameObject uiCam = UICamera();
 			UIRootController root = uiCam.AddComponent<UIRootController>();
 			Fill(root);
+			// a damage number rises for a second and a half, fading after the first
+			root._hitDamagePrefab.animation.AddClip(Engine.CreateClip("hitdamage", 1.5f), "hitdamage");
 			BuildHud(uiCam.transform);
 			// the menus the game shows at its end, at death and on pause: hidden until then
 			HiddenMenu(root._gameResultMenu, typeof(GameResultMenuController));

@@ -146,6 +146,8 @@ public class SinglePlayTests
 		Assert.Contains("_textTitle: Stage 1 Clear!", result);
 		Assert.Matches(@"_textGold: [1-9]\d*\n", result);
 		Assert.Contains("[_nextBtn] button: Next", result);
+		// the damage numbers have faded
+		Assert.DoesNotContain("_hitDamagePrefab", result);
 		Assert.Contains("[_dialogStageInfo_Title] button: Stage 2", run.After("tap _nextBtn"));
 		Assert.Contains("[_dialogStageInfo_RankMark] button", run.After("tap BtnStage_1"));
 		WithSave(run.Folder, () => {
