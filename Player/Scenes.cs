@@ -362,7 +362,7 @@ namespace PridaRixPlayer
 
 		public static void BuildGameCommon()
 		{
-			MainCamera().AddComponent<IsometricCameraController>();
+			Fill(MainCamera().AddComponent<IsometricCameraController>());
 			GameObject uiCam = UICamera();
 			UIRootController root = uiCam.AddComponent<UIRootController>();
 			Fill(root);
