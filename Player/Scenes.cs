@@ -532,6 +532,8 @@ namespace PridaRixPlayer
 					Child(main._deathMatchBtn.transform, "img_event");
 					Child(main._bossRaidBtn.transform, "img_event");
 					Child(main._bossRaidBtn.transform, "img_lock");
+					// the exp booster in use and its remaining time
+					Fill(Child(go.transform, "ExpBoosterUI").gameObject.AddComponent<ExpBoosterUI>());
 					break;
 				case "CharMenuController":
 					CharMenuController chars = (CharMenuController)c;

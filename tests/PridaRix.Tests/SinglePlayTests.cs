@@ -419,6 +419,10 @@ public class SinglePlayTests
 			return 0;
 		});
 		run.Run(Commands(Restart, new[] { "tap _btnInven", "tap ExpBooster", "tap _btnUse", "key escape" }, EnterStage, Fight(24), new[] { "wait 12" }));
+		// the main menu shows the booster in use and its remaining time
+		string menu = run.After("key escape");
+		Assert.Contains("_textDesc: EXP Booster in use", menu);
+		Assert.Matches(@"\[_imgExpBooster\] button: \d:\d\d:\d\d\n", menu);
 		string[] screens = run.Output.ToString().Split("\n> ");
 		Assert.Contains(screens, s => s.Contains("_gainedExpPrefab(Clone): EXP +120 [#FF8600](x2)"));
 		Assert.Contains("_textTitle: Stage 1 Clear!", run.After("wait 12"));
