@@ -1,6 +1,6 @@
 // The inventory and shop prefabs: the two menus of InvenMenuController (the shop one starts in shop mode) with
-// their dialogs: the detail popup's option and quest rows, and the dialog buttons the prefabs point at handlers;
-// the bundle detail's item rows.
+// their dialogs: the detail popup's option rows and quest rows (under the quest title), and the dialog buttons
+// the prefabs point at handlers; the bundle detail's item rows.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -63,8 +63,13 @@ namespace PridaRixPlayer
 			for (int i = 0; i < DetailRows; ++i)
 			{
 				detail._btnOptions[i] = AddButton(Child(parent, "_btnOption" + (i + 1)).gameObject);
+				// a quest row under the title (hidden with it): its gem button, labelled, carrying the quest's texts
+				GameObject row = new GameObject("_btnCompleteByGem");
+				row.transform.parent = detail._textQuestTitle.transform;
+				row.AddComponent<SpriteText>();
 				detail._quests[i] = new ItemDetailPopupDialog.ItemQuestDetail();
-				FillGroup(detail._quests[i], popup, Child(parent, "_quest" + (i + 1)), 1);
+				detail._quests[i]._btnCompleteByGem = AddButton(row);
+				FillGroup(detail._quests[i], popup, row.transform, 1);
 			}
 		}
 	}

@@ -357,7 +357,7 @@ public class SinglePlayTests
 		});
 		string[] items = { "AR_Body01_c", "AR_Boots01_c", "AR_Hair01_c", "AR_Gloves01_c" };
 		run.Run(Commands(Restart, EnterStage, Fight(24), new[] { "wait 12", "tap _nextBtn", "tap _btnInven" },
-			items.SelectMany(item => new[] { "tap " + item, "tap _btnDetail", "tap _detailCacelBtn" })));
+			items.SelectMany(item => new[] { "tap " + item, "tap _btnDetail", "tap _detailCacelBtn" }), new[] { "tap LightBow01", "tap _btnDetail" }));
 
 		// the five mobs of the stage count; the eighth to tenth kill unlock the option, with a notice in play
 		Assert.Contains("_textQuestInfo: 5/10 (50%)", run.After("tap AR_Body01_c", "tap _btnDetail"));
@@ -371,6 +371,8 @@ public class SinglePlayTests
 		Assert.Matches(@"_textQuestInfo: ([2-9]|1\d)/20 ", combo);
 		// the stage's undead dogs are no skeletons
 		Assert.Contains("_textQuestInfo: 0/10 (0%)", run.After("tap AR_Gloves01_c", "tap _btnDetail"));
+		// the bow has no quest: none shows
+		Assert.DoesNotContain("_textQuest", run.After("tap LightBow01", "tap _btnDetail"));
 	}
 
 	[Fact]
