@@ -255,8 +255,9 @@ namespace PridaRixPlayer
 					labels.Add(label);
 				string kind = c is UITextField ? "field" : c is UIRadioBtn ? "radio" : "button";
 				string text = label != null && label.gameObject.activeInHierarchy ? label.Text : "";
-				// a gauge (HP, mana, exp bar) shows how much of its sprite is left visible
-				string fill = c.truncateRight < 1f ? " (" + (int)(100f * c.truncateRight + 0.5f) + "% shown)" : "";
+				// a gauge (HP, mana, exp bar) shows how much of its sprite is left visible, from whichever side it is cut
+				float shown = c.truncateLeft < 1f ? c.truncateLeft : c.truncateRight;
+				string fill = shown < 1f ? " (" + (int)(100f * shown + 0.5f) + "% shown)" : "";
 				controls.Append("  [" + go.name + "] " + kind + fill + (c.controlIsEnabled ? "" : " (disabled)") + (text.Length > 0 ? ": " + OneLine(text) : "") + "\n");
 			}
 			foreach (GameObject go in live)

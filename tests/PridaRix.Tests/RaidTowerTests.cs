@@ -153,6 +153,8 @@ public class RaidTowerTests
 			Assert.Contains("_rankingXP: 500", result);
 			string menu = Tap(player, "_btnOK", "_textKeyCount: x");
 			Assert.Contains("_textBossCounter: 9/10", menu);
+			// the channel's bar, cut from its left side, shows the bosses left
+			Assert.Contains("[_btnProgressBar] button (87% shown)", menu);
 			Assert.Contains("_textKeyCount: x2", menu);
 			Assert.Contains("_textGold: 1500", menu);
 			Assert.Contains("_textGem: 4", menu);
