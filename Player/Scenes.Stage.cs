@@ -1,6 +1,7 @@
 // The stage scenes and the in-game prefabs: each stage in its plainest form (a floor, a start point, the
-// level config with a trigger queue whose spawners bring the stage's mobs and their drops), the stage mob
-// with an attack that reaches the player, and the prefabs of the items dropped to the ground.
+// level config with a trigger queue whose spawners bring the stage's mobs and their drops), the mobs of the
+// stages' races with an attack that reaches the player and their strategies, and the prefabs of the items
+// dropped to the ground.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -45,7 +46,7 @@ namespace PridaRixPlayer
 				spawnerObj.transform.localPosition = new Vector3(0f, 0f, 6f);
 				TorchMobSpawner spawner = spawnerObj.AddComponent<TorchMobSpawner>();
 				spawner._spawnContext = new TorchMobSpawner.SpawnContext();
-				spawner._spawnContext._mobRace = StageMob;
+				spawner._spawnContext._mobRace = StageRace(stageIndex);
 				spawner._spawnContext._mobCount = StageWaves[i];
 				spawner._spawnContext._spawnRadii = 1.5f;
 				spawner._spawnContext._mobLevel = 1;
@@ -80,22 +81,41 @@ namespace PridaRixPlayer
 			return group;
 		}
 
-		// The stage mob: its race, a bite that reaches the player in front of it, a collider on the mob layer.
-		static void RegisterMob()
+		// The clip names of the attacks that the races' strategies play: UndeadDog's powerful attack (played after its
+		// notice), TheInfernal's leap, ZombieShaman's grab and Warlock's beam; the others bite with "attack1".
+		static readonly Dictionary<TorchRaceContext.eRaceID, string> MobAttacks = new Dictionary<TorchRaceContext.eRaceID, string>
 		{
-			string name = StageMob.ToString().Substring(2);
+			{ TorchRaceContext.eRaceID.e_UndeadDog, "attack2" },
+			{ TorchRaceContext.eRaceID.e_TheInfernal, "attack4" },
+			{ TorchRaceContext.eRaceID.e_ZombieShaman, "attack2" },
+			{ TorchRaceContext.eRaceID.e_Warlock, "attack2" },
+		};
+
+		// A stage mob: its race, a bite that reaches the player in front of it (HellAvenger and Warlock: a shot from
+		// behind it through it), a collider on the mob layer, a body, and its race's strategy with what that plays.
+		static void RegisterMob(TorchRaceContext.eRaceID race)
+		{
+			ExtraComponents["TorchAIStrategy_ZombieShaman._summonEffect"] = new[] { typeof(XffectComponent) };
+			ExtraComponents["TorchAIStrategy_Spider._explosionEffectPrefab"] = new[] { typeof(Animation), typeof(SelfExplosionHandler) };
+			string name = race.ToString().Substring(2);
 			GameObject mob = new GameObject(name);
 			mob.layer = TorchCharacterController.charMobLayer;
 			mob.AddComponent<CharacterController>();
 			mob.AddComponent<Animation>();
+			// the body whose glow TheInfernal's and HellAvenger's strategies change
+			Child(mob.transform, "body").gameObject.AddComponent<SkinnedMeshRenderer>();
 			TorchMobAIController ai = mob.AddComponent<TorchMobAIController>();
 			Fill(ai);
-			ai._objectType = StageMob;
+			ai._objectType = race;
 			TorchMobAIController.AttackContext attack = new TorchMobAIController.AttackContext();
 			FillGroup(attack, ai, Child(mob.transform, "attack"), 0);
+			string clip;
+			attack.attackAnim = Engine.CreateClip(MobAttacks.TryGetValue(race, out clip) ? clip : "attack1", 1f);
 			attack.attackType = TorchMobAIController.AIAttackType.Melee;
 			attack.attackAnimPlayRate = 1f;
 			attack.maxDist = 2.5f;
+			if (race == TorchRaceContext.eRaceID.e_UndeadDog)
+				attack.preDelayForAttackNoti = 0.3f;
 			TorchMobAIController.HitDetectContext bite = new TorchMobAIController.HitDetectContext();
 			FillGroup(bite, ai, Child(mob.transform, "bite"), 0);
 			bite.detectTime = 0.4f;
@@ -105,13 +125,26 @@ namespace PridaRixPlayer
 			bite.hitDetector = Child(mob.transform, "bite_point");
 			bite.hitDetector.localPosition = new Vector3(0f, 0.5f, 1f);
 			attack.hitDetects = new TorchMobAIController.HitDetectContext[] { bite };
+			if (race == TorchRaceContext.eRaceID.e_HellAvenger || race == TorchRaceContext.eRaceID.e_Warlock)
+			{
+				TorchMobAIController.ProjectileSpawnContext shot = new TorchMobAIController.ProjectileSpawnContext();
+				FillGroup(shot, ai, Child(mob.transform, "shot"), 0);
+				shot.spawnTime = 0.4f;
+				shot.spawnOffset = new Vector3(0f, 1f, -1f);
+				shot.projectilePrefab = Shot();
+				shot.damage = 100;
+				shot.camShakeName = "";
+				attack.attackType = TorchMobAIController.AIAttackType.Projectile;
+				attack.projDetectors = new TorchMobAIController.ProjectileSpawnContext[] { shot };
+			}
 			ai.aiContext.normalAttacks = new TorchMobAIController.AttackContext[] { attack };
+			Fill(mob.AddComponent(FindType("TorchAIStrategy_" + name)));
 			Engine.RegisterPrefab(name, mob);
 		}
 
-		// Skill 1 of each class, learned at the level its skill level table gives: a shot that flies ahead of the
-		// character (or at its auto target) and hits the first mob it meets.
-		static TorchPCSkillTable.Skill ProjectileSkill(TorchPCSkillTable table, Transform parent)
+		// A projectile skill, learned at the level its skill level table gives: its projectile flies from ahead of the
+		// character (or at its auto target).
+		static TorchPCSkillTable.Skill ProjectileSkill(TorchPCSkillTable table, Transform parent, Transform projectile)
 		{
 			TorchPCSkillTable.Skill skill = new TorchPCSkillTable.Skill();
 			skill._skillCategory = TorchPCSkillTable.SkillCategory.e_Projectile;
@@ -121,11 +154,15 @@ namespace PridaRixPlayer
 			skill._projContext._spawnDelay = 0.3f;
 			skill._projContext._spawnOffset = new Vector3(0f, 1f, 0.5f);
 			skill._projContext._damage = 100;
-			skill._projContext._prefab_Projectile = Shot();
+			// the slow trap slows the mobs on it and lasts its level's MaxCombo % of this
+			if (projectile.GetComponent<GroundStickyProjectileUpdater>() != null)
+				skill._projContext._applyAttr.slowDuration = 3f;
+			skill._projContext._prefab_Projectile = projectile;
 			return skill;
 		}
 
-		// The flying shot: a trigger sphere on the projectile updater.
+		// The flying shot (skill 1 of each class): a trigger sphere on the projectile updater that hits the first mob
+		// it meets.
 		static Transform Shot()
 		{
 			const string name = "Skill_Shot";
@@ -140,6 +177,67 @@ namespace PridaRixPlayer
 			updater._hitCamShakeName = "";
 			Engine.RegisterPrefab(name, shot);
 			return shot.transform;
+		}
+
+		// The projectile of a skill the game holds an updater for (by its name in the skill level table), else null:
+		// the archer's slow trap, rain of arrows, exploding arrows (missiles along a path), speed boost and rapid
+		// shot, and the berserker's air shooter (a wall of shots in three directions).
+		static Transform SkillProjectile(string skill)
+		{
+			GameObject go = new GameObject("Skill_" + skill);
+			switch (skill)
+			{
+				case "ar_skill_slowtrap":
+					go.AddComponent<GroundStickyProjectileUpdater>();
+					break;
+				case "ar_skill_arrowhell":
+					FallingProjectileUpdater rain = go.AddComponent<FallingProjectileUpdater>();
+					rain.projectilePrefabs = new GameObject[] { Prefab("Skill_Arrow") };
+					rain.thisManyTimes = 8;
+					rain.overThisTime = 1f;
+					rain.spawnRadii = 2f;
+					rain.hitDetectRadii = 3f;
+					rain.targetOffset = new Vector3(0f, 0f, 2f);
+					break;
+				case "ar_skill_arrowbomb":
+					MissileProjectileSpawner spawner = go.AddComponent<MissileProjectileSpawner>();
+					spawner._missileDirs = new float[] { -30f, 0f, 30f };
+					spawner._missilePathName = "Skill_Missile";
+					// the path (time, height, distance) goes with the spawner
+					iTweenPath path = go.AddComponent<iTweenPath>();
+					path.pathName = spawner._missilePathName;
+					path.nodes.AddRange(new[] { Vector3.zero, new Vector3(0.5f, 3f, 3f), new Vector3(1f, 0f, 6f) });
+					spawner._missilePrefab = Prefab("Skill_Missile").transform;
+					spawner._missilePrefab.gameObject.AddComponent<MissileProjectileUpdater>()._hitDetectRadii = 1.5f;
+					break;
+				case "ar_skill_speedboost":
+					go.AddComponent<SpeedBoostSkillUpdater>();
+					break;
+				case "ar_skill_rapidshot":
+					RapidShotSkillUpdater rapid = go.AddComponent<RapidShotSkillUpdater>();
+					rapid._projectilePrefab = Shot();
+					rapid._projectileFirePrefab = Prefab("Skill_Fire").transform;
+					rapid._shotContexts = new RapidShotSkillUpdater.ShotContext[5];
+					for (int i = 0; i < rapid._shotContexts.Length; ++i)
+						rapid._shotContexts[i] = new RapidShotSkillUpdater.ShotContext() { _fireTime = 0.1f * i };
+					break;
+				case "bs_skill_airshooter":
+					go.AddComponent<ProjectileWallGenerator>()._singleProjectilePrefab = Shot();
+					break;
+				default:
+					UnityEngine.Object.Destroy(go);
+					return null;
+			}
+			Engine.RegisterPrefab(go.name, go);
+			return go.transform;
+		}
+
+		// A registered prefab of that name: an empty object (an effect with nothing to draw).
+		static GameObject Prefab(string name)
+		{
+			GameObject go = new GameObject(name);
+			Engine.RegisterPrefab(name, go);
+			return go;
 		}
 
 		// The local character's sounds that the scripts pick at random, and its mana regeneration (2 a second;
@@ -175,16 +273,13 @@ namespace PridaRixPlayer
 			return go;
 		}
 
-		// The pause button pauses the game as the device's pause does (RalratiaManager.OnPauseGame opens the
-		// pause menu outside the menus); the resurrect menu lies on a backdrop button that it hides on giving up.
+		// The pause button opens the pause menu (its OnPause); the resurrect menu lies on a backdrop button that it
+		// hides on giving up.
 		static void SetUpInGameMenus(UIRootController root)
 		{
 			AddButton(root._resurrectMenu.gameObject);
-			RalratiaManager manager = UnityEngine.Object.FindObjectOfType(typeof(RalratiaManager)) as RalratiaManager;
-			if (manager == null)
-				return;
-			root._btnPause.scriptWithMethodToInvoke = manager;
-			root._btnPause.methodToInvoke = "OnPauseGame";
+			root._btnPause.scriptWithMethodToInvoke = root.transform.Find("UI_PauseMenu").GetComponent<PauseMenuController>();
+			root._btnPause.methodToInvoke = "OnPause";
 		}
 
 		// Drop prefabs ("DropItem/<category>/<item>") of the items the stages drop: a trigger collider to pick

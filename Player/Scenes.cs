@@ -53,6 +53,8 @@ namespace PridaRixPlayer
 			{ "GameResultMenuController._nextBtn", "OnBtnNext" },
 			{ "PauseMenuController._btnContinue", "OnContinue" },
 			{ "PauseMenuController._btnMainMenu", "OnBackToMainMenu" },
+			{ "PauseMenuController._btnCamera", "OnBtnCameraMode" },
+			{ "TowerResultMenuController._btnGiveUp", "OnBtnExit" },
 			{ "BossRaidMenuController._startBtn", "OnBtnStart" },
 			{ "MenuManager._btnShop", "OnBtnShop" },
 			{ "MenuManager._btnInven", "OnBtnInven" },
@@ -120,7 +122,8 @@ namespace PridaRixPlayer
 			{ "UIRootController._enemyIndicatorPrefab", new[] { typeof(SimpleSprite) } },
 			{ "UIRootController._friendIndicatorPrefab", new[] { typeof(SimpleSprite) } },
 			{ "UIRootController._mobHPPrefab", new[] { typeof(UIButton) } },
-			{ "UIRootController._hitDamagePrefab", new[] { typeof(MeshRenderer), typeof(SpriteText) } },
+			{ "UIRootController._hitDamagePrefab", new[] { typeof(MeshRenderer), typeof(SpriteText), typeof(Animation) } },
+			{ "UIRootController._timeGainedEffectPrefab", new[] { typeof(ValueGainedEffectHandler) } },
 			{ "UIRootController._gainedExpPrefab", new[] { typeof(MeshRenderer), typeof(SpriteText) } },
 			{ "UIRootController._partyPCNamePrefab", new[] { typeof(MeshRenderer), typeof(SpriteText) } },
 			{ "UIRootController._itemDisplayNamePrefab", new[] { typeof(MeshRenderer), typeof(SpriteText) } },
@@ -140,8 +143,26 @@ namespace PridaRixPlayer
 
 		static readonly string[] Races = { "Assassin", "Archer", "Berserker" };
 
-		// The mob every stage spawns.
-		const TorchRaceContext.eRaceID StageMob = TorchRaceContext.eRaceID.e_UndeadDog;
+		// The races of the stages' mobs: those the game holds a strategy for (TorchAIStrategy_<Race>), by their ids.
+		static List<TorchRaceContext.eRaceID> StageRaces()
+		{
+			List<TorchRaceContext.eRaceID> races = new List<TorchRaceContext.eRaceID>();
+			foreach (TorchRaceContext.eRaceID race in Enum.GetValues(typeof(TorchRaceContext.eRaceID)))
+			{
+				if (_game.GetType("TorchAIStrategy_" + race.ToString().Substring(2)) != null)
+					races.Add(race);
+			}
+			return races;
+		}
+
+		// The race of a stage's mobs: stage N of its kind (index K0N: 101 is stage 1, 902 the second raid stage)
+		// takes the Nth of those races from the UndeadDog on.
+		static TorchRaceContext.eRaceID StageRace(uint stageIndex)
+		{
+			List<TorchRaceContext.eRaceID> races = StageRaces();
+			int first = races.IndexOf(TorchRaceContext.eRaceID.e_UndeadDog);
+			return races[(int)((first + stageIndex % 100 + races.Count - 1) % races.Count)];
+		}
 
 		static Assembly _game;
 
@@ -238,13 +259,13 @@ namespace PridaRixPlayer
 			New("ShopClient", typeof(ShopClient));
 			GameObject race = New("TorchRaceContext", typeof(TorchRaceContext));
 			TorchRaceContext raceContext = race.GetComponent<TorchRaceContext>();
-			raceContext._preSetRacePrefabs = new TorchRaceContext.RacePrefab[Races.Length + 1];
-			for (int i = 0; i <= Races.Length; ++i)
+			List<TorchRaceContext.eRaceID> mobs = StageRaces();
+			raceContext._preSetRacePrefabs = new TorchRaceContext.RacePrefab[Races.Length + mobs.Count];
+			for (int i = 0; i < raceContext._preSetRacePrefabs.Length; ++i)
 			{
 				raceContext._preSetRacePrefabs[i] = new TorchRaceContext.RacePrefab();
-				raceContext._preSetRacePrefabs[i].raceID = i < Races.Length ? (TorchRaceContext.eRaceID)(i + 1) : StageMob;
+				raceContext._preSetRacePrefabs[i].raceID = i < Races.Length ? (TorchRaceContext.eRaceID)(i + 1) : mobs[i - Races.Length];
 			}
-			AddRaidBossRace(raceContext);
 			New("TorchSceneLevelTable", typeof(TorchSceneLevelTable));
 			BuildSkillTable();
 			New("TorchGlobalPrefabs", typeof(TorchGlobalPrefabs));
@@ -253,34 +274,53 @@ namespace PridaRixPlayer
 			New("ConfigSceneHandler", typeof(ConfigSceneHandler));
 		}
 
-		// The characters' skills: per class one melee skill (skill 0, the one a new character has) with one combo
-		// hitting around the character, and skill 1, a shot (Scenes.Stage.cs).
+		// The characters' skills: per class an entry for each active skill of its skill level table, in the table's
+		// order (its skill index): skill 1 a shot, a skill the game holds an updater for a projectile carrying it
+		// (Scenes.Stage.cs), the others melee with one combo hitting around the character.
 		static void BuildSkillTable()
 		{
 			GameObject go = new GameObject("TorchPCSkillTable");
 			TorchPCSkillTable table = go.AddComponent<TorchPCSkillTable>();
-			table._pcSkills = new TorchPCSkillTable.PCSkill[Races.Length];
-			for (int i = 0; i < Races.Length; ++i)
+			// (its Awake fills the level table again once the scene is built)
+			TorchSkillLevelTable.Init();
+			List<TorchSkillLevelTable.SkillList> lists = (List<TorchSkillLevelTable.SkillList>)typeof(TorchSkillLevelTable)
+				.GetField("_skills", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+			table._pcSkills = new TorchPCSkillTable.PCSkill[lists.Count];
+			for (int i = 0; i < lists.Count; ++i)
 			{
-				TorchPCSkillTable.Skill skill = new TorchPCSkillTable.Skill();
-				skill._skillCategory = TorchPCSkillTable.SkillCategory.e_Melee;
-				skill._meleeContext = new TorchPCSkillTable.Skill_Melee();
-				TorchPCSkillTable.ComboData combo = new TorchPCSkillTable.ComboData();
-				TorchPCSkillTable.HitDetectContext hit = new TorchPCSkillTable.HitDetectContext();
-				hit._damage = 100;
-				hit._hitDetectMethodIdx = 1;
-				hit._hitDetectRadii = 3f;
-				hit._hitFrameStart = 0.2f;
-				hit._hitFrameEnd = 0.5f;
-				combo._hitDetects = new TorchPCSkillTable.HitDetectContext[] { hit };
-				skill._meleeContext._combos = new TorchPCSkillTable.ComboData[] { combo };
-				FillGroup(skill, table, Child(go.transform, Races[i]), 0);
-				FillGroup(combo, table, Child(go.transform, Races[i] + "_combo"), 0);
-				FillGroup(hit, table, Child(go.transform, Races[i] + "_hit"), 0);
+				List<TorchPCSkillTable.Skill> skills = new List<TorchPCSkillTable.Skill>();
+				foreach (SkillLevelData data in lists[i].levelDataList)
+				{
+					if (data.SkillLevel == 1)
+						skills.Add(Skill(table, Child(go.transform, data.SkillName), data));
+				}
 				table._pcSkills[i] = new TorchPCSkillTable.PCSkill();
-				table._pcSkills[i]._raceID = (TorchRaceContext.eRaceID)(i + 1);
-				table._pcSkills[i]._skillList = new TorchPCSkillTable.Skill[] { skill, ProjectileSkill(table, Child(go.transform, Races[i] + "_shot")) };
+				table._pcSkills[i]._raceID = lists[i].objectType;
+				table._pcSkills[i]._skillList = skills.ToArray();
 			}
+		}
+
+		static TorchPCSkillTable.Skill Skill(TorchPCSkillTable table, Transform parent, SkillLevelData data)
+		{
+			Transform projectile = data.SkillIndex == 1 ? Shot() : SkillProjectile(data.SkillName);
+			if (projectile != null)
+				return ProjectileSkill(table, parent, projectile);
+			TorchPCSkillTable.Skill skill = new TorchPCSkillTable.Skill();
+			skill._skillCategory = TorchPCSkillTable.SkillCategory.e_Melee;
+			skill._meleeContext = new TorchPCSkillTable.Skill_Melee();
+			TorchPCSkillTable.ComboData combo = new TorchPCSkillTable.ComboData();
+			TorchPCSkillTable.HitDetectContext hit = new TorchPCSkillTable.HitDetectContext();
+			hit._damage = 100;
+			hit._hitDetectMethodIdx = 1;
+			hit._hitDetectRadii = 3f;
+			hit._hitFrameStart = 0.2f;
+			hit._hitFrameEnd = 0.5f;
+			combo._hitDetects = new TorchPCSkillTable.HitDetectContext[] { hit };
+			skill._meleeContext._combos = new TorchPCSkillTable.ComboData[] { combo };
+			FillGroup(skill, table, parent, 0);
+			FillGroup(combo, table, Child(parent, "combo"), 0);
+			FillGroup(hit, table, Child(parent, "hit"), 0);
+			return skill;
 		}
 
 		public static void BuildMenu()
@@ -312,18 +352,22 @@ namespace PridaRixPlayer
 			back.scriptWithMethodToInvoke = manager;
 			back.methodToInvoke = "OnBtnBack";
 			ChatButtons(manager, chatController);
-			// hidden until opened
+			// hidden until opened; the menu buttons and back until a menu shows them
 			chat.SetActiveRecursively(false);
+			foreach (UIButton b in new[] { manager._btnShop, manager._btnInven, manager._btnSkill, manager._btnChatting, back })
+				b.gameObject.SetActiveRecursively(false);
 			manager._noticeDialog.gameObject.SetActiveRecursively(false);
 			manager._goldGemBPController.gameObject.SetActiveRecursively(false);
 		}
 
 		public static void BuildGameCommon()
 		{
-			MainCamera().AddComponent<IsometricCameraController>();
+			Fill(MainCamera().AddComponent<IsometricCameraController>());
 			GameObject uiCam = UICamera();
 			UIRootController root = uiCam.AddComponent<UIRootController>();
 			Fill(root);
+			// a damage number rises for a second and a half, fading after the first
+			root._hitDamagePrefab.animation.AddClip(Engine.CreateClip("hitdamage", 1.5f), "hitdamage");
 			BuildHud(uiCam.transform);
 			// the menus the game shows at its end, at death and on pause: hidden until then
 			HiddenMenu(root._gameResultMenu, typeof(GameResultMenuController));
@@ -443,7 +487,11 @@ namespace PridaRixPlayer
 				}
 				Engine.RegisterPrefab(Prefabs[i, 0], go);
 			}
-			RegisterMob();
+			foreach (TorchRaceContext.eRaceID race in StageRaces())
+			{
+				if (race != RaidBoss)
+					RegisterMob(race);
+			}
 			RegisterRaidBoss();
 			RegisterDropItems();
 			foreach (string race in Races)
@@ -484,6 +532,8 @@ namespace PridaRixPlayer
 					Child(main._deathMatchBtn.transform, "img_event");
 					Child(main._bossRaidBtn.transform, "img_event");
 					Child(main._bossRaidBtn.transform, "img_lock");
+					// the exp booster in use and its remaining time
+					Fill(Child(go.transform, "ExpBoosterUI").gameObject.AddComponent<ExpBoosterUI>());
 					break;
 				case "CharMenuController":
 					CharMenuController chars = (CharMenuController)c;
@@ -492,6 +542,8 @@ namespace PridaRixPlayer
 					{
 						GameObject slot = Child(go.transform, "Slot" + i).gameObject;
 						UIButton btn = AddButton(slot);
+						// its own label (the character's name), apart from the level text
+						slot.AddComponent<SpriteText>();
 						btn.scriptWithMethodToInvoke = chars;
 						btn.methodToInvoke = "OnBtnSlot" + i;
 						AddButton(Child(slot.transform, "Btn_Add").gameObject);

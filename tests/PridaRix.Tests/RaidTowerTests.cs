@@ -153,6 +153,8 @@ public class RaidTowerTests
 			Assert.Contains("_rankingXP: 500", result);
 			string menu = Tap(player, "_btnOK", "_textKeyCount: x");
 			Assert.Contains("_textBossCounter: 9/10", menu);
+			// the channel's bar, cut from its left side, shows the bosses left
+			Assert.Contains("[_btnProgressBar] button (87% shown)", menu);
 			Assert.Contains("_textKeyCount: x2", menu);
 			Assert.Contains("_textGold: 1500", menu);
 			Assert.Contains("_textGem: 4", menu);
@@ -312,6 +314,11 @@ public class RaidTowerTests
 			Assert.Contains("_textCurLevel: Floor 2", menu);
 			Assert.Matches(@"_textBestScore: Score: 2\d\d\d", menu);
 			Assert.Contains("_textMyRank: Rank: 1", menu);
+			// the next floor's result offers Exit: back to the tower menu
+			player.Send("tap _btnStart");
+			Tap(player, "_btnContinueGame", "[UI_SkillBtn_1]");
+			FightUntil(player, "[_btnGiveUp] button: Exit");
+			Assert.Contains("_textTitle: Unlimited Tower", Tap(player, "_btnGiveUp", "_textMyRank: Rank: "));
 		});
 	}
 

@@ -146,6 +146,8 @@ public class SinglePlayTests
 		Assert.Contains("_textTitle: Stage 1 Clear!", result);
 		Assert.Matches(@"_textGold: [1-9]\d*\n", result);
 		Assert.Contains("[_nextBtn] button: Next", result);
+		// the damage numbers have faded
+		Assert.DoesNotContain("_hitDamagePrefab", result);
 		Assert.Contains("[_dialogStageInfo_Title] button: Stage 2", run.After("tap _nextBtn"));
 		Assert.Contains("[_dialogStageInfo_RankMark] button", run.After("tap BtnStage_1"));
 		WithSave(run.Folder, () => {
@@ -175,6 +177,67 @@ public class SinglePlayTests
 		Assert.True(Shown(shot, "UI_ManaBar") < Shown(before, "UI_ManaBar"), shot);
 	}
 
+	// Gives the save's character these skills (index: equipped), level 1 each.
+	static void Skills(params (uint index, bool equipped)[] skills)
+	{
+		foreach ((uint index, bool equipped) in skills)
+			ZensaDexData.GetSelectedCharData().skills.Add(new JDSaveData_v1.PerSkillInfo { skillIndex = index, skillLevel = 1, equiped = equipped });
+		ZensaDexData.SetDirty();
+	}
+
+	[Fact]
+	public void ASkillLearnedAtLevelFourShowsItsButtonAndKeepsItOnTheNextStage()
+	{
+		using PlayerRun run = new PlayerRun();
+		run.Run(PlayerRun.NewCharacter);
+		// a level 3 archer, 104 exp short of level 4, with the skill of level 2
+		WithSave(run.Folder, () => {
+			Skills((1, true));
+			return ZensaDexData.Exp = 14600u;
+		});
+		run.Run(Commands(Restart, EnterStage, Fight(24), new[] { "wait 12", "tap _nextBtn" }));
+		Assert.Contains("New skill unlocked: Evade Lv.1", run.Output.ToString());
+		Assert.Contains(run.Output.ToString().Split("\n> "), s => s.Contains("[UI_SkillBtn_3] button"));
+		// the third equipped skill: its button from the start of the next stage
+		run.Run(Commands(Restart, new[] { "tap _singleBtn", "tap _dialogStageInfo_StartGame" }));
+		Assert.Contains("[UI_SkillBtn_3] button", run.After("tap _dialogStageInfo_StartGame"));
+	}
+
+	[Fact]
+	public void TheArchersSkillsWithTheirOwnProjectilesHitTheMobs()
+	{
+		using PlayerRun run = new PlayerRun();
+		run.Run(PlayerRun.NewCharacter);
+		// level 33; exploding arrows, slow trap, rain of arrows, rapid shot in the buttons 2 to 5
+		WithSave(run.Folder, () => {
+			Skills((4, true), (5, true), (6, true), (8, true));
+			return ZensaDexData.Exp = 2000000u;
+		});
+		// each pressed at the start of a stage (then given up): its hits on the mobs show (their bites do 19)
+		string[] buttons = { "tap UI_SkillBtn_2", "tap UI_SkillBtn_3", "tap UI_SkillBtn_4", "tap UI_SkillBtn_5" };
+		run.Run(Commands(Restart, EnterStage, buttons.SelectMany(b => new[] {
+			b, "wait 1", "tap _btnPause", "tap _btnMainMenu", "tap _dialogStageInfo_StartGame" })));
+		Func<string, int> hits = screen => Regex.Matches(screen, @"_hitDamagePrefab\(Clone\): \D*(\d+)").Count(m => int.Parse(m.Groups[1].Value) >= 50);
+		foreach (string button in buttons)
+			Assert.True(hits(run.After(button)) + hits(run.After(button, "wait 1")) > 0, run.After(button, "wait 1"));
+	}
+
+	[Fact]
+	public void EachStageBringsMobsOfARaceThatHasAStrategy()
+	{
+		using PlayerRun run = new PlayerRun();
+		run.Run(PlayerRun.NewCharacter);
+		WithSave(run.Folder, () => ZensaDexData.Stage = 9);
+		string[] races = { "UndeadDog", "ZombieShaman", "Spider", "DarkPagan", "Warlock", "FrostKing", "TheInfernal", "HellAvenger" };
+		string[] leave = { "tap _btnPause", "tap _btnMainMenu" };
+		run.Run(Commands(Restart, EnterStage, leave, Enumerable.Range(2, races.Length - 1).SelectMany(n =>
+			new[] { "tap BtnStage_" + n, "tap _dialogStageInfo_StartGame" }.Concat(leave))));
+		// the auto target marks a mob of the stage's race
+		string[] stages = run.Output.ToString().Split("> tap BtnStage_");
+		for (int i = 0; i < races.Length; ++i)
+			Assert.Contains("target: " + races[i] + "(Clone)", stages[i]);
+	}
+
 	[Fact]
 	public void TheTimeAttackGivesItsBonusOrFailsWhenTheTimeRunsOut()
 	{
@@ -188,6 +251,8 @@ public class SinglePlayTests
 		run.Run(Commands(Restart, new[] { "tap _singleBtn" }, timeAttack, Fight(20), new[] { "wait 12", "tap _nextBtn" },
 			timeAttack, new[] { "drag -100 0 20", "wait 15" }));
 		Assert.Contains("[_btnTimer] button: 0:25", run.After("tap _dialogStageInfo_StartGame"));
+		// each kill adds 10 seconds: the timer goes past its start
+		Assert.Contains(run.Output.ToString().Split("\n> "), s => Regex.IsMatch(s, @"\[_btnTimer\] button: 0:(2[6-9]|[3-9]\d)"));
 		string result = run.Output.ToString().Split("\n> ").First(s => s.Contains("_textTitle: Stage 1 Clear!"));
 		Assert.Matches(@"_textGold: \d+ \+ \[#E2FF00\]\d+", result);
 		Assert.Contains("NormalStone", result);
@@ -241,10 +306,12 @@ public class SinglePlayTests
 	public void ThePauseMenuStopsTheGameResumesItAndGivesUp()
 	{
 		using PlayerRun run = new PlayerRun();
-		run.Run(Commands(PlayerRun.NewCharacter, EnterStage, new[] { "wait 8", "tap _btnPause", "wait 10", "tap _btnContinue", "tap _btnPause", "tap _btnMainMenu" }));
+		run.Run(Commands(PlayerRun.NewCharacter, EnterStage, new[] { "wait 8", "tap _btnPause", "wait 10", "tap _btnContinue", "tap _btnPause", "tap _btnCamera", "tap _btnMainMenu" }));
 		string paused = run.After("tap _btnPause");
 		Assert.Contains("[_btnContinue] button: Continue", paused);
 		Assert.Contains("[_btnMainMenu] button: Give up?", paused);
+		Assert.Contains("[_btnCamera] button: Camera: Default", paused);
+		Assert.Contains("[_btnCamera] button: Camera: Action", run.After("tap _btnCamera"));
 		// nothing moves while paused
 		string[] all = run.Output.ToString().Split("\n> ");
 		int at = Array.FindIndex(all, s => s.StartsWith("tap _btnPause"));
@@ -289,7 +356,7 @@ public class SinglePlayTests
 		});
 		string[] items = { "AR_Body01_c", "AR_Boots01_c", "AR_Hair01_c", "AR_Gloves01_c" };
 		run.Run(Commands(Restart, EnterStage, Fight(24), new[] { "wait 12", "tap _nextBtn", "tap _btnInven" },
-			items.SelectMany(item => new[] { "tap " + item, "tap _btnDetail", "tap _detailCacelBtn" })));
+			items.SelectMany(item => new[] { "tap " + item, "tap _btnDetail", "tap _detailCacelBtn" }), new[] { "tap LightBow01", "tap _btnDetail" }));
 
 		// the five mobs of the stage count; the eighth to tenth kill unlock the option, with a notice in play
 		Assert.Contains("_textQuestInfo: 5/10 (50%)", run.After("tap AR_Body01_c", "tap _btnDetail"));
@@ -303,6 +370,8 @@ public class SinglePlayTests
 		Assert.Matches(@"_textQuestInfo: ([2-9]|1\d)/20 ", combo);
 		// the stage's undead dogs are no skeletons
 		Assert.Contains("_textQuestInfo: 0/10 (0%)", run.After("tap AR_Gloves01_c", "tap _btnDetail"));
+		// the bow has no quest: none shows
+		Assert.DoesNotContain("_textQuest", run.After("tap LightBow01", "tap _btnDetail"));
 	}
 
 	[Fact]
@@ -353,6 +422,10 @@ public class SinglePlayTests
 			return 0;
 		});
 		run.Run(Commands(Restart, new[] { "tap _btnInven", "tap ExpBooster", "tap _btnUse", "key escape" }, EnterStage, Fight(24), new[] { "wait 12" }));
+		// the main menu shows the booster in use and its remaining time
+		string menu = run.After("key escape");
+		Assert.Contains("_textDesc: EXP Booster in use", menu);
+		Assert.Matches(@"\[_imgExpBooster\] button: \d:\d\d:\d\d\n", menu);
 		string[] screens = run.Output.ToString().Split("\n> ");
 		Assert.Contains(screens, s => s.Contains("_gainedExpPrefab(Clone): EXP +120 [#FF8600](x2)"));
 		Assert.Contains("_textTitle: Stage 1 Clear!", run.After("wait 12"));
