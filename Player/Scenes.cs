@@ -156,10 +156,11 @@ namespace PridaRixPlayer
 		}
 
 		// The race of a stage's mobs: stage N of its kind (index K0N: 101 is stage 1, 902 the second raid stage)
-		// takes the Nth of those races from the UndeadDog on.
+		// takes the Nth of those races from the UndeadDog on, the raid's boss left out.
 		static TorchRaceContext.eRaceID StageRace(uint stageIndex)
 		{
 			List<TorchRaceContext.eRaceID> races = StageRaces();
+			races.Remove(RaidBoss);
 			int first = races.IndexOf(TorchRaceContext.eRaceID.e_UndeadDog);
 			return races[(int)((first + stageIndex % 100 + races.Count - 1) % races.Count)];
 		}

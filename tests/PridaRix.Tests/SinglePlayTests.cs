@@ -227,8 +227,9 @@ public class SinglePlayTests
 	{
 		using PlayerRun run = new PlayerRun();
 		run.Run(PlayerRun.NewCharacter);
-		WithSave(run.Folder, () => ZensaDexData.Stage = 9);
-		string[] races = { "UndeadDog", "ZombieShaman", "Spider", "DarkPagan", "Warlock", "FrostKing", "TheInfernal", "HellAvenger" };
+		// the menu opens on the last open stage, 8, whose race is stage 1's again (seven races)
+		WithSave(run.Folder, () => ZensaDexData.Stage = 8);
+		string[] races = { "UndeadDog", "ZombieShaman", "Spider", "DarkPagan", "Warlock", "TheInfernal", "HellAvenger" };
 		string[] leave = { "tap _btnPause", "tap _btnMainMenu" };
 		run.Run(Commands(Restart, EnterStage, leave, Enumerable.Range(2, races.Length - 1).SelectMany(n =>
 			new[] { "tap BtnStage_" + n, "tap _dialogStageInfo_StartGame" }.Concat(leave))));
