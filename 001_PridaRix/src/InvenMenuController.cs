@@ -138,8 +138,14 @@ public class InvenMenuController : MonoBehaviour
 		if (null == MenuManager.Instance)
 			return;
 
-		// 캐릭터는 메뉴가 꺼져도 남아 있어야 하므로 먼저 떼어낸다.
+		// 캐릭터는 메뉴가 꺼져도 남아 있어야 하므로 먼저 떼어낸다. 메뉴와 함께 꺼졌으면 다시 켠다.
+		Transform localPC = ObjectManager.Instance.GetLocalPC();
 		MenuManager.Instance.PositionLocalPC_Inven(null);
+		if (null != localPC && !localPC.gameObject.active)
+		{
+			localPC.gameObject.SetActiveRecursively(true);
+			localPC.GetComponent<TorchCharacterController>().turnOffAllInGameEffects();
+		}
 		MenuManager.PositionLocalPC_MainMenu(null);
 
 		if (gameObject.active == false)

@@ -367,6 +367,17 @@ public class InventoryTests
 	}
 
 	[Fact]
+	public void AStagePlaysAfterTheTopMenuButtonsStackedShopInventoryAndSkill()
+	{
+		using (var player = new PlayerRun())
+		{
+			player.Run(Then(PlayerRun.NewCharacter, "tap _btnShop", "tap _btnInven", "tap _btnSkill", "key escape", "key escape",
+				"key escape", "tap _singleBtn", "tap _dialogStageInfo_StartGame", "wait 3"));
+			Assert.Contains("_playerStateTitle: Player State", player.After("wait 3"));
+		}
+	}
+
+	[Fact]
 	public void TheInventoryExtendsWithGoldUntilTheGoldRunsOut()
 	{
 		using (var player = new PlayerRun())
