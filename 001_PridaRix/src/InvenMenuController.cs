@@ -1039,6 +1039,12 @@ public class InvenMenuController : MonoBehaviour
 				continue;
 			}
 
+			// 현금 상품의 가격: 빌링이 그 IAP id 를 목록에 올렸으면 NotEnoughGemBuyDialog 처럼 보여준다.
+			if (product.iapId.Length > 0 && null != IAPManager.Instance.GetProduct(product.iapId))
+			{
+				product.cashPrice = "$" + ((float)product.dollarPrice - 0.01f).ToString("0.00");
+			}
+
 			GameObject obj = Instantiate(_shopItemPrefab) as GameObject;
 			obj.name = "product_" + product.productCode.ToString();
 			placeListObject(obj);

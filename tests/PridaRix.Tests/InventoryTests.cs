@@ -417,6 +417,9 @@ public class InventoryTests
 				Assert.Contains("_textItemName: Health potions", shop);
 				Assert.Contains("_textItemName: Light bow", shop);
 				Assert.DoesNotContain("Twin blades", shop);
+				// the cash products at the price of the billing's listed IAP ids
+				Assert.Contains("_textItemName: Potion crate\n  _textStackCount: x 30\n  _textPrice: $0.99", shop);
+				Assert.Contains("_textItemName: 7 gems\n  _textPrice: $0.99", shop);
 				string detail = player.After("tap product_4/_btnLens");
 				Assert.Contains("_textBasicStat: Attack 21~31", detail);
 				Assert.Contains("[_detailOKBtn] button: Buy", detail);
