@@ -15,6 +15,7 @@ public class RoomListMenuController : MonoBehaviour
 	public static uint _ansMapLevelIndex = 0;
 	public static uint _ansTimeLimitInMinutes = 0;
 	public static uint _ansTargetScore = 0;
+	static bool _isFriendlyMatch = false;
 
 	// 방 만들기 설정
 	public uint _maxPlayerCount = 6;
@@ -38,7 +39,6 @@ public class RoomListMenuController : MonoBehaviour
 
 	bool _enterLevel = false;
 	bool _infoReceived = false;
-	bool _isFriendlyMatch = false;
 	bool _isFastEnter = false;
 
 	List<GameObject> _rows = new List<GameObject>();

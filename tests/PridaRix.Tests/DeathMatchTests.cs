@@ -198,6 +198,22 @@ public class DeathMatchTests
 		SearchRoom(other);
 	}
 
+	// The host opens a friendly match room; the other enters it by its number.
+	static void ToFriendlyLobby(PlayerRun host, PlayerRun other)
+	{
+		ToRoomList(host);
+		host.Send("tap _btnFriendlyMatch");
+		host.Send("tap _btnCreateFriendlyRoom");
+		host.Send("tap _btnStartGame");
+		Until(host, "_textRoomNo: Room 1");
+		ToRoomList(other);
+		other.Send("tap _btnFriendlyMatch");
+		other.Send("tap _btnEnterFriendlyRoom");
+		other.Send("type _editRoomNo 1");
+		other.Send("tap _btnConfirmEnterFriendlyRoom");
+		Until(other, "_textRoomNo: Room 1");
+	}
+
 	// The local player's blows at the one beside it until its screen shows the text.
 	static string HitUntil(PlayerRun attacker, string text)
 	{
@@ -305,7 +321,7 @@ public class DeathMatchTests
 	public void TheGoalEndsTheMatchWithTheWinnerRewardsAndBackToTheKeptRoom()
 	{
 		WithServer((a, b) => {
-			ToLobby(a, b);
+			ToFriendlyLobby(a, b);
 			StartGame(a, b);
 			HitUntilScore(a, 10);
 			Until(b, "[UI_HPBar] button (91% shown)");	// resurrected
@@ -325,6 +341,7 @@ public class DeathMatchTests
 			// back to the lobby of the same room; the host, back first, may not start before the other is ready
 			string lobby = Until(a, "_textRoomNo: Room 1");
 			Assert.Contains("_textBP: 120", lobby);	// the battle points are the winner's now
+			Assert.Contains("_textGameType: Friendly Match", lobby);
 			Until(a, "[#FFFFFF]Start");
 			a.Send("tap _btnReadyOrStart");
 			a.Send("wait 5");
