@@ -46,6 +46,7 @@ public class ChatController : MonoBehaviour {
 		Transform newAnimObj = UnityUtil.FindChild(_btnChatting.transform, "UI_NewAnim");
 		newAnimObj.gameObject.SetActiveRecursively(false);
 		_dirty = false;
+		MessageManager.Instance().Show(this);
 	}
 
 	///////////////////////

@@ -358,7 +358,10 @@ public class DeathMatchTests
 			ToRoomList(b);
 			// global chat through the shop server: the other's menu shows the latest message
 			a.Send("tap _btnChatting");
-			a.Send("type _chatInput hello everyone");
+			// the open dialog shows the lines of the chat channel, also the warning of a line typed too soon
+			string open = a.Send("type _chatInput hello everyone");
+			Assert.Contains("chat_line: You are in the global chat.\n  chat_line: RobinA: hello everyone", open);
+			Assert.Contains("chat_line: You are chatting too fast.", a.Send("type _chatInput again"));
 			Until(b, "[_btnRecentChatMessage] button: RobinA: hello everyone");
 
 			// chat off in the settings: the chat button is gone and no message is shown
