@@ -155,6 +155,7 @@ public class LoginMenuController : MonoBehaviour
 		{
 		    if (JDConfig.Instance.IsUnlimitTower())
 		    {
+		        _phase = LoginPhase.BEGIN;
 		        MenuManager.Instance.ChangeMenu("unlimitedtower");
 		    }
             else if (JDConfig.Instance.IsBossRaid())

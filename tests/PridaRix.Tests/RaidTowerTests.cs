@@ -223,6 +223,9 @@ public class RaidTowerTests
 			string again = Tap(player, "_unlimitedTowerBtn", "_textMyRank: Rank: ");
 			Assert.Contains("_textKeyCount: x8/10", again);
 			Assert.Contains("_textCurLevel: Floor 30", again);
+			// back: the login menu (its connecting dialog), then the main menu
+			player.Send("tap _backButton");
+			Assert.Contains("[_unlimitedTowerBtn]", player.Send("tap _backButton"));
 		});
 	}
 
