@@ -217,7 +217,7 @@ public class Network : MonoBehaviour
                     req.levelIndex = levelIndex;
             }
             else if(roomType == RoomType.UNLIMIT_TOWER) {
-                req.towerLevel = (uint)(TimeAttackContext.Instance.TowerLevel + 1); // TowerLevel is 0-base
+                req.towerLevel = (uint)(TimeAttackContext.Instance.TowerLevel + 1); // the floor after TowerLevel (the floor just cleared)
                 req.towerKeyNo = _towerKeyNo;
             }
         }

@@ -110,7 +110,7 @@ public class TimeAttackContext : MonoBehaviour
 		_curWave		= 1;
 		_deathCount		= 0;
 		
-		_towerLevel		= (int) PridaRix.ZensaDexData.GetSelectedCharData().towerLevel;
+		_towerLevel		= (int) PridaRix.ZensaDexData.GetSelectedCharData().towerLevel + 1;	// the floor after the last cleared one
 	}
 
 	void OnEnable()

@@ -217,7 +217,7 @@ public class RaidTowerTests
 			Assert.Contains("[_btnNewGame] button: Floor 1", start);
 			Assert.Contains("[_btnFloor31] button: Floor 31", start);
 			Assert.Contains("[_btnContinueGame] button: Continue (Floor 1)", start);
-			Assert.Contains("[UI_SkillBtn_1]", player.Send("tap _btnFloor31"));
+			Tap(player, "_btnFloor31", "[UI_TitleMessage(Clone)] button: Floor 31");
 			// two keys for the elevator; the run starts at floor 31
 			player.Run("wait 4", "tap _gameLogo");
 			string again = Tap(player, "_unlimitedTowerBtn", "_textMyRank: Rank: ");
@@ -250,17 +250,17 @@ public class RaidTowerTests
 			player.Send("tap OnTouch");
 			player.Send("tap OnTouch");
 			string first = player.Send("tap OnTouch");
-			Assert.Contains("[UI_TitleMessage(Clone)] button: Floor 0", first);
+			Assert.Contains("[UI_TitleMessage(Clone)] button: Floor 1", first);
 			Assert.Contains("[_btnTimer] button: 0:59", first);
 
-			for (int floor = 0; floor < 3; ++floor) {
-				if (floor > 0)
+			for (int floor = 1; floor < 3; ++floor) {
+				if (floor > 1)
 					Assert.Contains("[UI_TitleMessage(Clone)] button: Floor " + floor, player.Send("wait 0.5"));
 				FightUntil(player, "The boss has appeared!");
 				string result = FightUntil(player, "[_btnTitle] button: Floor " + floor + " Clear!");
-				// offline floors pay 100 gold and one for each second left, twice on every fifth (floor 0 too)
+				// offline floors pay 100 gold and one for each second left (twice on every fifth)
 				int rest = int.Parse(Regex.Match(result, @"_textRestTime: Time Left: 0 min (\d+) sec").Groups[1].Value);
-				Assert.Contains("[_btnReward] button: " + (100 + rest) * (floor % 5 == 0 ? 2 : 1) + " [#F0F0F0]Gold", result);
+				Assert.Contains("[_btnReward] button: " + (100 + rest) + " [#F0F0F0]Gold", result);
 				if (floor < 2)
 					player.Send("tap _btnNext");
 			}
@@ -279,6 +279,9 @@ public class RaidTowerTests
 			Assert.Contains("_textCurLevel: Floor 2", menu);
 			Assert.Matches(@"_textBestScore: Score: 2\d\d\d", menu);
 			Assert.Contains("_textMyRank: Rank: 1", menu);
+			// the run goes on after the last cleared floor
+			Assert.Contains("[_btnContinueGame] button: Continue (Floor 3)", player.Send("tap _btnStart"));
+			Tap(player, "_btnContinueGame", "[UI_TitleMessage(Clone)] button: Floor 3");
 		});
 	}
 
