@@ -185,6 +185,12 @@ public class RankingRewardDialog : MonoBehaviour
         GoldGemBPController.Instance.UpdateUI();
         ZensaDexData.Flush();
 
+        if(_isTower)
+        {
+            ZensaDexData.ClearTowerLevel();
+            UnlimitedTowerMenuController.Instance.refreshUI();
+        }
+
         showNextPopup();
     }
 

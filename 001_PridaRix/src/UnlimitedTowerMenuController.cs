@@ -94,7 +94,7 @@ public class UnlimitedTowerMenuController : MonoBehaviour
 		}
 	}
 
-	void refreshUI()
+	public void refreshUI()
 	{
 		JDSaveData_v1.PerCharData charData = ZensaDexData.GetSelectedCharData();
 		if (null == charData)

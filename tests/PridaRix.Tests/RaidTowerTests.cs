@@ -293,12 +293,18 @@ public class RaidTowerTests
 			Rank(server, 0, "Robin", 2, 3000);
 			Rank(server, 1, "Robin", 2, 20);
 			server.EndRankingSeason();
+			// floor 12 the last cleared: the reward resets it
+			player.Stop();
+			SinglePlayTests.WithSave(player.Folder, () => { PridaRix.ZensaDexData.UpdateTowerLevelScore(12, 12000); return 0; });
+			player.Run("wait 4", "tap _gameLogo");
 			string menu = Tap(player, "_unlimitedTowerBtn", "Receive Reward");
+			Assert.Contains("_textCurLevel: Floor 12", menu);
 			Assert.Contains("_textDesc: Rank 2 reward", menu);
 			Assert.Contains("[icon_BP]", menu);
 			Assert.Contains("_btnOK] button: Receive Reward", menu);
 			string paid = Tap(player, "_btnOK", "The tower level has been reset.");
 			Assert.Contains("_textBP: 200", paid);
+			Assert.Contains("_textCurLevel: Floor 0", paid);
 			player.Send("tap _btnOK");
 
 			// the death match's (first of its table), after a restart
