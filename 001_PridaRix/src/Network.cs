@@ -1161,6 +1161,7 @@ public class Network : MonoBehaviour
 		dispatcher_.AddPacketHandler(21, OnMessage_TriggerNoti);
 		dispatcher_.AddPacketHandler(42, OnMessage_RegisterUDPAns);
 		dispatcher_.AddPacketHandler(51, OnMessage_RageReq);
+		dispatcher_.AddPacketHandler(38, OnMessage_LevelUpReq);
         dispatcher_.AddPacketHandler(60, OnMessage_LoadSceneCompleteAns);
         dispatcher_.AddPacketHandler(61, OnMessage_LoadSceneCompleteNoti);
         dispatcher_.AddPacketHandler(28, OnMessage_PickUpItemReq);
