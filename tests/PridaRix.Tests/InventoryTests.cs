@@ -95,7 +95,7 @@ public class InventoryTests
 				Assert.Contains("_textEquip: Equipped", detail);
 				Assert.Contains("_textBasicStat: Attack 21~31", detail);
 				Assert.Contains("_textBasicStat: Attack 48~72", detail);
-				Assert.Contains("_textQuestDesc: Upgrade an item to +5", detail);
+				Assert.Contains("_textQuestDesc: Resurrect 7 times", detail);
 				Assert.Contains("[_detailOKBtn] button (disabled): Equip", detail);
 				Assert.Contains("[_btnSell] button: Sell", player.Output.ToString());
 				Assert.Contains("[_detailOKBtn] button: Equip", player.After("tap _btnDetail"));
@@ -119,22 +119,25 @@ public class InventoryTests
 		GameServer.Server server = GameServer.Server.Start();
 		try
 		{
+			// a rare bow: its first option waits for enchant level 5 (a magic one stops at +4, so it has another quest)
 			using (var player = new PlayerRun())
 			{
-				player.Run(Then(Buy(8, 11), "tap LightBow01m_a", "tap _btnDetail", "tap _btnCompleteByGem", "tap _detailCacelBtn"));
+				NewCharacterWith(player, () => AddItem(ItemType.HuntingBow01r_a));
+				player.Run(Then(Restart, "tap HuntingBow01r_a", "tap _btnDetail", "tap _btnCompleteByGem", "tap _detailCacelBtn"));
 				string locked = player.After("tap _btnDetail");
 				Assert.Contains("_textQuestDesc: Upgrade an item to +5", locked);
 				Assert.Contains("_textQuestInfo: 0/5 (0%)", locked);
 				Assert.Contains("[_btnCompleteByGem] button: Complete Now / 5 Gem", locked);
-				Assert.Contains("[_btnOption1] button: Critical Chance +1.5%", player.After("tap _btnCompleteByGem"));
+				Assert.Contains("[_btnOption1] button: Critical Chance +", player.After("tap _btnCompleteByGem"));
 
-				player.Run(Then(Restart, "tap LightBow01m_a", "tap _btnDetail"));
+				player.Run(Then(Restart, "tap HuntingBow01r_a", "tap _btnDetail"));
 				Assert.Contains("_textGem: 0", player.After("tap _btnInven"));
-				Assert.Contains("Critical Chance +1.5%", player.After("tap _btnDetail"));
+				Assert.Contains("[_btnOption1] button: Critical Chance +", player.After("tap _btnDetail"));
 			}
 			using (var player = new PlayerRun())
 			{
-				player.Run(Then(Buy(8, 11), "tap LightBow01m_a", "tap _btnEnchant", "tap _btnEnchantByGem", "wait 3", "tap _btnOK",
+				NewCharacterWith(player, () => { AddItem(ItemType.HuntingBow01r_a); AddItem(ItemType.MiddleStone, 2); });
+				player.Run(Then(Restart, "tap HuntingBow01r_a", "tap _btnEnchant", "tap _btnEnchantByGem", "wait 3", "tap _btnOK",
 					"tap OnBtnCancel", "tap _btnDetail"));
 				Assert.Contains("_textQuestInfo: 1/5 (20%)", player.After("tap _btnDetail"));
 			}

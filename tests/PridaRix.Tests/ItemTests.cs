@@ -93,4 +93,19 @@ public class ItemTests
 		ItemData highData = JDItemTable.GetItemData(high);
 		Assert.Equal((ItemType)((int)ItemData.Grade.MAGIC + 10), TorchItemEnchantTable.GetEnchantData(high, highData.level, 1)._itemType);
 	}
+
+	[Fact]
+	public void ItemQuestsAreOfEveryKindThePlayCountsAndWithinTheItemsEnchantLevels()
+	{
+		Offline.Start();
+		var quests = Enum.GetValues<ItemType>().Select(t => JDItemTable.GetItemData(t)).Where(d => d != null)
+			.SelectMany(d => d.questList.Select(q => (item: d, quest: q))).ToList();
+		// every kind TorchItemQuestHelper counts (all but the multi-player time attack), the race kills too
+		var kinds = quests.Select(q => (TorchItemQuestTable.ItemQuestType)q.quest._type).Distinct().ToList();
+		Assert.Equal(10, kinds.Count);
+		Assert.DoesNotContain(TorchItemQuestTable.ItemQuestType.e_MultiTimeAttackWave, kinds);
+		Assert.Contains(quests, q => q.quest._mobTypeList != null);
+		foreach (var q in quests.Where(q => q.quest._type == (uint)TorchItemQuestTable.ItemQuestType.e_EnchantLevel))
+			Assert.True(TorchItemEnchantTable.GetMaxEnchantLevel(q.item.id, q.item.level) >= q.quest._count, q.item.name);
+	}
 }

@@ -18,6 +18,11 @@ namespace PridaRix {
             ItemCategory.Weapon, ItemCategory.Cloth_Hair, ItemCategory.Cloth_Body, ItemCategory.Cloth_Gloves, ItemCategory.Cloth_Boots
         };
 
+        // the item quests of the kinds TorchItemQuestHelper counts (TorchItemQuestTable ids): time attack, death
+        // match play and win, rage combo, daily play, resurrect, mob, boss, champion and race kills; last the
+        // enchant levels +5 and +7
+        static readonly int[] _questIds = { 1, 2, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 22, 23, 24, 25, 26, 27, 20, 21 };
+
         static void CreateItemDataTable() {
             foreach (ItemType id in Enum.GetValues(typeof(ItemType))) {
                 if (id == ItemType.InfiniteStrength || id == ItemType.MaxValue)
@@ -74,8 +79,9 @@ namespace PridaRix {
 
             if (data.grade == ItemData.Grade.NORMAL)
                 return;
-            // the first option is locked by a quest: weapons reach enchant level 5, cloth kill 10 mobs
-            data.questList.Add(TorchItemQuestTable.GetQuestData(data.IsWeapon() ? 20 : 22));
+            // the first option is locked by a quest, picked by the code; enchant quests only above MAGIC (+4 at most)
+            int quests = data.grade == ItemData.Grade.MAGIC ? _questIds.Length - 2 : _questIds.Length;
+            data.questList.Add(TorchItemQuestTable.GetQuestData(_questIds[code / 10 % quests]));
             float m = optionRate(data.grade);
             if (data.IsWeapon()) {
                 addOption(data, ItemData.OptionName.ADD_CRIT_PER, (10 + L) * m);
