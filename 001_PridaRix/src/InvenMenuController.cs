@@ -343,6 +343,8 @@ public class InvenMenuController : MonoBehaviour
 		{
 			itemCtrl.ClearNewMark();
 		}
+		// 새 아이템 목록에서도 빼서 목록을 다시 만들어도 표시가 돌아오지 않게 한다.
+		ZensaDexData.GetSelectedCharData().newItemSerials.Remove(_selectedItemInfo.serial);
 
 		refreshItemButtons();
 	}

@@ -91,6 +91,8 @@ public class InventoryTests
 				// the two bought items are marked new until selected
 				Assert.Equal(2, inven.Split("UI_NewAnim(Clone): NEW").Length - 1);
 				Assert.Equal(1, player.After("tap LightBow01m_a").Split("UI_NewAnim(Clone): NEW").Length - 1);
+				// the list rebuilt by the equip shows no mark of the selected ones
+				Assert.DoesNotContain("UI_NewAnim(Clone): NEW", player.After("tap _detailOKBtn"));
 				string detail = player.After("tap LightBow01m_a", "tap _btnDetail");
 				Assert.Contains("_textEquip: Equipped", detail);
 				Assert.Contains("_textBasicStat: Attack 21~31", detail);
