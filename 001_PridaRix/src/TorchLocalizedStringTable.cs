@@ -344,7 +344,7 @@ public class TorchLocalizedStringTable {
 		table["tower_level_start_a"] = "Floor {0}";
 		table["tower_next_level"] = "Next Floor";
 		table["tower_result_send_error"] = "The tower result could not be sent.";
-		table["tower_try_count_limit_error"] = "No tries left ({0} a day). Buy a key for {1} gems?";
+		table["tower_try_count_limit_error"] = "{1} tries a day. Buy {0} keys with gems?";
 		table["unlimit_tower"] = "Unlimited Tower";
 		table["unlock_option_notice_a_b_c"] = "{0}: {1} done, {2} unlocked!";
 		table["upgrade"] = "Upgrade";
@@ -896,7 +896,7 @@ public class TorchLocalizedStringTable {
 		table["tower_level_start_a"] = "{0}층";
 		table["tower_next_level"] = "다음 층";
 		table["tower_result_send_error"] = "탑 결과를 보낼 수 없습니다.";
-		table["tower_try_count_limit_error"] = "남은 도전 횟수가 없습니다 (하루 {0}회). 보석 {1}개로 열쇠를 구매하시겠습니까?";
+		table["tower_try_count_limit_error"] = "도전 횟수는 하루 {1}회입니다. 보석으로 열쇠 {0}개를 구매하시겠습니까?";
 		table["unlimit_tower"] = "무한의 탑";
 		table["unlock_option_notice_a_b_c"] = "{0}: {1} 완료, {2} 해제!";
 		table["upgrade"] = "강화";
@@ -1448,7 +1448,7 @@ public class TorchLocalizedStringTable {
 		table["tower_level_start_a"] = "{0}階";
 		table["tower_next_level"] = "次の階";
 		table["tower_result_send_error"] = "塔の結果を送信できませんでした。";
-		table["tower_try_count_limit_error"] = "挑戦回数が残っていません（1日{0}回）。ジェム{1}個で鍵を購入しますか？";
+		table["tower_try_count_limit_error"] = "挑戦回数は1日{1}回です。ジェムで鍵を{0}個購入しますか？";
 		table["unlimit_tower"] = "無限の塔";
 		table["unlock_option_notice_a_b_c"] = "{0}：{1}達成、{2}解放！";
 		table["upgrade"] = "強化";
@@ -2000,7 +2000,7 @@ public class TorchLocalizedStringTable {
 		table["tower_level_start_a"] = "第 {0} 層";
 		table["tower_next_level"] = "下一層";
 		table["tower_result_send_error"] = "無法傳送塔的結果。";
-		table["tower_try_count_limit_error"] = "已無挑戰次數（每天 {0} 次）。要用 {1} 顆寶石購買鑰匙嗎？";
+		table["tower_try_count_limit_error"] = "每天可挑戰 {1} 次。要用寶石購買 {0} 把鑰匙嗎？";
 		table["unlimit_tower"] = "無限之塔";
 		table["unlock_option_notice_a_b_c"] = "{0}：{1} 完成，{2} 已解鎖！";
 		table["upgrade"] = "強化";

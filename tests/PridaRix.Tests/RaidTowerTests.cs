@@ -208,8 +208,8 @@ public class RaidTowerTests
 			Assert.Contains("_textCurLevel: Floor 0", menu);
 			Assert.Contains("_textKeyCount: x10/10", menu);
 			Assert.Contains("_textMyRank: Rank: No ranking yet.", menu);
-			// full: no more keys to buy
-			player.Send("tap _btnBuyKey");
+			// full: no more keys to buy (the dialog sells five for the price beside it)
+			Assert.Contains("_textMessage: 10 tries a day. Buy 5 keys with gems?", player.Send("tap _btnBuyKey"));
 			Assert.Contains("You can hold at most 10 keys.", player.Send("tap _btnOK"));
 			player.Send("tap _btnOK");
 
