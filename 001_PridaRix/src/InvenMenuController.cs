@@ -138,8 +138,14 @@ public class InvenMenuController : MonoBehaviour
 		if (null == MenuManager.Instance)
 			return;
 
-		// 캐릭터는 메뉴가 꺼져도 남아 있어야 하므로 먼저 떼어낸다.
+		// 캐릭터는 메뉴가 꺼져도 남아 있어야 하므로 먼저 떼어낸다. 메뉴와 함께 꺼졌으면 다시 켠다.
+		Transform localPC = ObjectManager.Instance.GetLocalPC();
 		MenuManager.Instance.PositionLocalPC_Inven(null);
+		if (null != localPC && !localPC.gameObject.active)
+		{
+			localPC.gameObject.SetActiveRecursively(true);
+			localPC.GetComponent<TorchCharacterController>().turnOffAllInGameEffects();
+		}
 		MenuManager.PositionLocalPC_MainMenu(null);
 
 		if (gameObject.active == false)
@@ -337,6 +343,8 @@ public class InvenMenuController : MonoBehaviour
 		{
 			itemCtrl.ClearNewMark();
 		}
+		// 새 아이템 목록에서도 빼서 목록을 다시 만들어도 표시가 돌아오지 않게 한다.
+		ZensaDexData.GetSelectedCharData().newItemSerials.Remove(_selectedItemInfo.serial);
 
 		refreshItemButtons();
 	}
@@ -1030,6 +1038,12 @@ public class InvenMenuController : MonoBehaviour
 			if (0 == product.items.Count)
 			{
 				continue;
+			}
+
+			// 현금 상품의 가격: 빌링이 그 IAP id 를 목록에 올렸으면 NotEnoughGemBuyDialog 처럼 보여준다.
+			if (product.iapId.Length > 0 && null != IAPManager.Instance.GetProduct(product.iapId))
+			{
+				product.cashPrice = "$" + ((float)product.dollarPrice - 0.01f).ToString("0.00");
 			}
 
 			GameObject obj = Instantiate(_shopItemPrefab) as GameObject;

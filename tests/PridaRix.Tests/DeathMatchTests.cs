@@ -203,6 +203,22 @@ public class DeathMatchTests
 		SearchRoom(other);
 	}
 
+	// The host opens a friendly match room; the other enters it by its number.
+	static void ToFriendlyLobby(PlayerRun host, PlayerRun other)
+	{
+		ToRoomList(host);
+		host.Send("tap _btnFriendlyMatch");
+		host.Send("tap _btnCreateFriendlyRoom");
+		host.Send("tap _btnStartGame");
+		Until(host, "_textRoomNo: Room 1");
+		ToRoomList(other);
+		other.Send("tap _btnFriendlyMatch");
+		other.Send("tap _btnEnterFriendlyRoom");
+		other.Send("type _editRoomNo 1");
+		other.Send("tap _btnConfirmEnterFriendlyRoom");
+		Until(other, "_textRoomNo: Room 1");
+	}
+
 	// The local player's blows at the one beside it until its screen shows the text.
 	static string HitUntil(PlayerRun attacker, string text)
 	{
@@ -312,7 +328,7 @@ public class DeathMatchTests
 	public void TheGoalEndsTheMatchWithTheWinnerRewardsAndBackToTheKeptRoom()
 	{
 		WithServer((a, b) => {
-			ToLobby(a, b);
+			ToFriendlyLobby(a, b);
 			StartGame(a, b);
 			HitUntilScore(a, 10);
 			Until(b, "[UI_HPBar] button (91% shown)");	// resurrected
@@ -332,6 +348,7 @@ public class DeathMatchTests
 			// back to the lobby of the same room; the host, back first, may not start before the other is ready
 			string lobby = Until(a, "_textRoomNo: Room 1");
 			Assert.Contains("_textBP: 120", lobby);	// the battle points are the winner's now
+			Assert.Contains("_textGameType: Friendly Match", lobby);
 			Until(a, "[#FFFFFF]Start");
 			a.Send("tap _btnReadyOrStart");
 			a.Send("wait 5");
@@ -348,7 +365,10 @@ public class DeathMatchTests
 			ToRoomList(b);
 			// global chat through the shop server: the other's menu shows the latest message
 			a.Send("tap _btnChatting");
-			a.Send("type _chatInput hello everyone");
+			// the open dialog shows the lines of the chat channel, also the warning of a line typed too soon
+			string open = a.Send("type _chatInput hello everyone");
+			Assert.Contains("chat_line: You are in the global chat.\n  chat_line: RobinA: hello everyone", open);
+			Assert.Contains("chat_line: You are chatting too fast.", a.Send("type _chatInput again"));
 			Until(b, "[_btnRecentChatMessage] button: RobinA: hello everyone");
 
 			// chat off in the settings: the chat button is gone and no message is shown

@@ -237,8 +237,8 @@ public class RaidTowerTests
 			Assert.Contains("_textCurLevel: Floor 0", menu);
 			Assert.Contains("_textKeyCount: x10/10", menu);
 			Assert.Contains("_textMyRank: Rank: No ranking yet.", menu);
-			// full: no more keys to buy
-			player.Send("tap _btnBuyKey");
+			// full: no more keys to buy (the dialog sells five for the price beside it)
+			Assert.Contains("_textMessage: 10 tries a day. Buy 5 keys with gems?", player.Send("tap _btnBuyKey"));
 			Assert.Contains("You can hold at most 10 keys.", player.Send("tap _btnOK"));
 			player.Send("tap _btnOK");
 
@@ -246,12 +246,15 @@ public class RaidTowerTests
 			Assert.Contains("[_btnNewGame] button: Floor 1", start);
 			Assert.Contains("[_btnFloor31] button: Floor 31", start);
 			Assert.Contains("[_btnContinueGame] button: Continue (Floor 1)", start);
-			Assert.Contains("[UI_SkillBtn_1]", player.Send("tap _btnFloor31"));
+			Tap(player, "_btnFloor31", "[UI_TitleMessage(Clone)] button: Floor 31");
 			// two keys for the elevator; the run starts at floor 31
 			player.Run("wait 4", "tap _gameLogo");
 			string again = Tap(player, "_unlimitedTowerBtn", "_textMyRank: Rank: ");
 			Assert.Contains("_textKeyCount: x8/10", again);
 			Assert.Contains("_textCurLevel: Floor 30", again);
+			// back: the login menu (its connecting dialog), then the main menu
+			player.Send("tap _backButton");
+			Assert.Contains("[_unlimitedTowerBtn]", player.Send("tap _backButton"));
 		});
 	}
 
@@ -266,7 +269,7 @@ public class RaidTowerTests
 		throw new Exception("never came: " + text);
 	}
 
-	// A new tower run from floor 0: three floors offline, then Next enters the event floor that the server named.
+	// A new tower run from floor 1: two floors offline, then Next enters the event floor (3) that the server named.
 	static void ToTheEventFloor(PlayerRun player)
 	{
 		Tap(player, "_unlimitedTowerBtn", "_textMyRank: Rank: ");
@@ -275,17 +278,17 @@ public class RaidTowerTests
 		player.Send("tap OnTouch");
 		player.Send("tap OnTouch");
 		string first = player.Send("tap OnTouch");
-		Assert.Contains("[UI_TitleMessage(Clone)] button: Floor 0", first);
+		Assert.Contains("[UI_TitleMessage(Clone)] button: Floor 1", first);
 		Assert.Contains("[_btnTimer] button: 0:59", first);
 
-		for (int floor = 0; floor < 3; ++floor) {
-			if (floor > 0)
+		for (int floor = 1; floor < 3; ++floor) {
+			if (floor > 1)
 				Assert.Contains("[UI_TitleMessage(Clone)] button: Floor " + floor, player.Send("wait 0.5"));
 			FightUntil(player, "The boss has appeared!");
 			string result = FightUntil(player, "[_btnTitle] button: Floor " + floor + " Clear!");
-			// offline floors pay 100 gold and one for each second left, twice on every fifth (floor 0 too)
+			// offline floors pay 100 gold and one for each second left (twice on every fifth)
 			int rest = int.Parse(Regex.Match(result, @"_textRestTime: Time Left: 0 min (\d+) sec").Groups[1].Value);
-			Assert.Contains("[_btnReward] button: " + (100 + rest) * (floor % 5 == 0 ? 2 : 1) + " [#F0F0F0]Gold", result);
+			Assert.Contains("[_btnReward] button: " + (100 + rest) + " [#F0F0F0]Gold", result);
 			if (floor < 2)
 				player.Send("tap _btnNext");
 		}
@@ -314,9 +317,10 @@ public class RaidTowerTests
 			Assert.Contains("_textCurLevel: Floor 2", menu);
 			Assert.Matches(@"_textBestScore: Score: 2\d\d\d", menu);
 			Assert.Contains("_textMyRank: Rank: 1", menu);
-			// the next floor's result offers Exit: back to the tower menu
-			player.Send("tap _btnStart");
-			Tap(player, "_btnContinueGame", "[UI_SkillBtn_1]");
+			// the run would go on after the last cleared floor; a new run's first result offers Exit: back to the
+			// tower menu
+			Assert.Contains("[_btnContinueGame] button: Continue (Floor 3)", player.Send("tap _btnStart"));
+			Tap(player, "_btnNewGame", "[UI_TitleMessage(Clone)] button: Floor 1");
 			FightUntil(player, "[_btnGiveUp] button: Exit");
 			Assert.Contains("_textTitle: Unlimited Tower", Tap(player, "_btnGiveUp", "_textMyRank: Rank: "));
 		});
@@ -343,12 +347,18 @@ public class RaidTowerTests
 			Rank(server, 0, "Robin", 2, 3000);
 			Rank(server, 1, "Robin", 2, 20);
 			server.EndRankingSeason();
+			// floor 12 the last cleared: the reward resets it
+			player.Stop();
+			SinglePlayTests.WithSave(player.Folder, () => { PridaRix.ZensaDexData.UpdateTowerLevelScore(12, 12000); return 0; });
+			player.Run("wait 4", "tap _gameLogo");
 			string menu = Tap(player, "_unlimitedTowerBtn", "Receive Reward");
+			Assert.Contains("_textCurLevel: Floor 12", menu);
 			Assert.Contains("_textDesc: Rank 2 reward", menu);
 			Assert.Contains("[icon_BP]", menu);
 			Assert.Contains("_btnOK] button: Receive Reward", menu);
 			string paid = Tap(player, "_btnOK", "The tower level has been reset.");
 			Assert.Contains("_textBP: 200", paid);
+			Assert.Contains("_textCurLevel: Floor 0", paid);
 			player.Send("tap _btnOK");
 
 			// the death match's (first of its table), after a restart
