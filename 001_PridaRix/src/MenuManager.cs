@@ -358,6 +358,14 @@ public class MenuManager : MonoBehaviour
         JDConfig.Instance._menuName = menuName;
         JDConfig.Instance._menuPhase = true;
 
+        // a menu already open goes back to it, the menus above it closed
+        if (_menuTable.ContainsKey(menuName) && (_curMenu == _menuTable[menuName] || _naviStack.Contains(_menuTable[menuName])))
+        {
+            while (_curMenu != _menuTable[menuName])
+                MenuBack();
+            return;
+        }
+
         if (pushCurMenu)
         {
             if (null != _curMenu)

@@ -382,6 +382,17 @@ public class InventoryTests
 	}
 
 	[Fact]
+	public void AMenuReopenedByTheTopButtonsShowsAgainAndBackReachesTheMainMenu()
+	{
+		using (var player = new PlayerRun())
+		{
+			player.Run(Then(PlayerRun.NewCharacter, "tap _btnShop", "tap _btnInven", "tap _btnShop", "key escape"));
+			Assert.Contains("_textItemName: Health potions", player.After("tap _btnInven", "tap _btnShop"));
+			Assert.Contains("[_singleBtn]", player.After("key escape"));
+		}
+	}
+
+	[Fact]
 	public void TheInventoryExtendsWithGoldUntilTheGoldRunsOut()
 	{
 		using (var player = new PlayerRun())
