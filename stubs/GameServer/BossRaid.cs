@@ -237,7 +237,7 @@ namespace GameServer
 				reward.gold = 1000 * step;
 				noti.rewards.Add(reward);
 				var simple = m.Info.simpleInfo;
-				_world.RecordRank(room.StageIndex, World.RankName(simple.charNo, simple.name, simple.langId, simple.objectType), m.RaidRec.point, true);
+				_world.RecordRank(room.StageIndex, simple.usn, simple.charNo, World.RankName(simple.charNo, simple.name, simple.langId, simple.objectType), m.RaidRec.point, true);
 			}
 			noti.rewards.Sort((a, b) => b.point.CompareTo(a.point));
 			room.SendAll(98, noti);

@@ -148,8 +148,8 @@ namespace GameServer
 				noti.deathMatchRecs.Add(m.DmRec);
 				var simple = m.Info.simpleInfo;
 				string name = World.RankName(simple.charNo, simple.name, simple.langId, simple.objectType);
-				_world.RecordRank(RankTableDeathMatchScore, name, m.DmInfo.point, true);
-				_world.RecordRank(RankTableDeathMatchKillDeath, name, m.DmInfo.killCount, true);
+				_world.RecordRank(RankTableDeathMatchScore, simple.usn, simple.charNo, name, m.DmInfo.point, true);
+				_world.RecordRank(RankTableDeathMatchKillDeath, simple.usn, simple.charNo, name, m.DmInfo.killCount, true);
 			}
 			room.SendAll(58, noti);
 

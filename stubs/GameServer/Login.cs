@@ -58,7 +58,6 @@ namespace GameServer
 				// ranking
 				case 75: OnRankRangeReq(s, Read<RankRangeReq>(body)); break;
 				case 139: OnRankRewardReq(s, Read<RankRewardReq>(body)); break;
-				case 81: OnRankListReq(s, Read<RankListReq>(body)); break;
 				default:
 					Console.Error.WriteLine("GamePort: unknown message " + msgId);
 					break;

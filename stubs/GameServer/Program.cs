@@ -50,7 +50,7 @@ namespace GameServer
 				uint usn, itemType, count, table, charNo, classType, point;
 				TorchStringTable.LangID langId;
 				string[] notice = Words(line, 3);
-				string[] rank = Words(line, 7);
+				string[] rank = Words(line, 8);
 				if (words[0] == "gift" && words.Length >= 4 && uint.TryParse(words[1], out usn)
 					&& uint.TryParse(words[2], out itemType) && uint.TryParse(words[3], out count))
 				{
@@ -79,11 +79,12 @@ namespace GameServer
 						server.TimeOutTowerEvents();
 					Console.WriteLine(words[1] == "raid" ? "raids timed out" : "tower event levels timed out");
 				}
-				else if (words[0] == "rank" && rank.Length == 7 && uint.TryParse(rank[1], out table) && uint.TryParse(rank[2], out charNo)
-					&& Enum.TryParse(rank[4], out langId) && uint.TryParse(rank[5], out classType) && uint.TryParse(rank[6], out point))
+				else if (words[0] == "rank" && rank.Length == 8 && uint.TryParse(rank[1], out table) && uint.TryParse(rank[2], out usn)
+					&& uint.TryParse(rank[3], out charNo) && Enum.TryParse(rank[5], out langId) && uint.TryParse(rank[6], out classType)
+					&& uint.TryParse(rank[7], out point))
 				{
-					server.RecordRank(table, charNo, rank[3], langId, classType, point);
-					Console.WriteLine(string.Format("rank {0}: {1} {2}", table, rank[3], point));
+					server.RecordRank(table, usn, charNo, rank[4], langId, classType, point);
+					Console.WriteLine(string.Format("rank {0}: {1} {2}", table, rank[4], point));
 				}
 				else if (words[0] == "season" && words.Length == 2 && words[1] == "end")
 				{
@@ -93,7 +94,7 @@ namespace GameServer
 				else
 				{
 					Console.WriteLine("commands: gift USN ITEMTYPE COUNT [MESSAGE] | notice game|mode|raid [TEXT] | raid close|open"
-						+ " | timeout raid|tower | rank TABLE CHARNO NAME LANG CLASS POINT | season end | quit");
+						+ " | timeout raid|tower | rank TABLE USN CHARNO NAME LANG CLASS POINT | season end | quit");
 				}
 			}
 			// no more input (e.g. started in the background): serve until killed

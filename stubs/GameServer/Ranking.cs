@@ -18,7 +18,7 @@ namespace GameServer
 			ans.success = true;
 			ans.reqMyRank = req.reqMyRank;
 			RankRangeAns.RankReward reward;
-			ans.rewardExist = _rankRewards.TryGetValue(rewardKey(req.rankTable, World.RankName(req.charNo, req.charName, req.langId, req.classType)), out reward);
+			ans.rewardExist = _rankRewards.TryGetValue(rewardKey(req.rankTable, s.Usn, req.charNo), out reward);
 			ans.reward = ans.rewardExist ? reward : new RankRangeAns.RankReward();
 
 			List<RankEntry> table = _world.RankTable(req.rankTable);
@@ -28,8 +28,7 @@ namespace GameServer
 
 			if (req.reqMyRank)
 			{
-				string name = World.RankName(req.charNo, req.charName, req.langId, req.classType);
-				int index = table.FindIndex(e => e.Name == name);
+				int index = table.FindIndex(e => e.Usn == s.Usn && e.CharNo == req.charNo);
 				if (index >= 0)
 				{
 					ans.myRank = rankInfo(table[index], (uint)index + 1);
@@ -37,7 +36,7 @@ namespace GameServer
 				else
 				{
 					ans.myRank = new RankInfo();
-					ans.myRank.name = name;
+					ans.myRank.name = World.RankName(req.charNo, req.charName, req.langId, req.classType);
 				}
 			}
 			s.Send(76, ans);
@@ -52,16 +51,11 @@ namespace GameServer
 			return info;
 		}
 
-		void OnRankListReq(Session s, RankListReq req)
-		{
-			s.Send(82, new RankListAns());
-		}
-
 		// 139 -> 140: the asker's pending reward of that table is received (the client pays it).
 		void OnRankRewardReq(Session s, RankRewardReq req)
 		{
 			var ans = new RankRewardAns();
-			string key = rewardKey(req.rankTable, World.RankName(req.charNo, req.charName, req.langId, req.classType));
+			string key = rewardKey(req.rankTable, s.Usn, req.charNo);
 			if (_rankRewards.Remove(key))
 			{
 				_rankRewardsReceived.Add(key);
@@ -74,13 +68,13 @@ namespace GameServer
 			s.Send(140, ans);
 		}
 
-		// The rewards of the last season, by "table:name", until received; and those received.
+		// The rewards of the last season, by "table:usn:charNo", until received; and those received.
 		readonly Dictionary<string, RankRangeAns.RankReward> _rankRewards = new Dictionary<string, RankRangeAns.RankReward>();
 		readonly HashSet<string> _rankRewardsReceived = new HashSet<string>();
 
-		static string rewardKey(uint table, string name)
+		static string rewardKey(uint table, uint usn, uint charNo)
 		{
-			return table + ":" + name;
+			return table + ":" + usn + ":" + charNo;
 		}
 
 		// The season ends: every ranked character gets its reward by rank (the raid channels gold as
@@ -107,7 +101,7 @@ namespace GameServer
 					}
 					else
 						reward.rewardBp = rank <= 3 ? 400 - 100 * rank : 100;
-					_rankRewards[rewardKey(table, entries[i].Name)] = reward;
+					_rankRewards[rewardKey(table, entries[i].Usn, entries[i].CharNo)] = reward;
 				}
 			}
 		}
@@ -124,13 +118,13 @@ namespace GameServer
 			}
 		}
 
-		// A game played elsewhere: the character's point in that ranking table (kept if it is its best,
-		// added to in the raid channels).
-		public void RecordRank(uint table, uint charNo, string charName, TorchStringTable.LangID langId, uint classType, uint point)
+		// A game played elsewhere: the point of the account's character in that ranking table (kept if it is
+		// its best, added to in the raid channels).
+		public void RecordRank(uint table, uint usn, uint charNo, string charName, TorchStringTable.LangID langId, uint classType, uint point)
 		{
 			lock (Sync)
 			{
-				World.RecordRank(table, World.RankName(charNo, charName, langId, classType), point, table >= 902);
+				World.RecordRank(table, usn, charNo, World.RankName(charNo, charName, langId, classType), point, table >= 902);
 			}
 		}
 	}

@@ -54,7 +54,7 @@ namespace GameServer
 		void OnTowerResultReq(Session s, TowerResultReq req)
 		{
 			uint level = req.point / 1000;
-			_world.RecordRank(RankTableTowerScore, World.RankName(req.charNo, req.charName, req.langId, req.classType), req.point, false);
+			_world.RecordRank(RankTableTowerScore, s.Usn, req.charNo, World.RankName(req.charNo, req.charName, req.langId, req.classType), req.point, false);
 
 			var ans = new TowerResultAns();
 			uint next = level + 1;

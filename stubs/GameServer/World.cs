@@ -48,6 +48,8 @@ namespace GameServer
 
 	class RankEntry
 	{
+		public uint Usn;		// the account and character the entry is of
+		public uint CharNo;
 		public string Name;		// "charNo+name+langId+classType", as the ranking table splits it
 		public uint Point;
 	}
@@ -225,27 +227,29 @@ namespace GameServer
 			return list;
 		}
 
-		public RankEntry FindRank(uint table, string name)
+		public RankEntry FindRank(uint table, uint usn, uint charNo)
 		{
 			foreach (var e in RankTable(table))
 			{
-				if (e.Name == name)
+				if (e.Usn == usn && e.CharNo == charNo)
 					return e;
 			}
 			return null;
 		}
 
-		// Adds to (add) or keeps the best of (!add) the entry's point.
-		public void RecordRank(uint table, string name, uint point, bool add)
+		// Adds to (add) or keeps the best of (!add) the point of the account's character, shown by its latest name.
+		public void RecordRank(uint table, uint usn, uint charNo, string name, uint point, bool add)
 		{
 			var list = RankTable(table);
-			var entry = FindRank(table, name);
+			var entry = FindRank(table, usn, charNo);
 			if (entry == null)
 			{
 				entry = new RankEntry();
-				entry.Name = name;
+				entry.Usn = usn;
+				entry.CharNo = charNo;
 				list.Add(entry);
 			}
+			entry.Name = name;
 			if (add)
 				entry.Point += point;
 			else if (point > entry.Point)

@@ -22,10 +22,12 @@ public class RaidTowerTests
 		}
 	}
 
-	// Robin's ranking name: the first character of an install is number 1; the archer's class is 2.
+	// Robin's ranking entry: the first account of a fresh server (usn 1000), the first character of an install
+	// (number 1), an archer (class 2); the others are characters of no account, numbered by their initial.
 	static void Rank(GameServer.Server server, uint table, string name, uint classType, uint point)
 	{
-		server.RecordRank(table, name == "Robin" ? 1u : 0u, name, TorchStringTable.LangID.e_English, classType, point);
+		bool robin = name == "Robin";
+		server.RecordRank(table, robin ? 1000u : 0u, robin ? 1u : name[0], name, TorchStringTable.LangID.e_English, classType, point);
 	}
 
 	// Back from the raid menu goes to the login menu (still showing its connecting dialog), then to the main menu.
@@ -361,10 +363,12 @@ public class RaidTowerTests
 			Assert.Contains("_textCurLevel: Floor 0", paid);
 			player.Send("tap _btnOK");
 
-			// the death match's (first of its table), after a restart
-			player.Run("wait 4", "tap _gameLogo");
-			string dm = Tap(player, "_deathMatchBtn", "Receive Reward");
-			Assert.Contains("_textDesc: Rank 1 reward", dm);
+			// the death match's (first of its table), after a restart in another language: the ranking knows
+			// the character by its account and number, not by the name it was ranked under
+			player.Run("wait 4", "tap _gameLogo", "tap OnBtnOption", "tap _rdoLang_Japanese", "key escape");
+			string dm = Tap(player, "_deathMatchBtn", "_textDesc: ");
+			Assert.Contains("_textMyRank: 順位: 1", dm);
+			Assert.Contains("_textDesc: 1位の報酬", dm);
 			Tap(player, "_btnOK", "_textBP: 500");
 		});
 	}
