@@ -4,8 +4,6 @@ using System.Collections.Generic;
 // Keeps the chat and error lines of the channels ("Chat", "Error") and shows them, oldest first, in the open chat
 // dialog (ChatController's list, one copy of its title text a line); each line also goes to the log.
 public class MessageManager {
-	const int MAX_LINES = 50;
-
 	static MessageManager _instance = null;
 	public static MessageManager Instance() {
 		if (_instance == null) {
@@ -20,9 +18,6 @@ public class MessageManager {
 	public void Message(string channel, string text) {
 		TorchLogger.Log("[" + channel + "] " + text);
 		_lines.Add(text);
-		if (_lines.Count > MAX_LINES) {
-			_lines.RemoveAt(0);
-		}
 		if (null != _dialog && _dialog.IsVisible()) {
 			Show(_dialog);
 		}
