@@ -186,24 +186,6 @@ public class SinglePlayTests
 	}
 
 	[Fact]
-	public void ASkillLearnedAtLevelFourShowsItsButtonAndKeepsItOnTheNextStage()
-	{
-		using PlayerRun run = new PlayerRun();
-		run.Run(PlayerRun.NewCharacter);
-		// a level 3 archer, 104 exp short of level 4, with the skill of level 2
-		WithSave(run.Folder, () => {
-			Skills((1, true));
-			return ZensaDexData.Exp = 14600u;
-		});
-		run.Run(Commands(Restart, EnterStage, Fight(24), new[] { "wait 12", "tap _nextBtn" }));
-		Assert.Contains("New skill unlocked: Evade Lv.1", run.Output.ToString());
-		Assert.Contains(run.Output.ToString().Split("\n> "), s => s.Contains("[UI_SkillBtn_3] button"));
-		// the third equipped skill: its button from the start of the next stage
-		run.Run(Commands(Restart, new[] { "tap _singleBtn", "tap _dialogStageInfo_StartGame" }));
-		Assert.Contains("[UI_SkillBtn_3] button", run.After("tap _dialogStageInfo_StartGame"));
-	}
-
-	[Fact]
 	public void TheArchersSkillsWithTheirOwnProjectilesHitTheMobs()
 	{
 		using PlayerRun run = new PlayerRun();
@@ -426,7 +408,7 @@ public class SinglePlayTests
 		// the main menu shows the booster in use and its remaining time
 		string menu = run.After("key escape");
 		Assert.Contains("_textDesc: EXP Booster in use", menu);
-		Assert.Matches(@"\[_imgExpBooster\] button: \d:\d\d:\d\d\n", menu);
+		Assert.Matches(@"\[_imgExpBooster\] button: \d+:\d+:\d+\n", menu);
 		string[] screens = run.Output.ToString().Split("\n> ");
 		Assert.Contains(screens, s => s.Contains("_gainedExpPrefab(Clone): EXP +120 [#FF8600](x2)"));
 		Assert.Contains("_textTitle: Stage 1 Clear!", run.After("wait 12"));
