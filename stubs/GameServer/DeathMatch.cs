@@ -11,6 +11,7 @@ namespace GameServer
 		const uint KillPoint = 10;
 		const uint StreakBonus = 10;	// per kill in a row after the first
 		const uint RingOutBonus = 20;
+		const uint RevengeBonus = 10;	// killing one's last killer
 		const uint WinBp = 100;
 		const uint LoseBp = 30;
 		const uint DrawBp = 50;
@@ -71,7 +72,8 @@ namespace GameServer
 			victim.DmInfo.lastKillMeObjectId = attacker.ObjectId;
 
 			countKill(attacker, victim);
-			uint gain = KillPoint + (attacker.DmInfo.curStreakCount - 1) * StreakBonus + (ringOut ? RingOutBonus : 0);
+			uint gain = KillPoint + (attacker.DmInfo.curStreakCount - 1) * StreakBonus + (ringOut ? RingOutBonus : 0)
+				+ (attacker.DmInfo.lastKillMeObjectId == victim.ObjectId ? RevengeBonus : 0);
 			attacker.DmInfo.point += gain;
 			if (attacker.Info.redTeam)
 				room.RedPoint += gain;

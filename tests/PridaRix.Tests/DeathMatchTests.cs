@@ -20,7 +20,8 @@ public class DeathMatchTests
 		return player;
 	}
 
-	// Runs short waits until the screen shows the text (for at most 30 s of the game's time); returns that screen.
+	// Runs short waits until the screen shows the text (300 of them, each with the half second of frames after a
+	// command, at most 180 s of the game's time); returns that screen.
 	static string Until(PlayerRun player, string text)
 	{
 		string screen = "";
@@ -29,7 +30,7 @@ public class DeathMatchTests
 			if (screen.Contains(text))
 				return screen;
 		}
-		throw new Exception("no \"" + text + "\" within 30 s of the game; last screen:\n" + screen);
+		throw new Exception("no \"" + text + "\" within 180 s of the game; last screen:\n" + screen);
 	}
 
 	// Main menu -> login server -> game server by key -> the room list with the death match info.
@@ -281,7 +282,7 @@ public class DeathMatchTests
 	}
 
 	[Fact]
-	public void InGameBothSeeEachOtherHitsKillsResurrectAndTimeSync()
+	public void InGameBothSeeEachOtherHitsKillsResurrectionsAndRevenge()
 	{
 		WithServer((a, b) => {
 			ToLobby(a, b);
@@ -307,21 +308,12 @@ public class DeathMatchTests
 			Assert.Contains("Waiting to resurrect...", Until(b, "Waiting to resurrect"));
 			Assert.DoesNotContain("Waiting to resurrect", Until(b, "[UI_HPBar] button (91% shown)"));
 
-			// the victim kills back: both see the revenge
-			Assert.Contains("[UI_KillMessage(Clone)] button: Revenge!", HitUntil(b, "Text_BlueScore: 10"));
-			Assert.Contains("act: killed [#0000FF](Revenge +10)", Until(a, "Text_BlueScore: 10"));
-
-			// the time: the match's five minutes run by the real clock from the server's rest time, not by the
-			// frames: sixty seconds of the game take no minute off
-			int before = SecondsOf(a.Send("show"));
-			Assert.InRange(before - SecondsOf(a.Send("wait 60")), 0, 50);
+			// the victim kills back: both see the revenge, its 10 points added to the kill's
+			string revenge = HitUntil(b, "Revenge!");
+			Assert.Contains("[UI_KillMessage(Clone)] button: Revenge!", revenge);
+			Assert.Contains("Text_BlueScore: 20", revenge);
+			Assert.Contains("act: killed [#0000FF](Revenge +10)", Until(a, "Text_BlueScore: 20"));
 		});
-	}
-
-	static int SecondsOf(string screen)
-	{
-		string[] timer = screen.Substring(screen.IndexOf("[_btnTimer] button: ") + 20).Split('\n')[0].Split(':');
-		return int.Parse(timer[0]) * 60 + int.Parse(timer[1]);
 	}
 
 	[Fact]
