@@ -22,17 +22,6 @@ namespace UnityEngine
 			return Answer<ReturnType>(methodName);
 		}
 
-		public ReturnType CallStatic<ReturnType>(string methodName, params object[] args)
-		{
-			Engine.AndroidCalls.Add(methodName);
-			return Answer<ReturnType>(methodName);
-		}
-
-		public FieldType Get<FieldType>(string fieldName)
-		{
-			return Answer<FieldType>(fieldName);
-		}
-
 		public FieldType GetStatic<FieldType>(string fieldName)
 		{
 			return Answer<FieldType>(fieldName);

@@ -46,11 +46,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		internal static void ClearShared()
-		{
-			_shared.Clear();
-		}
-
 		public float length { get { return _length; } }
 		public WrapMode wrapMode { get; set; }
 
@@ -77,7 +72,6 @@ namespace UnityEngine
 		public Object objectReferenceParameter;
 		public float time;
 		public SendMessageOptions messageOptions = SendMessageOptions.RequireReceiver;
-		public AnimationState animationState { get; internal set; }
 	}
 
 	public class TrackedReference
@@ -93,13 +87,11 @@ namespace UnityEngine
 		internal bool _stopWhenFaded;
 
 		public string name { get; set; }
-		public AnimationClip clip { get { return _clip; } }
 		public float length { get { return _clip.length; } }
 		public float time { get; set; }
 		public float speed { get; set; } = 1f;
 		public float weight { get; set; }
 		public int layer { get; set; }
-		public bool enabled { get { return _playing; } set { _playing = value; } }
 		public WrapMode wrapMode { get; set; }
 
 		public void AddMixingTransform(Transform mix, bool recursive)
@@ -175,12 +167,6 @@ namespace UnityEngine
 			return _states.ToArray().GetEnumerator();
 		}
 
-		public bool IsPlaying(string name)
-		{
-			AnimationState s = FindState(name);
-			return s != null && s._playing;
-		}
-
 		public bool Play()
 		{
 			return (object)clip != null && Play(clip.name, PlayMode.StopSameLayer);
@@ -211,11 +197,6 @@ namespace UnityEngine
 			return true;
 		}
 
-		public void CrossFade(string animation)
-		{
-			CrossFade(animation, 0.3f, PlayMode.StopSameLayer);
-		}
-
 		public void CrossFade(string animation, float fadeLength)
 		{
 			CrossFade(animation, fadeLength, PlayMode.StopSameLayer);
@@ -238,13 +219,6 @@ namespace UnityEngine
 		public void Stop()
 		{
 			foreach (AnimationState s in _states)
-				StopState(s);
-		}
-
-		public void Stop(string name)
-		{
-			AnimationState s = FindState(name);
-			if (s != null)
 				StopState(s);
 		}
 
@@ -326,7 +300,6 @@ namespace UnityEngine
 					passed = (t > from || (from == 0f && t == 0f)) && t <= to;
 				if (!passed)
 					continue;
-				evt.animationState = s;
 				Messages.SendAnimationEvent(_gameObject, evt);
 				if (_destroyed)
 					return;

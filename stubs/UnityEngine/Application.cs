@@ -8,7 +8,7 @@ namespace UnityEngine
 	public sealed class Application
 	{
 		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
-		public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
+		public static SystemLanguage systemLanguage { get; } = SystemLanguage.English;
 		public static int targetFrameRate { get; set; } = -1;
 		public static string loadedLevelName { get { return Engine.LoadedLevelName; } }
 
@@ -69,13 +69,13 @@ namespace UnityEngine
 
 	public sealed class Screen
 	{
-		public static int width { get; set; } = 1280;
-		public static int height { get; set; } = 720;
+		public static int width { get; } = 1280;
+		public static int height { get; } = 720;
 	}
 
 	public sealed class SystemInfo
 	{
-		public static string deviceUniqueIdentifier { get; set; } = "0123456789abcdef0123456789abcdef";
-		public static string deviceModel { get; set; } = "Stand-in Android Device";
+		public static string deviceUniqueIdentifier { get; } = "0123456789abcdef0123456789abcdef";
+		public static string deviceModel { get; } = "Stand-in Android Device";
 	}
 }

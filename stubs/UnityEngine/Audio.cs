@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's audio (UnityEngine): clips, sources and the listener as plain data holders;
-// nothing is heard. A source is playing from Play until Stop.
+// nothing is heard. A source is playing from Play on.
 namespace UnityEngine
 {
 	public sealed class AudioClip : Object
@@ -25,11 +25,6 @@ namespace UnityEngine
 		{
 			_playing = true;
 			time = 0f;
-		}
-
-		public void Stop()
-		{
-			_playing = false;
 		}
 	}
 

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's Debug (UnityEngine): log lines go to standard error; drawing helpers do nothing.
+// Stand-in for the Unity engine's Debug (UnityEngine): log lines go to standard error.
 using System;
 
 namespace UnityEngine

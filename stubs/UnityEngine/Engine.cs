@@ -16,7 +16,6 @@
 //                                              next pass's GUI.Button of that label returns true
 //   QuitRequested, OpenedUrls                  what Application.Quit / OpenURL asked for
 //   AllObjects                                 the scene's objects (active or not, prefabs left out)
-//   Reset(bool clearRegistrations = false)     destroys everything and clears the static engine state
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -27,13 +26,6 @@ namespace UnityEngine
 {
 	public static class Engine
 	{
-		sealed class InvokeEntry
-		{
-			public MonoBehaviour owner;
-			public string methodName;
-			public float time;
-		}
-
 		sealed class PendingLoad
 		{
 			public string name;
@@ -46,7 +38,6 @@ namespace UnityEngine
 		internal static readonly List<Animation> _animations = new List<Animation>();
 		internal static readonly List<Collider> _colliders = new List<Collider>();
 		internal static readonly List<Camera> _cameras = new List<Camera>();
-		static readonly List<InvokeEntry> _invokes = new List<InvokeEntry>();
 		static readonly List<Object> _pendingDestroys = new List<Object>();
 		static readonly List<KeyValuePair<Object, float>> _delayedDestroys = new List<KeyValuePair<Object, float>>();
 		static readonly List<PendingLoad> _pendingLoads = new List<PendingLoad>();
@@ -172,7 +163,6 @@ namespace UnityEngine
 					Call(mb, "Update");
 			}
 			Coroutines.Run(false);
-			RunInvokes();
 			foreach (Animation a in _animations.ToArray())
 			{
 				if (!a._destroyed && a.enabled && a.gameObject.IsLive)
@@ -223,38 +213,6 @@ namespace UnityEngine
 		public static void PressGuiButton(string label)
 		{
 			GUI._pressed = label;
-		}
-
-		public static void Reset(bool clearRegistrations = false)
-		{
-			foreach (GameObject go in _objects.ToArray())
-			{
-				if (!go._destroyed && (object)go._transform._parent == null && (clearRegistrations || !go._isPrefab))
-					DestroyNow(go);
-			}
-			_invokes.Clear();
-			_pendingDestroys.Clear();
-			_delayedDestroys.Clear();
-			_pendingLoads.Clear();
-			Coroutines.Clear();
-			Physics.ResetTriggers();
-			if (clearRegistrations)
-			{
-				_scenes.Clear();
-				_sceneNames.Clear();
-				_prefabs.Clear();
-				AnimationClip.ClearShared();
-			}
-			Time.ResetClock();
-			Input.Reset();
-			PlayerPrefs.Unload();
-			Random.seed = 0;
-			AndroidCalls.Clear();
-			OpenedUrls.Clear();
-			QuitRequested = false;
-			_quitNotified = false;
-			LoadedLevelName = "";
-			LoadedLevel = -1;
 		}
 
 		// ---- scenes ----
@@ -492,7 +450,6 @@ namespace UnityEngine
 				if (mb._awoken)
 					Call(mb, "OnDestroy");
 				Coroutines.StopAll(mb);
-				CancelInvoke(mb, null);
 			}
 			c._destroyed = true;
 			UnregisterComponent(c);
@@ -590,43 +547,6 @@ namespace UnityEngine
 			if (type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
 				return Activator.CreateInstance(type, true);
 			return System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(type);
-		}
-
-		// ---- Invoke ----
-
-		internal static void AddInvoke(MonoBehaviour owner, string methodName, float time)
-		{
-			InvokeEntry e = new InvokeEntry();
-			e.owner = owner;
-			e.methodName = methodName;
-			e.time = Time.time + time;
-			_invokes.Add(e);
-		}
-
-		internal static void CancelInvoke(MonoBehaviour owner, string methodName)
-		{
-			_invokes.RemoveAll(e => (object)e.owner == owner && (methodName == null || e.methodName == methodName));
-		}
-
-		internal static bool IsInvoking(MonoBehaviour owner, string methodName)
-		{
-			return _invokes.Exists(e => (object)e.owner == owner && (methodName == null || e.methodName == methodName));
-		}
-
-		static void RunInvokes()
-		{
-			foreach (InvokeEntry e in _invokes.ToArray())
-			{
-				if (e.owner._destroyed)
-				{
-					_invokes.Remove(e);
-					continue;
-				}
-				if (Time.time < e.time || !_invokes.Contains(e))
-					continue;
-				_invokes.Remove(e);
-				Messages.Invoke(e.owner, e.methodName, null);
-			}
 		}
 	}
 }

@@ -35,13 +35,6 @@ namespace UnityEngine
 			Engine.RegisterObject(this);
 		}
 
-		public GameObject(string name, params Type[] components)
-			: this(name)
-		{
-			foreach (Type t in components)
-				AddComponent(t);
-		}
-
 		public GameObject gameObject { get { return this; } }
 		public Transform transform { get { return _transform; } }
 
@@ -104,11 +97,6 @@ namespace UnityEngine
 			go._activeSelf = state;
 			foreach (Transform child in go._transform._children)
 				SetActiveFlags(child._gameObject, state);
-		}
-
-		public bool CompareTag(string tag)
-		{
-			return this.tag == tag;
 		}
 
 		internal void Attach(Component c)

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's Input (UnityEngine): touches, keys and the mouse fed by the host
+// Stand-in for the Unity engine's Input (UnityEngine): touches and keys fed by the host
 // (Engine.Touch / PressKey), each valid for one frame.
 using System.Collections.Generic;
 
@@ -54,14 +54,6 @@ namespace UnityEngine
 		internal static void EndFrame()
 		{
 			_touches.Clear();
-		}
-
-		internal static void Reset()
-		{
-			_queuedTouches.Clear();
-			_queuedKeys.Clear();
-			_touches.Clear();
-			_keysDown.Clear();
 		}
 	}
 

@@ -68,31 +68,6 @@ namespace UnityEngine
 			Coroutines.StopAll(this);
 		}
 
-		public void Invoke(string methodName, float time)
-		{
-			Engine.AddInvoke(this, methodName, time);
-		}
-
-		public void CancelInvoke()
-		{
-			Engine.CancelInvoke(this, null);
-		}
-
-		public void CancelInvoke(string methodName)
-		{
-			Engine.CancelInvoke(this, methodName);
-		}
-
-		public bool IsInvoking()
-		{
-			return Engine.IsInvoking(this, null);
-		}
-
-		public bool IsInvoking(string methodName)
-		{
-			return Engine.IsInvoking(this, methodName);
-		}
-
 	}
 
 	public class YieldInstruction
@@ -173,11 +148,6 @@ namespace UnityEngine
 				if ((object)c._owner == owner)
 					c._done = true;
 			}
-		}
-
-		internal static void Clear()
-		{
-			_all.Clear();
 		}
 
 		// Steps every coroutine that is ready: endOfFrame selects those waiting on WaitForEndOfFrame.

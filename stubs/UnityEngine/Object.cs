@@ -103,11 +103,6 @@ namespace UnityEngine
 			Engine.Destroy(obj, 0f);
 		}
 
-		public static void DestroyObject(Object obj, float t)
-		{
-			Engine.Destroy(obj, t);
-		}
-
 		// Marks the object itself: a root with the mark survives a level load (a marked child once it is made a root).
 		public static void DontDestroyOnLoad(Object target)
 		{
@@ -125,22 +120,9 @@ namespace UnityEngine
 			return null;
 		}
 
-		public static T FindObjectOfType<T>() where T : Object
-		{
-			return (T)FindObjectOfType(typeof(T));
-		}
-
 		public static Object[] FindObjectsOfType(Type type)
 		{
 			return new List<Object>(Engine.FindObjects(type, true)).ToArray();
-		}
-
-		public static T[] FindObjectsOfType<T>() where T : Object
-		{
-			List<T> result = new List<T>();
-			foreach (Object o in Engine.FindObjects(typeof(T), true))
-				result.Add((T)o);
-			return result.ToArray();
 		}
 
 		public static Object[] FindSceneObjectsOfType(Type type)

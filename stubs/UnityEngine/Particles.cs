@@ -13,7 +13,6 @@ namespace UnityEngine
 
 		public bool enabled
 		{
-			get { return _enabled; }
 			set { _enabled = value; }
 		}
 
@@ -43,8 +42,6 @@ namespace UnityEngine
 		public float duration = 5f;
 		public float startSize = 1f;
 		public bool enableEmission = true;
-
-		public bool isPlaying { get { return _playing; } }
 
 		public void Play()
 		{

@@ -101,10 +101,6 @@ namespace UnityEngine
 		}
 	}
 
-	public class Rigidbody : Component
-	{
-	}
-
 	[Flags]
 	public enum CollisionFlags
 	{
@@ -304,11 +300,6 @@ namespace UnityEngine
 				a.gameObject.SendMessage(message, b, SendMessageOptions.DontRequireReceiver);
 			if (b && b.gameObject.IsLive)
 				b.gameObject.SendMessage(message, a, SendMessageOptions.DontRequireReceiver);
-		}
-
-		internal static void ResetTriggers()
-		{
-			_touching.Clear();
 		}
 	}
 }

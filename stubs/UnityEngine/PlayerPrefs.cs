@@ -56,11 +56,6 @@ namespace UnityEngine
 			return sb.ToString();
 		}
 
-		internal static void Unload()
-		{
-			_values = null;
-		}
-
 		public static void SetInt(string key, int value)
 		{
 			Values[key] = value.ToString(CultureInfo.InvariantCulture);

@@ -122,11 +122,6 @@ namespace UnityEngine
 
 		public Vector2 mainTextureScale
 		{
-			get
-			{
-				Vector2 v;
-				return _scales.TryGetValue("_MainTex", out v) ? v : Vector2.one;
-			}
 			set { _scales["_MainTex"] = value; }
 		}
 
@@ -171,8 +166,6 @@ namespace UnityEngine
 
 	public class Texture : Object
 	{
-		public int width;
-		public int height;
 	}
 
 	public class Texture2D : Texture
@@ -204,13 +197,9 @@ namespace UnityEngine
 		public int cullingMask = -1;
 		public Color backgroundColor = new Color(0.192f, 0.302f, 0.475f, 0.02f);
 
-		[NonSerialized]
-		float _aspect = -1f;
-
 		public float aspect
 		{
-			get { return _aspect > 0f ? _aspect : (float)Screen.width / Screen.height; }
-			set { _aspect = value; }
+			get { return (float)Screen.width / Screen.height; }
 		}
 
 		// The first enabled camera tagged MainCamera, else the first enabled camera.

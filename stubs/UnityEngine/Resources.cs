@@ -43,7 +43,6 @@ namespace UnityEngine
 		byte[] _bytes = new byte[0];
 
 		public string text { get { return Encoding.UTF8.GetString(StripBom(_bytes)); } }
-		public byte[] bytes { get { return _bytes; } }
 
 		public TextAsset()
 		{

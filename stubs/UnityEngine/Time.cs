@@ -15,7 +15,6 @@ namespace UnityEngine
 		public static float timeSinceLevelLoad { get { return _time - _levelLoadTime; } }
 		public static int frameCount { get { return _frameCount; } }
 		public static float timeScale { get; set; } = 1f;
-		public static float fixedDeltaTime { get; set; } = 0.02f;
 
 		internal static void Advance(float realDelta)
 		{
@@ -28,17 +27,6 @@ namespace UnityEngine
 		internal static void LevelLoaded()
 		{
 			_levelLoadTime = _time;
-		}
-
-		internal static void ResetClock()
-		{
-			_time = 0f;
-			_deltaTime = 0f;
-			_unscaledDeltaTime = 0f;
-			_levelLoadTime = 0f;
-			_frameCount = 0;
-			timeScale = 1f;
-			fixedDeltaTime = 0.02f;
 		}
 	}
 }
