@@ -23,46 +23,6 @@ namespace UnityEngine
 		public static float Max(float a, float b) { return a > b ? a : b; }
 		public static int Max(int a, int b) { return a > b ? a : b; }
 
-		public static float Min(params float[] values)
-		{
-			if (values.Length == 0)
-				return 0f;
-			float m = values[0];
-			for (int i = 1; i < values.Length; i++)
-				m = Math.Min(m, values[i]);
-			return m;
-		}
-
-		public static int Min(params int[] values)
-		{
-			if (values.Length == 0)
-				return 0;
-			int m = values[0];
-			for (int i = 1; i < values.Length; i++)
-				m = Math.Min(m, values[i]);
-			return m;
-		}
-
-		public static float Max(params float[] values)
-		{
-			if (values.Length == 0)
-				return 0f;
-			float m = values[0];
-			for (int i = 1; i < values.Length; i++)
-				m = Math.Max(m, values[i]);
-			return m;
-		}
-
-		public static int Max(params int[] values)
-		{
-			if (values.Length == 0)
-				return 0;
-			int m = values[0];
-			for (int i = 1; i < values.Length; i++)
-				m = Math.Max(m, values[i]);
-			return m;
-		}
-
 		public static float Clamp(float value, float min, float max)
 		{
 			if (value < min)
@@ -109,16 +69,10 @@ namespace UnityEngine
 	public sealed class Random
 	{
 		static System.Random _random = new System.Random(0);
-		static int _seed;
 
 		public static int seed
 		{
-			get { return _seed; }
-			set
-			{
-				_seed = value;
-				_random = new System.Random(value);
-			}
+			set { _random = new System.Random(value); }
 		}
 
 		// A random float in [0, 1] (both ends included).
