@@ -12,13 +12,11 @@ public class MeleeWeaponTrail : MonoBehaviour
 
 	public bool Emit
 	{
-		get { return _emit; }
 		set { _emit = value; }
 	}
 
 	public bool Use
 	{
-		get { return _use; }
 		set { _use = value; }
 	}
 

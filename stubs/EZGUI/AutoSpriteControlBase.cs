@@ -49,7 +49,6 @@ public abstract class AutoSpriteControlBase : AutoSpriteBase, IUIObject
 			}
 			return m_spriteText;
 		}
-		set { m_spriteText = value; }
 	}
 
 	SpriteText FindLabel()

@@ -34,13 +34,11 @@ public class SpriteText : MonoBehaviour
 
 	public Color Color
 	{
-		get { return color; }
 		set { SetColor(value); }
 	}
 
 	public Camera RenderCamera
 	{
-		get { return renderCamera; }
 		set { renderCamera = value; }
 	}
 

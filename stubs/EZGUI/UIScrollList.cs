@@ -1,6 +1,5 @@
-// Stand-in for the EZ GUI library's UIScrollList and UIListItemContainer: the list's items are the controls
-// (and item containers) placed under it, in child order; nothing is drawn, so scrolling does nothing.
-using System.Collections.Generic;
+// Stand-in for the EZ GUI library's UIScrollList and UIListItemContainer: nothing is drawn, so scrolling
+// does nothing.
 using UnityEngine;
 
 public class UIScrollList : MonoBehaviour, IUIObject
@@ -13,45 +12,13 @@ public class UIScrollList : MonoBehaviour, IUIObject
 		set { data = value; }
 	}
 
-	public int Count
-	{
-		get { return Items().Count; }
-	}
-
 	public void ScrollListTo(float pos)
 	{
 	}
 
-	// The scripts call this after placing or removing items; the item order is read from the children.
+	// The scripts call this after placing or removing items.
 	public void RepositionItems()
 	{
-	}
-
-	List<IUIObject> Items()
-	{
-		List<IUIObject> items = new List<IUIObject>();
-		for (int i = 0; i < transform.childCount; ++i)
-			CollectItems(transform.GetChild(i), items);
-		return items;
-	}
-
-	// The first control or container down each branch is an item; its own children belong to it.
-	static void CollectItems(Transform t, List<IUIObject> items)
-	{
-		UIListItemContainer container = t.GetComponent<UIListItemContainer>();
-		if (container != null)
-		{
-			items.Add(container);
-			return;
-		}
-		AutoSpriteControlBase control = t.GetComponent<AutoSpriteControlBase>();
-		if (control != null)
-		{
-			items.Add(control);
-			return;
-		}
-		for (int i = 0; i < t.childCount; ++i)
-			CollectItems(t.GetChild(i), items);
 	}
 }
 
