@@ -161,9 +161,8 @@ namespace PridaRixPlayer
 		// The boss of every raid channel.
 		const TorchRaceContext.eRaceID RaidBoss = TorchRaceContext.eRaceID.e_FrostKing;
 
-		// The raid boss (also the mob of the stages its race falls to): a mob of its race with a blow that reaches the
-		// player, three phases, its strategy with the boss HP bar shown on the screen, and no meshes to switch between
-		// phases.
+		// The raid boss: a mob of its race with a blow that reaches the player, three phases, its strategy with the boss
+		// HP bar shown on the screen, and no meshes to switch between phases.
 		static void RegisterRaidBoss()
 		{
 			ExtraComponents["TorchAIStrategy_FrostKing._uiHPBar_Prefab"] = new[] { typeof(UIButton) };
