@@ -172,11 +172,6 @@ namespace UnityEngine
 			return (object)clip != null && Play(clip.name, PlayMode.StopSameLayer);
 		}
 
-		public bool Play(PlayMode mode)
-		{
-			return (object)clip != null && Play(clip.name, mode);
-		}
-
 		public bool Play(string animation)
 		{
 			return Play(animation, PlayMode.StopSameLayer);

@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine's message dispatch (SendMessage, BroadcastMessage, SendMessageUpwards and the
-// callbacks called by name): methods are found by reflection, private ones too, and cached per type.
+// Stand-in for the Unity engine's message dispatch (SendMessage, BroadcastMessage and the callbacks
+// called by name): methods are found by reflection, private ones too, and cached per type.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -150,20 +150,6 @@ namespace UnityEngine
 					received = true;
 			}
 			return received;
-		}
-
-		internal static void Upwards(GameObject go, string name, object value, SendMessageOptions options)
-		{
-			if (!go.activeInHierarchy)
-				return;
-			bool received = false;
-			for (Transform t = go._transform; (object)t != null; t = t._parent)
-			{
-				if (SendTo(t._gameObject, name, value))
-					received = true;
-			}
-			if (!received && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError("SendMessageUpwards " + name + " has no receiver!");
 		}
 
 		// An animation event: the parameter passed is the one matching the receiving method's parameter type.
