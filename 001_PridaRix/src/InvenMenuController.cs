@@ -152,7 +152,10 @@ public class InvenMenuController : MonoBehaviour
 			return;
 
 		leaveMode();
+	}
 
+	void OnMenuBack()
+	{
 		MenuManager.Instance.ShowGoldAndGemUI(false);
 	}
 

@@ -71,7 +71,10 @@ public class SkillMenuController : MonoBehaviour
 			ZensaDexData.DirtySkill = CheckNotLearnedRest();
 			ZensaDexData.Flush();
 		}
+	}
 
+	void OnMenuBack()
+	{
 		MenuManager.Instance.ShowGoldAndGemUI(false);
 	}
 

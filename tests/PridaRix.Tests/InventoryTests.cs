@@ -387,8 +387,12 @@ public class InventoryTests
 		using (var player = new PlayerRun())
 		{
 			player.Run(Then(PlayerRun.NewCharacter, "tap _btnShop", "tap _btnInven", "tap _btnShop", "key escape"));
-			Assert.Contains("_textItemName: Health potions", player.After("tap _btnInven", "tap _btnShop"));
-			Assert.Contains("[_singleBtn]", player.After("key escape"));
+			string shop = player.After("tap _btnInven", "tap _btnShop");
+			Assert.Contains("_textItemName: Health potions", shop);
+			Assert.Contains("_textGold: 500", shop);
+			string main = player.After("key escape");
+			Assert.Contains("[_singleBtn]", main);
+			Assert.DoesNotContain("_textGold", main);
 		}
 	}
 
