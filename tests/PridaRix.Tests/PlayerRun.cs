@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
 
 // Runs the start program (Player/) as a user would: a fresh process on a save folder, fed commands on standard
 // input, each answered by the screen it prints (a block that ends with an empty line). Each run is a new start
@@ -42,15 +43,49 @@ class PlayerRun : IDisposable
 		return ReadScreen();
 	}
 
-	// A new start of the program on the same save folder, with the commands played; returns all it printed.
+	// A new start of the program on the same save folder, with the commands played ("until TEXT" plays short waits
+	// until the screen shows TEXT); returns all it printed.
 	public string Run(params string[] commands)
 	{
 		Stop();
 		Output.Clear();
 		Start();
-		foreach (string command in commands)
-			Send(command);
+		foreach (string command in commands) {
+			if (command.StartsWith("until ", StringComparison.Ordinal))
+				Until(command.Substring(6));
+			else
+				Send(command);
+		}
 		return Output.ToString();
+	}
+
+	// Plays the commands (by default a short wait) over and over until the screen after one of them shows the text,
+	// for what the server's answers or a fight's chance bring (at most 300 rounds); returns that screen, which
+	// After("until " + text) finds too.
+	public string Until(string text, params string[] commands)
+	{
+		return Until(text, new Regex(Regex.Escape(text)), commands);
+	}
+
+	public string Until(Regex shows, params string[] commands)
+	{
+		return Until(shows.ToString(), shows, commands);
+	}
+
+	string Until(string text, Regex shows, params string[] commands)
+	{
+		string screen = "";
+		for (int i = 0; i < 300; ++i) {
+			foreach (string command in commands.Length > 0 ? commands : new[] { "wait 0.1" }) {
+				screen = Send(command);
+				if (shows.IsMatch(screen)) {
+					screen = screen.Substring(screen.IndexOf('\n') + 1);
+					Output.Append("> until ").Append(text).Append('\n').Append(screen);
+					return screen;
+				}
+			}
+		}
+		throw new Exception("never came: " + text + "; last screen:\n" + screen);
 	}
 
 	// The screen printed after the given command (the last one with that text).
