@@ -20,15 +20,9 @@ public class SinglePlayTests
 		return parts.SelectMany(p => p).ToArray();
 	}
 
-	// The screens after each skill press of a fight: press, then wait.
-	static IEnumerable<string> Fight(int presses, string wait = "wait 0.5")
-	{
-		for (int i = 0; i < presses; ++i)
-		{
-			yield return "tap UI_SkillBtn_1";
-			yield return wait;
-		}
-	}
+	// A round of a fight: a skill press, then a short wait. Where the mobs stand and what the hits do is chance, so
+	// a test attacks until the screen shows what it waits for (PlayerRun.Until).
+	static readonly string[] Attack = { "tap UI_SkillBtn_1", "wait 0.5" };
 
 	// A restart of the game on the same save: the logo, then the main menu.
 	static readonly string[] Restart = { "wait 4", "tap _gameLogo" };
@@ -112,8 +106,23 @@ public class SinglePlayTests
 	public void AStageIsPlayedToItsResult()
 	{
 		using PlayerRun run = new PlayerRun();
-		run.Run(Commands(PlayerRun.NewCharacter, EnterStage, Fight(14), new[] { "tap UI_Potion_HP" }, Fight(10),
-			new[] { "wait 12", "tap _nextBtn", "tap BtnStage_1" }));
+		// rage mode needs hits in a row: the rage passive at level 10 (rage after 4 combos, not 24) makes sure it
+		// starts whatever the mobs do
+		run.Run(PlayerRun.NewCharacter);
+		WithSave(run.Folder, () => {
+			ZensaDexData.GetSelectedCharData().skills.Add(new JDSaveData_v1.PerSkillInfo { skillIndex = 1001, skillLevel = 10 });
+			ZensaDexData.SetDirty();
+			return 0;
+		});
+		run.Run(Commands(Restart, EnterStage));
+		// kills drop potions; with two picked up (the cool time shows while one is left) and the mobs' hits taken,
+		// one is drunk; then the fight goes on to the result
+		run.Until(new Regex(@"\[UI_Potion_HP\] button: [2-9]"), Attack);
+		run.Until(new Regex(@"\[UI_HPBar\] button \(([0-8]?\d|90)% shown\)"), Attack);
+		run.Send("tap UI_Potion_HP");
+		run.Until("_textTitle: Stage 1 Clear!", Attack);
+		run.Send("tap _nextBtn");
+		run.Send("tap BtnStage_1");
 
 		// the stage's HUD: skill button, potions, HP/MP bars, exp and level, auto target, pause; then the start title
 		string hud = run.After("tap _dialogStageInfo_StartGame");
@@ -142,8 +151,7 @@ public class SinglePlayTests
 		Assert.True(Shown(potion, "UI_HPBar") > Shown(beforePotion[beforePotion.Length - 1], "UI_HPBar"), potion);
 
 		// all triggers done: the result, then the next stage is open
-		string result = run.After("wait 12");
-		Assert.Contains("_textTitle: Stage 1 Clear!", result);
+		string result = run.After("until _textTitle: Stage 1 Clear!");
 		Assert.Matches(@"_textGold: [1-9]\d*\n", result);
 		Assert.Contains("[_nextBtn] button: Next", result);
 		// the damage numbers have faded
@@ -166,7 +174,11 @@ public class SinglePlayTests
 		using PlayerRun run = new PlayerRun();
 		run.Run(PlayerRun.NewCharacter);
 		WithSave(run.Folder, () => ZensaDexData.Exp = 1290u);
-		run.Run(Commands(Restart, EnterStage, Fight(6, "wait 1"), new[] { "tap UI_SkillBtn_2" }));
+		run.Run(Commands(Restart, EnterStage));
+		// attacks until a kill brings the level up, and the attack ends
+		run.Until("  Text: 2", "tap UI_SkillBtn_1", "wait 1");
+		run.Send("wait 1");
+		run.Send("tap UI_SkillBtn_2");
 		string[] screens = run.Output.ToString().Split("\n> ");
 		Assert.Contains(screens, s => s.Contains("  Text: 2"));
 		Assert.Contains("New skill unlocked: Triple Shot Lv.1", run.Output.ToString());
@@ -195,13 +207,17 @@ public class SinglePlayTests
 			Skills((4, true), (5, true), (6, true), (8, true));
 			return ZensaDexData.Exp = 2000000u;
 		});
-		// each pressed at the start of a stage (then given up): its hits on the mobs show (their bites do 19)
-		string[] buttons = { "tap UI_SkillBtn_2", "tap UI_SkillBtn_3", "tap UI_SkillBtn_4", "tap UI_SkillBtn_5" };
-		run.Run(Commands(Restart, EnterStage, buttons.SelectMany(b => new[] {
-			b, "wait 1", "tap _btnPause", "tap _btnMainMenu", "tap _dialogStageInfo_StartGame" })));
-		Func<string, int> hits = screen => Regex.Matches(screen, @"_hitDamagePrefab\(Clone\): \D*(\d+)").Count(m => int.Parse(m.Groups[1].Value) >= 50);
-		foreach (string button in buttons)
-			Assert.True(hits(run.After(button)) + hits(run.After(button, "wait 1")) > 0, run.After(button, "wait 1"));
+		// each pressed at the start of a stage until its hits on the mobs show, 50 or more (their bites do 19), then
+		// the stage given up
+		run.Run(Commands(Restart, EnterStage));
+		Regex hit = new Regex(@"_hitDamagePrefab\(Clone\): \D*([5-9]\d|\d{3,})\n");
+		foreach (string button in new[] { "tap UI_SkillBtn_2", "tap UI_SkillBtn_3", "tap UI_SkillBtn_4", "tap UI_SkillBtn_5" })
+		{
+			run.Until(hit, button, "wait 1");
+			run.Send("tap _btnPause");
+			run.Send("tap _btnMainMenu");
+			run.Send("tap _dialogStageInfo_StartGame");
+		}
 	}
 
 	[Fact]
@@ -231,8 +247,10 @@ public class SinglePlayTests
 			return ZensaDexData.Stage = 2;
 		});
 		string[] timeAttack = { "tap BtnStage_1", "tap _dialogStageInfo_TimeAttack", "tap _dialogStageInfo_StartGame", "wait 3", "tap OnTouch", "tap OnTouch", "tap OnTouch" };
-		run.Run(Commands(Restart, new[] { "tap _singleBtn" }, timeAttack, Fight(20), new[] { "wait 12", "tap _nextBtn" },
-			timeAttack, new[] { "drag -100 0 20", "wait 15" }));
+		run.Run(Commands(Restart, new[] { "tap _singleBtn" }, timeAttack));
+		run.Until("_textTitle: Stage 1 Clear!", Attack);
+		foreach (string command in Commands(new[] { "tap _nextBtn" }, timeAttack, new[] { "drag -100 0 20", "wait 15" }))
+			run.Send(command);
 		Assert.Contains("[_btnTimer] button: 0:25", run.After("tap _dialogStageInfo_StartGame"));
 		// each kill adds 10 seconds: the timer goes past its start
 		Assert.Contains(run.Output.ToString().Split("\n> "), s => Regex.IsMatch(s, @"\[_btnTimer\] button: 0:(2[6-9]|[3-9]\d)"));
@@ -338,8 +356,11 @@ public class SinglePlayTests
 			return 0;
 		});
 		string[] items = { "AR_Body01_c", "AR_Boots01_c", "AR_Hair01_c", "AR_Gloves01_c" };
-		run.Run(Commands(Restart, EnterStage, Fight(24), new[] { "wait 12", "tap _nextBtn", "tap _btnInven" },
-			items.SelectMany(item => new[] { "tap " + item, "tap _btnDetail", "tap _detailCacelBtn" }), new[] { "tap LightBow01", "tap _btnDetail" }));
+		run.Run(Commands(Restart, EnterStage));
+		run.Until("_textTitle: Stage 1 Clear!", Attack);
+		foreach (string command in Commands(new[] { "wait 12", "tap _nextBtn", "tap _btnInven" },
+			items.SelectMany(item => new[] { "tap " + item, "tap _btnDetail", "tap _detailCacelBtn" }), new[] { "tap LightBow01", "tap _btnDetail" }))
+			run.Send(command);
 
 		// the five mobs of the stage count; the eighth to tenth kill unlock the option, with a notice in play
 		Assert.Contains("_textQuestInfo: 5/10 (50%)", run.After("tap AR_Body01_c", "tap _btnDetail"));
@@ -404,14 +425,14 @@ public class SinglePlayTests
 			ZensaDexData.AddSelCharItem(new JDSaveData_v1.PerItemInfo { itemType = (uint)TorchItemDef.ItemType.ExpBooster, stackCount = 1 });
 			return 0;
 		});
-		run.Run(Commands(Restart, new[] { "tap _btnInven", "tap ExpBooster", "tap _btnUse", "key escape" }, EnterStage, Fight(24), new[] { "wait 12" }));
+		run.Run(Commands(Restart, new[] { "tap _btnInven", "tap ExpBooster", "tap _btnUse", "key escape" }, EnterStage));
+		run.Until("_textTitle: Stage 1 Clear!", Attack);
 		// the main menu shows the booster in use and its remaining time
 		string menu = run.After("key escape");
 		Assert.Contains("_textDesc: EXP Booster in use", menu);
 		Assert.Matches(@"\[_imgExpBooster\] button: \d+:\d+:\d+\n", menu);
 		string[] screens = run.Output.ToString().Split("\n> ");
 		Assert.Contains(screens, s => s.Contains("_gainedExpPrefab(Clone): EXP +120 [#FF8600](x2)"));
-		Assert.Contains("_textTitle: Stage 1 Clear!", run.After("wait 12"));
 		// twice the 600 of the stage played without a booster
 		Assert.Equal(1200u, WithSave(run.Folder, () => ZensaDexData.Exp));
 
@@ -428,9 +449,9 @@ public class SinglePlayTests
 		MemoryStream changed = new MemoryStream();
 		serializer.Serialize(changed, boosters);
 		File.WriteAllBytes(boosterFile, AESCrypto.EncryptString(changed.ToArray(), installId));
-		run.Run(Commands(Restart, new[] { "tap _singleBtn", "tap BtnStage_1", "tap _dialogStageInfo_StartGame", "wait 3" }, Fight(10)));
+		run.Run(Commands(Restart, new[] { "tap _singleBtn", "tap BtnStage_1", "tap _dialogStageInfo_StartGame", "wait 3" }));
+		run.Until("_gainedExpPrefab(Clone): EXP +120\n", Attack);
 		screens = run.Output.ToString().Split("\n> ");
-		Assert.Contains(screens, s => s.Contains("_gainedExpPrefab(Clone): EXP +120\n"));
 		Assert.DoesNotContain(screens, s => s.Contains("(x2)"));
 	}
 }
