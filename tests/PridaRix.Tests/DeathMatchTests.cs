@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 using Xunit;
 
 // The death match jobs against the stand-in server, from the start program as new users play them: two
@@ -20,17 +21,10 @@ public class DeathMatchTests
 		return player;
 	}
 
-	// Runs short waits until the screen shows the text (300 of them, each with the half second of frames after a
-	// command, at most 180 s of the game's time); returns that screen.
+	// Runs short waits until the screen shows the text (PlayerRun.Until); returns that screen.
 	static string Until(PlayerRun player, string text)
 	{
-		string screen = "";
-		for (int i = 0; i < 300; ++i) {
-			screen = player.Send("wait 0.1");
-			if (screen.Contains(text))
-				return screen;
-		}
-		throw new Exception("no \"" + text + "\" within 180 s of the game; last screen:\n" + screen);
+		return player.Until(text);
 	}
 
 	// Main menu -> login server -> game server by key -> the room list with the death match info.
@@ -223,16 +217,7 @@ public class DeathMatchTests
 	// The local player's blows at the one beside it until its screen shows the text.
 	static string HitUntil(PlayerRun attacker, string text)
 	{
-		string screen = "";
-		for (int i = 0; i < 60; ++i) {
-			screen = attacker.Send("tap UI_SkillBtn_1");
-			if (screen.Contains(text))
-				return screen;
-			screen = attacker.Send("wait 0.3");
-			if (screen.Contains(text))
-				return screen;
-		}
-		throw new Exception("no \"" + text + "\" after the blows; last screen:\n" + screen);
+		return attacker.Until(text, "tap UI_SkillBtn_1", "wait 0.3");
 	}
 
 	static string HitUntilScore(PlayerRun attacker, uint redScore)
@@ -266,6 +251,8 @@ public class DeathMatchTests
 			// the other changes to the host's team: no one is left in blue, so the start is withdrawn; and back
 			b.Send("tap OnBtnChangeTeam");
 			Until(a, "[#444444]Start");
+			// the other's own lobby shows it in red too (its class mark in the second red place) before it changes back
+			b.Until(new Regex(@"_btnClass\] button\n  \[_btnReady\] button\n  \[_btnClass\]"));
 			b.Send("tap OnBtnChangeTeam");
 			Until(a, "[#FFFFFF]Start");
 

@@ -273,7 +273,7 @@ public class SinglePlayTests
 		{
 			using PlayerRun run = new PlayerRun();
 			run.Run(Commands(PlayerRun.NewCharacter, EnterStage, new[] { "drag -100 0 8", "tap UI_SkillBtn_1",
-				"wait 120", "tap _resurrectNow", "wait 120", "tap _resurrectNow", "tap OnBtnYes", "wait 2", "tap _btnOK", "tap _giveUp", "wait 3" }));
+				"wait 120", "tap _resurrectNow", "wait 120", "tap _resurrectNow", "tap OnBtnYes", "until _textMessage: Purchase failed", "tap _btnOK", "tap _giveUp", "wait 3" }));
 			// run away with the joystick: a press far from the mobs hits nothing (they catch up and kill the character)
 			string away = run.After("tap UI_SkillBtn_1");
 			Assert.DoesNotContain("_mobHPPrefab", away);
@@ -292,7 +292,7 @@ public class SinglePlayTests
 			Assert.Contains("[_resurrectMenu] button: Resurrect?", refused);
 			Assert.Contains("_desc: Not enough gems. Go to the shop?", refused);
 			Assert.Contains("_gemPrice: $0.99", refused);
-			Assert.Contains("_textMessage: Purchase failed: billing is not available (daaf_7gem).", run.After("wait 2"));
+			Assert.Contains("_textMessage: Purchase failed: billing is not available (daaf_7gem).", run.After("until _textMessage: Purchase failed"));
 			Assert.Contains("_textGem: 2", run.After("wait 3"));
 			Assert.Contains("_textTitle: Shop", run.After("wait 3"));
 			Assert.Equal(2u, WithSave(run.Folder, () => ZensaDexData.Gem));
