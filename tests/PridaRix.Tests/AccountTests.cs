@@ -22,14 +22,11 @@ public class AccountTests
 		}
 	}
 
-	// Waits (simulated half seconds, a real moment each) until the screen shows the text; the server's first
-	// answers take real time.
+	// Waits (short simulated waits, a real moment each) until the screen shows the text; the server's answers take
+	// real time.
 	static string Until(PlayerRun player, string text)
 	{
-		string screen = "";
-		for (int i = 0; i < 60 && !screen.Contains(text); ++i)
-			screen = player.Send("wait 0.5");
-		return screen;
+		return player.Until(text);
 	}
 
 	// A device with the account setting on: the first start makes the install (and its prefs), then the device
@@ -54,12 +51,15 @@ public class AccountTests
 		return Until(player, until);
 	}
 
-	static string Create(PlayerRun player, string name)
+	// Creates an archer of that name, which in account mode goes through the server: waits until the screen shows
+	// the text, by default the new character in the list.
+	static string Create(PlayerRun player, string name, string until = null)
 	{
 		player.Send("tap _btnArcher");
 		player.Send("tap _btnSelect");
 		player.Send("type _textName " + name);
-		return player.Send("tap _btnCreate");
+		player.Send("tap _btnCreate");
+		return Until(player, until ?? "_textCharName: " + name);
 	}
 
 	[Fact]
@@ -106,10 +106,11 @@ public class AccountTests
 				Login(first, "[_btnArcher]");
 				Create(first, "Robin");
 				first.Send("tap Slot2/Btn_Add");
-				Assert.Contains("This name is already in use.", Create(first, "Robin"));
+				Assert.Contains("This name is already in use.", Create(first, "Robin", "already in use"));
 				first.Send("tap _btnOK");
 				first.Send("type _textName Conan");
-				Assert.Contains("_textCharName: Conan", first.Send("tap _btnCreate"));
+				first.Send("tap _btnCreate");
+				Assert.Contains("_textCharName: Conan", Until(first, "_textCharName: Conan"));
 
 				first.Send("tap OnBtnCharDelete");
 				string code = Regex.Match(first.Send("tap _btnOK"), @"Type (\d+) to delete").Groups[1].Value;
@@ -146,20 +147,17 @@ public class AccountTests
 				// the server goes away during the stage
 				server.Stop();
 				server = null;
-				string screen = "";
-				for (int i = 0; i < 100 && !screen.Contains("[_nextBtn]"); ++i)
-					screen = first.Send("tap UI_SkillBtn_1");
+				first.Until("[_nextBtn]", "tap UI_SkillBtn_1");
 				string failed = Until(first, "could not be saved");
 				Assert.Contains("The data could not be saved to the server.", failed);
 				Assert.Contains("[_btnOK] button: Retry", failed);
 				Assert.Contains("[_btnCancel] button: Later", failed);
 
-				// back again: the retry uploads the character with its stage
+				// back again: the retry uploads the character with its stage; read once the game's waits for the
+				// connection and for the answer (five seconds each) are over, when a failed retry asks again
 				server = StartServer();
 				first.Send("tap _btnOK");
-				string saved = "";
-				for (int i = 0; i < 20 && (saved.Length == 0 || saved.Contains("could not be saved")); ++i)
-					saved = first.Send("wait 1");
+				string saved = first.Send("wait 15");
 				Assert.DoesNotContain("could not be saved", saved);
 				Assert.Contains("[_nextBtn]", saved);
 
@@ -297,17 +295,24 @@ public class AccountTests
 				string gift = Until(player, "A gift from the team");
 				Assert.Contains("A gift from the team", gift);
 				player.Send("tap _btnReceive");
-				Assert.DoesNotContain("A gift from the team", Until(player, "[_singleBtn]"));
+				// the gift goes once the server has given it
+				string menu = player.Until(new Regex(@"^(?![\s\S]*A gift from the team)[\s\S]*\[_singleBtn\]"));
+				Assert.DoesNotContain("A gift from the team", menu);
 				Assert.Contains("_textGem: 15", player.Send("tap _btnSkill"));
 
-				// the SDK reports a free gem offer done; the server's check says unpaid
+				// the SDK reports a free gem offer done; the server's check says unpaid. Back in the main menu, its gift
+				// check (answered after that one) shows another gift, queued now, which is left untaken.
+				server.QueueGift(1000, 900006, 10, "Another gift");
 				Assert.Contains("sent onGetGift to RalratiaManager", player.Send("android onGetGift {\"cpi\":1}"));
-				player.Send("wait 1");
+				player.Send("key escape");
+				Until(player, "Another gift");
 				player.Send("key escape");
 				Assert.Contains("_textGem: 15", player.Send("tap _btnSkill"));
 
-				// taken once: not offered again
-				Assert.DoesNotContain("A gift from the team", player.Run("wait 4", "tap _gameLogo", "wait 2"));
+				// taken once: not offered again, while the other gift is (the main menu checks for gifts when it is
+				// entered from another menu)
+				Assert.DoesNotContain("A gift from the team",
+					player.Run("wait 4", "tap _gameLogo", "tap _btnSkill", "key escape", "until Another gift"));
 			}
 		}
 		finally {
