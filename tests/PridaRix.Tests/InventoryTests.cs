@@ -22,7 +22,7 @@ public class InventoryTests
 		{
 			commands.Add("tap product_" + product + "/_btnItem");
 			commands.Add("tap _btnOK");
-			commands.Add("wait 1");
+			commands.Add("until _textMessage: You bought");
 			commands.Add("tap _btnOK");
 		}
 		commands.Add("tap _btnInven");
@@ -68,6 +68,9 @@ public class InventoryTests
 			seed++;
 		return seed;
 	}
+
+	// The enchant dialog's result, a success or a failure, once the server's answer is in.
+	static readonly Regex EnchantResult = new Regex(@"\[_btnTitle\] button: (Success|Failed)!");
 
 	[Fact]
 	public void InventoryShowsTheItemsAndTheirDetailAndEquipsTheSelectedOne()
@@ -138,8 +141,8 @@ public class InventoryTests
 			using (var player = new PlayerRun())
 			{
 				NewCharacterWith(player, () => { AddItem(ItemType.HuntingBow01r_a); AddItem(ItemType.MiddleStone, 2); });
-				player.Run(Then(Restart, "tap HuntingBow01r_a", "tap _btnEnchant", "tap _btnEnchantByGem", "wait 3", "tap _btnOK",
-					"tap OnBtnCancel", "tap _btnDetail"));
+				player.Run(Then(Restart, "tap HuntingBow01r_a", "tap _btnEnchant", "tap _btnEnchantByGem",
+					"until [_btnTitle] button: Success!", "tap _btnOK", "tap OnBtnCancel", "tap _btnDetail"));
 				Assert.Contains("_textQuestInfo: 1/5 (20%)", player.After("tap _btnDetail"));
 			}
 		}
@@ -157,14 +160,14 @@ public class InventoryTests
 		{
 			using (var player = new PlayerRun())
 			{
-				player.Run(Then(PlayerRun.NewCharacter, "tap _btnSkill", "tap ar_skill_trishot", "tap _btnBuyByGem", "wait 1",
-					"tap ar_skill_normal", "tap _btnBuyByGold", "tap _btnOK",
+				player.Run(Then(PlayerRun.NewCharacter, "tap _btnSkill", "tap ar_skill_trishot", "tap _btnBuyByGem",
+					"until Triple Shot Lv.1/4", "tap ar_skill_normal", "tap _btnBuyByGold", "tap _btnOK",
 					"tap _backButton", "tap _singleBtn", "tap _dialogStageInfo_StartGame", "wait 3"));
 				string skills = player.After("tap _btnSkill");
 				Assert.Contains("[ar_skill_normal] button: [#999999]Shot Lv.1/4 [Equipped]", skills);
 				Assert.Contains("[ar_skill_trishot] button: [#999999]Triple Shot Lv.0/4", skills);
 				Assert.Contains("_textGemPrice: 1 Gem", player.After("tap ar_skill_trishot"));
-				string learned = player.After("tap _btnBuyByGem");
+				string learned = player.After("until Triple Shot Lv.1/4");
 				Assert.Contains("[ar_skill_trishot] button: [#999999]Triple Shot Lv.1/4 [Equipped]", learned);
 				Assert.Contains("_textGem: 4", learned);
 				Assert.Contains("_textMessage: Level 7", player.After("tap _btnBuyByGold"));
@@ -188,13 +191,13 @@ public class InventoryTests
 			using (var player = new PlayerRun())
 			{
 				player.Run(Then(Buy(8, 11), "tap LightBow01m_a", "tap _btnEnchant", "tap _btnEnchantByGold", "tap _btnCancel",
-					"tap _btnEnchantByGem", "wait 3"));
+					"tap _btnEnchantByGem", "until [_btnTitle] button: Success!"));
 				string dialog = player.After("tap _btnEnchant");
 				Assert.Contains("[_btnStone] button: NormalStone (Owned 3)", dialog);
 				Assert.Contains("_textGold: 400", dialog);
 				Assert.Contains("_textGem: 1", dialog);
 				Assert.Contains("Not enough gold. / Go to the shop?", player.After("tap _btnEnchantByGold"));
-				string result = player.After("wait 3");
+				string result = player.After("until [_btnTitle] button: Success!");
 				Assert.Contains("[_btnTitle] button: Success!", result);
 				Assert.Contains("_textGem: 4", result);
 				Assert.Contains("_textEnchantLevel: 1/4", result);
@@ -229,8 +232,7 @@ public class InventoryTests
 				Assert.Contains("_textGold: 741", player.After("tap _btnEnchant"));
 				server.SetRandomSeed(FailingSeed(90));
 				player.Send("tap _btnEnchantByGold");
-				player.Send("wait 3");
-				string result = player.After("wait 3");
+				string result = player.Until(EnchantResult);
 				Assert.Contains("[_btnTitle] button: Failed!", result);
 				Assert.Contains("_textGold: 259", result);
 				Assert.Contains("_textEnchantLevel: 0/7", result);
@@ -260,14 +262,14 @@ public class InventoryTests
 					AddItem(ItemType.HighestStone, 5);
 					ZensaDexData.BP = 2250;
 				});
-				player.Run("wait 4", "tap _gameLogo", "tap _btnShop", "wait 1", "tap product_15/_btnItem", "tap _btnOK", "wait 1", "tap _btnOK",
-					"tap _btnInven", "tap Trinity01l_a", "tap _btnEnchant", "tap _btnEnchantByGold", "wait 3");
+				player.Run("wait 4", "tap _gameLogo", "tap _btnShop", "wait 1", "tap product_15/_btnItem", "tap _btnOK",
+					"until _textMessage: You bought", "tap _btnOK", "tap _btnInven", "tap Trinity01l_a", "tap _btnEnchant", "tap _btnEnchantByGold");
 				string dialog = player.After("tap _btnEnchant");
 				Assert.Contains("_textGold: 250", dialog);
 				Assert.Contains("[_btnEnchantByGold] button: Upgrade", dialog);
 				Assert.DoesNotContain("[_btnEnchantByGem]", dialog);
 				// charged the same whether it succeeded or failed
-				string result = player.After("wait 3");
+				string result = player.Until(EnchantResult);
 				Assert.Contains("_textBP: 0", result);
 				Assert.DoesNotContain("[HighestStone] radio", result);
 			}
@@ -291,10 +293,12 @@ public class InventoryTests
 					AddItem(ItemType.LightBow01r_a);
 					AddItem(ItemType.NormalStone, 2);
 				});
-				player.Run(Then(Restart, "tap LightBow01r_a", "tap _btnEnchant", "tap _btnEnchantByGem", "wait 3", "tap _btnOK",
-					"tap OnBtnCancel", "tap _btnBreak", "tap _btnBreakItem", "wait 1", "tap _btnOK"));
-				Assert.Contains("_textEnchantLevel: 1/7", player.After("wait 3"));
-				string broken = player.After("tap _btnBreakItem", "wait 1");
+				player.Run(Then(Restart, "tap LightBow01r_a", "tap _btnEnchant", "tap _btnEnchantByGem",
+					"until [_btnTitle] button: Success!", "tap _btnOK", "tap OnBtnCancel", "tap _btnBreak", "tap _btnBreakItem",
+					"until _textGold: 400", "tap _btnOK"));
+				Assert.Contains("_textEnchantLevel: 1/7", player.After("until [_btnTitle] button: Success!"));
+				// the server's answer brings the stones and charges the gold
+				string broken = player.After("until _textGold: 400");
 				Match stones = Regex.Match(broken, @"_textStoneCount: x([23])\n");
 				Assert.True(stones.Success, broken);
 				Assert.Contains("_textTitle: The item was broken down.", broken);
@@ -320,12 +324,13 @@ public class InventoryTests
 		{
 			using (var player = new PlayerRun())
 			{
-				player.Run(Then(Buy(11), "tap NormalStone", "tap _btnEnchant", "tap _btnEnchantByGold", "wait 3", "tap _btnOK"));
+				player.Run(Then(Buy(11), "tap NormalStone", "tap _btnEnchant", "tap _btnEnchantByGold",
+					"until [_btnTitle] button: Success!", "tap _btnOK"));
 				string dialog = player.After("tap _btnEnchant");
 				Assert.Contains("[_btnTitle] button: Combine NormalStone", dialog);
 				Assert.Contains("_textItemCount: x3", dialog);
 				Assert.Contains("_textGold: 100", dialog);
-				Assert.Contains("[_btnTitle] button: Success!", player.After("wait 3"));
+				Assert.Contains("[_btnTitle] button: Success!", player.After("until [_btnTitle] button: Success!"));
 				string inven = player.After("tap _btnOK");
 				Assert.Contains("_textGold: 350", inven);
 				Assert.Contains("[MiddleStone] radio", inven);
@@ -427,10 +432,10 @@ public class InventoryTests
 			{
 				player.Run(Then(PlayerRun.NewCharacter, "tap _btnShop", "wait 1", "tap product_4/_btnLens", "tap _detailCacelBtn",
 					"tap product_13/_btnLens", "tap OnBtnClose",
-					"tap product_1/_btnItem", "tap _btnOK", "wait 1", "tap _btnOK",
+					"tap product_1/_btnItem", "tap _btnOK", "until You bought Health potions.", "tap _btnOK",
 					"tap product_4/_btnItem", "tap _btnOK", "tap _btnCancel",
 					"tap product_6/_btnItem", "tap _btnOK", "tap _btnCancel",
-					"tap product_7/_btnItem", "tap _btnOK", "wait 2", "tap _btnOK", "tap _btnInven"));
+					"tap product_7/_btnItem", "tap _btnOK", "until Purchase failed:", "tap _btnOK", "tap _btnInven"));
 				string shop = player.After("wait 1");
 				Assert.Contains("_textTitle: Shop", shop);
 				Assert.Contains("_textItemName: Health potions", shop);
@@ -451,7 +456,7 @@ public class InventoryTests
 				Assert.Contains("You bought Health potions.", player.Output.ToString());
 				Assert.Contains("Not enough gems.", player.Output.ToString());
 				Assert.Contains("Not enough BP.", player.Output.ToString());
-				string cash = player.After("wait 2");
+				string cash = player.After("until Purchase failed:");
 				Assert.Contains("Purchase failed: billing is not available (potion_crate_30).", cash);
 				Assert.DoesNotContain("You bought Potion crate", cash);
 				string inven = player.After("tap _btnInven");
@@ -474,9 +479,9 @@ public class InventoryTests
 		{
 			using (var player = new PlayerRun())
 			{
-				player.Run(Then(PlayerRun.NewCharacter, "tap _btnShop", "wait 1", "tap product_9/_btnItem", "tap _btnOK", "wait 2",
-					"tap _btnOpen", "tap _btnOK", "tap _btnInven"));
-				string result = player.After("wait 2");
+				player.Run(Then(PlayerRun.NewCharacter, "tap _btnShop", "wait 1", "tap product_9/_btnItem", "tap _btnOK",
+					"until _textNotice: You got", "tap _btnOpen", "tap _btnOK", "tap _btnInven"));
+				string result = player.After("until _textNotice: You got");
 				Assert.Contains("_textTitle: MagicRandomBox", result);
 				Match won = Regex.Match(result, @"_textNotice: You got \[#\w+\](\w+)\[#FFFFFF\]!");
 				Assert.True(won.Success, result);
