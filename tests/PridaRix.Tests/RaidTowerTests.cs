@@ -48,7 +48,7 @@ public class RaidTowerTests
 	public void RaidMenuShowsChannelsKeysAndClosedAndSellsAKey()
 	{
 		Online((player, server) => {
-			string menu = Tap(player, "_bossRaidBtn", "_textKeyCount: x");
+			string menu = Tap(player, "_bossRaidBtn", "_raidSuggestLevelRange: (Lv. 1-15)");
 			Assert.Contains("_textName: Easy", menu);
 			Assert.Contains("_textName: Very Hard", menu);
 			Assert.Contains("_textBossCounter: 10/10", menu);
@@ -57,7 +57,7 @@ public class RaidTowerTests
 			Assert.Contains("_raidSuggestLevelRange: (Lv. 1-15)", menu);
 			Assert.Contains("Reward1: 1st", menu);
 			Assert.Contains("UI_Price: 10000", menu);
-			string normal = player.Send("tap Channel2/_btnSelectionOverlay");
+			string normal = Tap(player, "Channel2/_btnSelectionOverlay", "_raidDifficulty: Difficulty: Normal");
 			Assert.Contains("_raidDifficulty: Difficulty: Normal", normal);
 			Assert.Contains("UI_Price: 20000", normal);
 
@@ -114,15 +114,10 @@ public class RaidTowerTests
 		return screen.Contains(text) ? screen : WaitUntil(player, text, "wait 0.2");
 	}
 
-	// Runs the game a little at a time until the screen shows the text (at most 30 times); returns that screen.
+	// Runs the game a little at a time until the screen shows the text; returns that screen.
 	static string WaitUntil(PlayerRun player, string text, string wait = "wait 1")
 	{
-		for (int i = 0; i < 30; ++i) {
-			string screen = player.Send(wait);
-			if (screen.Contains(text))
-				return screen;
-		}
-		throw new Exception("never came: " + text);
+		return player.Until(text, wait);
 	}
 
 	[Fact]
@@ -132,6 +127,8 @@ public class RaidTowerTests
 			Tap(player, "_bossRaidBtn", "_textKeyCount: x");
 			EnterNewRoom(player);
 			WaitUntil(player, "[_uiHPBar_Prefab(Clone)] button", "wait 0.2");
+			// the first game's help (three pages) comes up a moment after the start
+			WaitUntil(player, "[OnTouch]", "wait 0.2");
 			player.Send("tap OnTouch");
 			player.Send("tap OnTouch");
 			player.Send("tap OnTouch");
@@ -143,10 +140,11 @@ public class RaidTowerTests
 			Assert.Contains("_rankingName: Robin", dead);
 			Assert.Matches(@"_rankingContribute: [1-9]\d*", dead);
 			Assert.Contains("[_btnResurrect] button: Resurrect Now", dead);
-			string alive = player.Send("tap _btnResurrect");
-			Assert.DoesNotContain("Resurrect?", alive);
-			// full again (91% shown: the bar's ends are its frame), less what the boss struck since
-			Assert.Matches(@"\[UI_HPBar\] button \([6-9]\d% shown\)", alive);
+			Assert.DoesNotContain("Resurrect?", player.Send("tap _btnResurrect"));
+			// full again when the server's answer comes, after the blows sent before it (91% shown: the bar's ends
+			// are its frame), less what the boss struck since
+			var full = new Regex(@"\[UI_HPBar\] button \([6-9]\d% shown\)");
+			Assert.Matches(full, player.Until(full, "wait 1"));
 
 			// the boss falls: each player's reward, then Next leaves the room for the raid menu
 			string result = FightUntil(player, "[_btnOK] button: ");
@@ -184,6 +182,8 @@ public class RaidTowerTests
 				Tap(other, "_bossRaidBtn", "_textKeyCount: x");
 				Tap(other, "_btnStart", "[UI_SkillBtn_1]");
 				WaitUntil(other, "[_uiHPBar_Prefab(Clone)] button", "wait 0.2");
+				// the first game's help (three pages) comes up a moment after the start
+				WaitUntil(other, "[OnTouch]", "wait 0.2");
 				other.Send("tap OnTouch");
 				other.Send("tap OnTouch");
 				other.Send("tap OnTouch");
@@ -218,7 +218,7 @@ public class RaidTowerTests
 			Assert.Contains("_name: Fabio", second);
 			Assert.Contains("_name: Robin", second);
 			Assert.DoesNotContain("Alice", second);
-			Assert.Contains("_name: Alice", player.Send("tap _prevRankPageBtn"));
+			Assert.Contains("_name: Alice", Tap(player, "_prevRankPageBtn", "_rankPageInfo: 1/2"));
 
 			// the season ends: the reward of rank 7 waits for Robin and is received once
 			server.EndRankingSeason();
@@ -260,15 +260,11 @@ public class RaidTowerTests
 		});
 	}
 
-	// Attacks until the screen shows the text (at most 80 taps); returns that screen.
+	// Attacks (a blow, then a short wait for the server's answers) until the screen shows the text; returns that
+	// screen.
 	static string FightUntil(PlayerRun player, string text)
 	{
-		for (int i = 0; i < 80; ++i) {
-			string screen = player.Send("tap UI_SkillBtn_1");
-			if (screen.Contains(text))
-				return screen;
-		}
-		throw new Exception("never came: " + text);
+		return player.Until(text, "tap UI_SkillBtn_1", "wait 0.1");
 	}
 
 	// A new tower run from floor 1: two floors offline, then Next enters the event floor (3) that the server named.
@@ -306,8 +302,10 @@ public class RaidTowerTests
 		Online((player, server) => {
 			ToTheEventFloor(player);
 			// the event floor runs on the server's clock (its minute, not the level's own start time) with the
-			// mobs the server brings: when its time runs out there, the floor ends unfinished
-			Assert.Matches(@"\[_btnTimer\] button: (0:5\d|1:00)", player.Send("show"));
+			// mobs the server brings: when its time runs out there, the floor ends unfinished (the timer shows the
+			// server's minute once its sync comes)
+			var minute = new Regex(@"\[_btnTimer\] button: (0:5\d|1:00)");
+			Assert.Matches(minute, player.Until(minute));
 			WaitUntil(player, "target: UndeadDog(Clone)", "wait 0.2");
 			server.TimeOutTowerEvents();
 			WaitUntil(player, "_itemPickUpDisplay: Stage failed.", "wait 0.2");
@@ -333,9 +331,9 @@ public class RaidTowerTests
 	{
 		Online((player, server) => {
 			ToTheEventFloor(player);
-			string cleared = FightUntil(player, "[_btnTitle] button: Floor 3 Clear!");
-			// the bonus comes from the server: 100 gold a floor
-			Assert.Contains("[_btnReward] button: 300 [#F0F0F0]Gold", cleared + WaitUntil(player, "[_btnReward] button: ", "wait 0.2"));
+			FightUntil(player, "[_btnTitle] button: Floor 3 Clear!");
+			// the bonus comes from the server (its answer after the blows sent before): 100 gold a floor
+			Assert.Contains("[_btnReward] button: 300 [#F0F0F0]Gold", WaitUntil(player, "[_btnReward] button: 300 "));
 			player.Send("tap _btnNext");
 			Assert.Contains("[UI_TitleMessage(Clone)] button: Floor 4", player.Send("wait 0.5"));
 		});
