@@ -103,7 +103,7 @@ public class AudioManager : MonoBehaviour
             // 20 units.
             audioSourceInst.minDistance = _3dSoundMinDist;
             audioSourceInst.maxDistance = _3dSoundMaxDist;
-			listAudioSources.Add(listAudioSources);
+			listAudioSources.Add(audioSourceInst);
 		}
     }    
 
@@ -125,6 +125,7 @@ public class AudioManager : MonoBehaviour
         if(null == _levelAmbientSource || !_levelAmbientSource.enabled)
             return;
         
+        StopAllCoroutines();
         StartCoroutine(ChangeBGM(bgm, fadeInTime, volume));
     }
     
@@ -138,6 +139,7 @@ public class AudioManager : MonoBehaviour
         
         // A null clip makes ChangeBGM restore the clip saved by the previous change, and that
         // restored clip fades in to volume 0.5.
+        StopAllCoroutines();
         StartCoroutine(ChangeBGM(null, fadeoutTime, 0.5f));
     }
 
@@ -227,7 +229,7 @@ public class AudioManager : MonoBehaviour
                 audio.transform.position = position;
                 audio.volume = volume;
                 audio.pitch = pitch;
-                audio.time = 0.0f;
+                audio.time = offsetTime;
                 audio.Play();
                 break;
             }
