@@ -126,7 +126,7 @@ public class BgBreakableBehaviour : TorchCharacterController {
 					continue;
 				
 				TorchCharacterController.eCharState charState = charController.GetCharState();
-				if(	true == IsKnockdowned() 
+				if(	true == charController.IsKnockdowned() 
 					|| charState == TorchCharacterController.eCharState.e_Dead )
 				{
 					continue;
