@@ -136,6 +136,13 @@ public class BossRaidRankingRewardDialog : MonoBehaviour {
 			{
 				ZensaDexData.AddSelCharItem(new JDSaveData_v1.PerItemInfo() { itemType = (uint) _itemType, stackCount = _stackCount }, true);
 			}
+			else
+			{
+				for(uint i = 0; i < _stackCount; ++i)
+				{
+					ZensaDexData.AddSelCharItem(new JDSaveData_v1.PerItemInfo() { itemType = (uint) _itemType, stackCount = 1 }, true);
+				}
+			}
 		}
 		
 		if(null != GoldGemBPController.Instance)
