@@ -235,8 +235,11 @@ public class BossRaidRankingTableController : MonoBehaviour
 			}
 			else
 			{
-				int langIdInt = (int)TorchStringTable.GetLangId();
-				int.TryParse(name[2], out langIdInt);
+				int langIdInt;
+				if(int.TryParse(name[2], out langIdInt) == false)
+				{
+					langIdInt = (int)TorchStringTable.GetLangId();
+				}
 				
 				TorchStringTable.LangID langId = (TorchStringTable.LangID) langIdInt;
 				
