@@ -32,7 +32,7 @@ public class BossRaidResultMenuController : MonoBehaviour
 	{
 		if (null != _pauseBtn)
 		{
-			_pauseBtn.SetActiveRecursively(true);
+			_pauseBtn.SetActiveRecursively(false);
 		}
 	}
 	
@@ -47,6 +47,10 @@ public class BossRaidResultMenuController : MonoBehaviour
 	
 	void OnDisable()
 	{
+		if (null != _pauseBtn)
+		{
+			_pauseBtn.SetActiveRecursively(true);
+		}
 	}
 
 	void OnClickBackButton(Transform topMostCtrl)
