@@ -105,7 +105,7 @@ public class BreakItemDialog : MonoBehaviour
 			randomStoneCount =Random.Range((int)_breakItemData.grade,(int)_breakItemData.grade + (int)_breakItemInfo.enchantLevel+1);
 		}
 
-		if((int)_breakItemData.grade >= 2)
+		if((int)_breakItemData.grade >= 2 && _breakItemData.IsEquipable() && _breakItemInfo.iid > 0)
 		{
 			isWait = true;
 		}
