@@ -53,6 +53,12 @@ public class CharCreateMenuController : MonoBehaviour
 		_createPopup.gameObject.SetActiveRecursively(false);
 
 		_class		= TorchItemDef.CharClass.All;
+		if (null != _charArcher)
+			Destroy(_charArcher.gameObject);
+		if (null != _charAssassin)
+			Destroy(_charAssassin.gameObject);
+		if (null != _charBerserker)
+			Destroy(_charBerserker.gameObject);
 		_charArcher = null;
 		_charAssassin = null;
 		_charBerserker = null;
