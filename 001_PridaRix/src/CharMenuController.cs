@@ -30,6 +30,7 @@ public class CharMenuController : MonoBehaviour
 	
 	private static GameObject _charDeleteConfirmDialogPrefab = null;
 	private bool _isDeleting = false;
+	private uint _deleteSlotNo = 0;
 	private DeleteCharAns _ans = null;
 	
 	private bool _isFrontPage = true;
@@ -132,13 +133,14 @@ public class CharMenuController : MonoBehaviour
 		
 		UIButton sender = (UIButton)ptr.targetObj;
 		uint slotNo = (uint)sender.Data;
-		_selectedSlotNo = slotNo;
 		
 		JDSaveData_v1.PerCharData sd = ZensaDexData.GetCharData(slotNo);
 		if (null != sd) {
 			OnBtnCharDelete();
+			_deleteSlotNo = slotNo;
 		}
 		else {
+			_selectedSlotNo = slotNo;
 			_createCharacter = true;
 			MenuManager.Instance.ChangeMenu("charcreate");
 		}
@@ -366,6 +368,7 @@ public class CharMenuController : MonoBehaviour
 	}
 	
 	public void OnBtnCharDelete() {
+		_deleteSlotNo = _selectedSlotNo;
 		ModalDialogController dialog = UIRootController.CreateSimpleModalDialog(UIManager.instance.uiCameras[0].camera.transform, 2.0f);
 		dialog._btnBackground.Text = TorchStringTable.Instance.GetString("char_delete");
 		dialog._textMessage.Text = TorchStringTable.Instance.GetString("char_delete_warning");
@@ -393,12 +396,12 @@ public class CharMenuController : MonoBehaviour
 	
 	IEnumerator Process_DeleteChar() {
 		if (ZensaDexData.IsAccountBased()) {
-			JDSaveData_v1.PerCharData selectedCharData = ZensaDexData.GetCharData(_selectedSlotNo);
+			JDSaveData_v1.PerCharData selectedCharData = ZensaDexData.GetCharData(_deleteSlotNo);
 			if (null == selectedCharData)
 				yield break;
 			
 			_ans = null;
-			if (false == ShopClient.Instance.SendDeleteCharReq (selectedCharData.name, selectedCharData.charNo, _selectedSlotNo, OnMessage_DeleteCharAns)) {
+			if (false == ShopClient.Instance.SendDeleteCharReq (selectedCharData.name, selectedCharData.charNo, _deleteSlotNo, OnMessage_DeleteCharAns)) {
 				ErrorPopup.ShowRequestFailed();
 				yield break;
 			}
@@ -438,13 +441,13 @@ public class CharMenuController : MonoBehaviour
 			}
 		}
 		
-		JDSaveData_v1.PerCharData charData = ZensaDexData.DeleteChar(_selectedSlotNo);
+		JDSaveData_v1.PerCharData charData = ZensaDexData.DeleteChar(_deleteSlotNo);
 		if (null == charData) {
 			_isDeleting = false;
 			yield break;
 		}
 		
-		if (_selectedSlotNo == _rollbackSlotNo) {
+		if (_deleteSlotNo == _rollbackSlotNo) {
 			_rollbackSlotNo = 0;
 		}
 		
