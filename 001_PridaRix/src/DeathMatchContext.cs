@@ -431,6 +431,7 @@ public class DeathMatchContext : MonoBehaviour
 	public void EndGame(DeathMatchEndNoti noti)
 	{		
 		_isEnded = true;
+		StopCoroutine("Process_Timer");
 		
 		TorchPCLocalController localPC = ObjectManager.Instance.GetLocalPC().GetComponent<TorchPCLocalController>();
 		
@@ -500,9 +501,12 @@ public class DeathMatchContext : MonoBehaviour
 			}
 		}
 		
-		if ( noti.winner == DeathMatchEndNoti.Winner.e_NoGame )
+		if ( noti.winner != DeathMatchEndNoti.Winner.e_NoGame )
 		{
 			TorchItemQuestHelper.UpdateItemQuest(TorchItemQuestHelper._deathMatchPlayExecuter);
+		}
+		else
+		{
 			
 			
 			TorchTitleMessage.Instance.Queue(TorchStringTable.Instance.GetString("no_game"), TorchTitleMessage.BackColor.e_Yellow, 2.0f);
@@ -535,7 +539,7 @@ public class DeathMatchContext : MonoBehaviour
 		
 		DateTime startTime = DateTime.Now;
 		
-		while (restTime > 0.01f)
+		while (restTime > (float)(DateTime.Now - startTime).TotalSeconds)
 		{
 			yield return new WaitForSeconds(1.0f);
 			
