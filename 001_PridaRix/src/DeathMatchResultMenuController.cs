@@ -243,7 +243,7 @@ public class DeathMatchResultMenuController : MonoBehaviour
 					{
 						teamRecord._textBP.Text = teamRecord._textBP.Text + "(+" + bonusBp + ")";
 					}
-					if(_isRedTeam && _endNoti.redBp > 0 && info.objectId == ObjectManager.Instance.GetLocalPCObjectId())
+					if(_isRedTeam && (_endNoti.redBp > 0 || bonusBp > 0) && info.objectId == ObjectManager.Instance.GetLocalPCObjectId())
 					{
 						PridaRix.ZensaDexData.BP += (_endNoti.redBp + bonusBp);
 						PridaRix.ZensaDexData.Flush();
@@ -256,7 +256,7 @@ public class DeathMatchResultMenuController : MonoBehaviour
 					{
 						teamRecord._textBP.Text = teamRecord._textBP.Text + "(+" + bonusBp + ")";
 					}
-					if(!_isRedTeam && _endNoti.blueBp > 0 && info.objectId == ObjectManager.Instance.GetLocalPCObjectId())
+					if(!_isRedTeam && (_endNoti.blueBp > 0 || bonusBp > 0) && info.objectId == ObjectManager.Instance.GetLocalPCObjectId())
 					{
 						PridaRix.ZensaDexData.BP += (_endNoti.blueBp + bonusBp);
 						PridaRix.ZensaDexData.Flush();
