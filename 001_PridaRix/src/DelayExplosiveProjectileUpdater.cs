@@ -187,7 +187,7 @@ public class DelayExplosiveProjectileUpdater : ProjectileBase {
 					continue;
 				}
 				int damage = _damage;
-				if( ownerController.GetTeamID() == controller.GetTeamID())
+				if( ownerController != null && ownerController.GetTeamID() == controller.GetTeamID())
 				{
 					continue;
 				}
