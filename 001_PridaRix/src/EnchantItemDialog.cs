@@ -370,6 +370,7 @@ public class EnchantItemDialog : MonoBehaviour
 							useGem))
 		{
 			TorchLogger.LogError("[ERROR] Shop server is not connected -> cannot send enchant packet");
+			showErrorUI((uint)obritia.Shop.EnchantItemAns.Error.FAIL_SYSTEM_ERROR);
 			return;
 		}
 	}
@@ -383,6 +384,7 @@ public class EnchantItemDialog : MonoBehaviour
 							useGem))
 		{
 			TorchLogger.LogError("[ERROR] Shop server is not connected -> cannot send composeItem packet");
+			showErrorUI((uint)obritia.Shop.ComposeItemAns.Error.FAIL_SYSTEM_ERROR);
 			return;
 		}
 	}
@@ -634,7 +636,11 @@ public class EnchantItemDialog : MonoBehaviour
 									true);
 		UIManager.instance.SetTopMostCtrl(transform, OnClickBackButton);
 		
-		updateEnchantUI();
+		if (updateEnchantUI() == false)
+		{
+			showErrorUI((uint)obritia.Shop.EnchantItemAns.Error.FAIL_MAX_ENCHANT_LEVEL);
+			return;
+		}
 		showResultUI(false);
 		
 		_animEnchantEffect.gameObject.SetActiveRecursively(false);
