@@ -54,7 +54,7 @@ public class FallingProjectileUpdater : ProjectileBase {
 		Vector3 newPos = transform.position + (transform.rotation) * targetOffset;
 		
 		RaycastHit hit;
-		if (Physics.Raycast(transform.position + 3.0f * Vector3.up, Vector3.down, out hit, 5.0f, TorchCharacterController.bgLayerMask)) {
+		if (Physics.Raycast(newPos + 3.0f * Vector3.up, Vector3.down, out hit, 5.0f, TorchCharacterController.bgLayerMask)) {
 			newPos .y = hit.point.y;
 		}
 		
