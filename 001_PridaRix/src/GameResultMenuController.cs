@@ -126,7 +126,7 @@ public class GameResultMenuController : MonoBehaviour
 			{
 				TorchLogger.LogError(string.Format("GameResultMenuController: cannot find item - {0}",
 					(TorchItemDef.ItemType)itemInfo.itemType));
-				return;
+				continue;
 			}
 				
 			GameObject obj = Instantiate(pref) as GameObject;
