@@ -40,8 +40,8 @@ public class GateBehaviour : MonoBehaviour {
 
 	protected IEnumerator Process_Gate(bool isOpen)
 	{
-		if(_isAnimPlaying == true)
-			yield break;
+		while(_isAnimPlaying == true)
+			yield return null;
 
 		PlayGateSound(isOpen);
 
