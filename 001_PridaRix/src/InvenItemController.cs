@@ -33,7 +33,7 @@ public class InvenItemController : ItemBaseController
 		{
 			// new mark.
 			if ( null == _newAnimPrefab ) { _newAnimPrefab = Resources.Load( "UI_NewAnim" ) as GameObject; }
-			Vector3 vPos = _textItemName.transform.position;
+			Vector3 vPos = _btn.transform.InverseTransformPoint(_textItemName.transform.position);
 			vPos += Vector3.forward * -0.1f;
 			vPos += Vector3.left * (_btn.width/2f-20f);
 			_newAnimObj = Instantiate(_newAnimPrefab) as GameObject;
