@@ -15,6 +15,7 @@ public class IsometricCameraController : MonoBehaviour
 	bool				isShakingCamera_MaxCamera = false;
 	bool				_isOscillation = false;
 	bool				_isLookingAtDestTarget = false;
+	bool				_isLookAtRequested = false;
 	
 	Quaternion 			_camRotation;
 	// Camera's spherical coord
@@ -68,7 +69,8 @@ public class IsometricCameraController : MonoBehaviour
 	
 	public void LookAtDestination(Transform destTarget, float initialDelay, float interpDuration, float stayDuration)
 	{
-		if (_isLookingAtDestTarget) return;
+		if (_isLookingAtDestTarget || _isLookAtRequested) return;
+		_isLookAtRequested = true;
 		StartCoroutine(Process_LookAtDestTarget(destTarget, initialDelay, interpDuration, stayDuration));
 	}
 	
@@ -132,6 +134,7 @@ public class IsometricCameraController : MonoBehaviour
 		}
 		
 		_isLookingAtDestTarget = false;
+		_isLookAtRequested = false;
 	}
 	
 	void UpdateCameraPos(Vector3 targetPos)
