@@ -323,7 +323,8 @@ public class MenuManager : MonoBehaviour
 
 	private void OnClickBackButton(Transform topMostCtrl)
 	{
-		GameObject logoObj = FindObjectOfType(typeof(LogoSceneHandler)) as GameObject;
+		LogoSceneHandler logoHandler = FindObjectOfType(typeof(LogoSceneHandler)) as LogoSceneHandler;
+		GameObject logoObj = (null != logoHandler) ? logoHandler.gameObject : null;
 		if( null != logoObj && logoObj.active )
 		{
 			TorchLogger.Log("[MenuManager] now logo scene is top. ignore back button.");
