@@ -104,7 +104,7 @@ public class MissileProjectileUpdater : ProjectileBase
 			if (null != controller && controller.GetCharState() != TorchCharacterController.eCharState.e_Dead)
 			{
 				
-				TorchCharacterController ownerController = _Owner.GetComponent<TorchCharacterController>();
+				TorchCharacterController ownerController = (null != _Owner) ? _Owner.GetComponent<TorchCharacterController>() : null;
 				if (null != ownerController && ownerController.GetTeamID() == controller.GetTeamID())
 				{
 					continue;
@@ -112,7 +112,7 @@ public class MissileProjectileUpdater : ProjectileBase
 
 				// The owner's attack calculation turns the stored base damage into the damage for
 				// each hit.
-				int damage = ownerController.CalcAttack(_damage);
+				int damage = (null != ownerController) ? ownerController.CalcAttack(_damage) : _damage;
 				//$ NOTE: MissileProjectle에서 공격 타입은 최고위력 pfb 그대로 적용.
 				controller.ProcessHit_Local(_Owner, _skillIndex, _comboIndex, 0, damage, _applyAttr, true, _critical, SkillStartPos, SkillStartRotY);
 			}
