@@ -14,15 +14,16 @@ public class NetDispatcher
 
     public void Dispatch(ushort msgId, MemoryStream s)
     {
+        OnPacket handler = null;
         try
         {
-            OnPacket handler = _packetHandlerMap[msgId];
-            if (handler != null)
-                handler(s);
+            handler = _packetHandlerMap[msgId];
         }
         catch (KeyNotFoundException ex)
         {
             DebugConsole.LogWarning(String.Format("NetDispatcher: msgId {0}, exception {1}", msgId, ex.Message));              
         }        
+        if (handler != null)
+            handler(s);
     }
 }
