@@ -756,7 +756,8 @@ public class Network : MonoBehaviour
 			Transform obj = ObjectManager.Instance.FindObject(objectId);
 			if (null == obj) {
 				TorchLogger.LogError(string.Format("HpChangeNoti: not exist object - objectId = {0}", objectId));
-				return;
+				i++;
+				continue;
 			}
 			TorchCharacterController controller = obj.GetComponent<TorchCharacterController>();
 			if (null != controller) {
@@ -773,7 +774,8 @@ public class Network : MonoBehaviour
 			Transform obj = ObjectManager.Instance.FindObject(objectId);
 			if (null == obj) {
 				TorchLogger.LogError(string.Format("MpChangeNoti: not exist object - objectId = {0}", objectId));
-				return;
+				i++;
+				continue;
 			}
 			TorchCharacterController controller = obj.GetComponent<TorchCharacterController>();
 			if (null != controller) {
