@@ -152,7 +152,10 @@ public class ObjectManager : MonoBehaviour {
 			destroyObject(t);
 		}
 		_objectTable.Clear();
-		_objectTable.Add(_localPCObjectId, _localPC);
+		if (exceptLocalPC && null != _localPC)
+		{
+			_objectTable.Add(_localPCObjectId, _localPC);
+		}
 	}
 	
 	// only for Local PC 
