@@ -36,6 +36,7 @@ public class PauseMenuController : MonoBehaviour
 		if( TorchTitleMessage.Instance.IsShowing() )
 		{
 			TorchTitleMessage.Instance.Show(false);
+			_hideTitleMessageUI = true;
 		}
 	}
 	
