@@ -109,8 +109,12 @@ public class PriceController : MonoBehaviour
 
             if(_type == PriceType.e_Piece)
             {
-                _goldGemBpMat = _imgUnit.renderer.sharedMaterial;
+                if(_imgUnit.renderer.sharedMaterial != _pieceMat)
+                {
+                    _goldGemBpMat = _imgUnit.renderer.sharedMaterial;
+                }
                 _imgUnit.SetMaterial(_pieceMat);
+                _imgUnit.gameObject.SetActiveRecursively(true);
             }
             else
             {
