@@ -47,6 +47,7 @@ namespace PridaRix
                 if (firstCellStr.StartsWith("##"))
                 {
                     savePrevTable(tableName, ref dataTable);
+                    dataTable.Clear(); // rows before the first marker belong to no table
                     rowIdx = 0;
 
                     tableName = firstCellStr.Substring(2);
@@ -119,7 +120,7 @@ namespace PridaRix
                 int addedValueCount = 0;
                 foreach (object value in rowValues)
                 {
-                    csvString += string.Format("{0}", value);
+                    csvString += escapeCsvValue(string.Format("{0}", value));
                     if (++addedValueCount == rowValues.Count)
                     {
                         csvString += Com.StellmanGreene.CSVReader.CSVReader.NEWLINE;
@@ -130,6 +131,12 @@ namespace PridaRix
                     }
                 }
             }
+        }
+
+        private static string escapeCsvValue(string s)
+        {
+            if (s.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) < 0) { return s; }
+            return "\"" + s.Replace("\"", "\"\"") + "\"";
         }
     }
 }
