@@ -778,6 +778,10 @@ namespace PridaRix
             _weaponMaxAttack = 0;
             _charArmor = 1f + _baseStat.defUnit * (Level - 1);
             _totalArmor = _charArmor;
+            _armorHair = 0;
+            _armorBody = 0;
+            _armorGloves = 0;
+            _armorBoots = 0;
             _dodgePer100 = Level * 0.002f * 100f;
             _maxHp = JDLevelUpTable.GetMaxHp((TorchRaceContext.eRaceID)_selCharData.classType, Level);
             _maxMp = JDLevelUpTable.GetMaxMp((TorchRaceContext.eRaceID)_selCharData.classType, Level);
