@@ -208,7 +208,7 @@ public class ProjectileUpdater : ProjectileBase
                     return;
                 }
 
-                int damage = (int)((_chargeDamageMultiplier) * ownerController.CalcAttack(_damage) + 0.5f );
+                int damage = (int)((_chargeDamageMultiplier) * (null != ownerController ? ownerController.CalcAttack(_damage) : _damage) + 0.5f );
                 bool res = charHitted.ProcessHit_Local(_Owner, _skillIndex, _comboIndex, 0, damage, _applyAttr, true, _critical, SkillStartPos, SkillStartRotY);
 
                 if (res) {
