@@ -30,7 +30,7 @@ public class RandomGroundTrapUpdater : ProjectileBase
         RaycastHit hit;
         if (Physics.Raycast(initPos + 3f * Vector3.up, Vector3.down, out hit, 5f, TorchCharacterController.bgLayerMask))
         {
-            transform.position = initPos;
+            transform.position = hit.point;
         }
         else
         {
