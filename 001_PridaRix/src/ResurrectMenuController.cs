@@ -234,7 +234,8 @@ public class ResurrectMenuController : MonoBehaviour
 	
 	void offlineResurrect( TorchPCLocalController pc )
 	{
-		pc.UpdateGem( -(int)JDConfig.ResurrectGemPrice );
+		if( !JDConfig.Instance.IsMultiTimeAttack() )
+			pc.UpdateGem( -(int)JDConfig.ResurrectGemPrice );
 		PridaRix.ZensaDexData.Flush();
 		
 		TorchItemQuestHelper.UpdateItemQuest(TorchItemQuestHelper._resurrectExecuter);
@@ -290,6 +291,7 @@ public class ResurrectMenuController : MonoBehaviour
 			if( PridaRix.ZensaDexData.IsAccountBased() )
 			{
 				StartCoroutine("Process_AccountBasedResurrect", pc);
+				yield break;
 			}
 			else
 			{
