@@ -22,6 +22,7 @@ public class RewardController : MonoBehaviour
         if(null != _imgUnit)
         {
             Destroy(_imgUnit.gameObject);
+            _imgUnit = null;
         }
 
         _itemData = JDItemTable.GetItemData((TorchItemDef.ItemType)itemType);
@@ -89,15 +90,15 @@ public class RewardController : MonoBehaviour
         if(_alignCenter)
         {
             float iconPos = _textPrice.GetWidth(_textPrice.Text);
-            _imgUnit.transform.localPosition = Vector3.left * (iconPos / 2 + 5);
+            if(null != _imgUnit) _imgUnit.transform.localPosition = Vector3.left * (iconPos / 2 + 5);
             
             _textPrice.SetAlignment(SpriteText.Alignment_Type.Center);
             _textPrice.SetAnchor(SpriteText.Anchor_Pos.Middle_Center);
             
-            _imgUnit.SetAnchor(SpriteRoot.ANCHOR_METHOD.MIDDLE_RIGHT);
+            if(null != _imgUnit) _imgUnit.SetAnchor(SpriteRoot.ANCHOR_METHOD.MIDDLE_RIGHT);
         }
 
-        _imgUnit.gameObject.SetActiveRecursively(true);
+        if(null != _imgUnit) _imgUnit.gameObject.SetActiveRecursively(true);
     }
 
     private TorchItemDef.ItemData _itemData;
