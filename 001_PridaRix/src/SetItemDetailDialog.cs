@@ -80,6 +80,9 @@ public class SetItemDetailDialog : MonoBehaviour
                 iconObj.name        = "icon";
             }
 
+            if( itemData == null )
+                continue;
+
             //  돋보기 버튼 이벤트 설정
             Transform obj         = UnityUtil.FindChild(_itemObjs[i].transform, "lens_mark");
             UIButton  detailBtn   = obj.GetComponent<UIButton>();
