@@ -272,9 +272,11 @@ public class ShopClient : MonoBehaviour
 	bool AsyncConnect()
 	{
 		TorchLogger.Log(string.Format("AsyncConnect to {0}:{1}", ip_, port_));
+		asyncConnectEvent_.Reset();
         if (!sock.AsyncConnect(ip_, port_, OnConnected, OnClosed))
         {
             TorchLogger.LogError(string.Format("Fail to connect shop server: {0}", sock.GetErrorMessage()));
+            isConnecting_ = false;
             return false;
         }
 		isConnecting_ = true;
@@ -285,6 +287,7 @@ public class ShopClient : MonoBehaviour
 	{
 		TorchLogger.Log("Close socket to shop server");
         sock.Close();
+		_logined = false;
 
 		if (isConnecting_) {
 			asyncConnectEvent_.Set();
@@ -631,7 +634,7 @@ public class ShopClient : MonoBehaviour
 		ShopLoginAns ans = Deserialize<ShopLoginAns> (s);
 		TorchLogger.Log ("recv ShopLoginAns - " + ans.errorCode);
 
-		if (ans.errorCode != ShopLoginAns.Error.NOERROR) {
+		if (ans.errorCode != ShopLoginAns.Error.NOERROR && ans.errorCode != ShopLoginAns.Error.BLOCK_CHINA_IP) {
 			if (PridaRix.ZensaDexData.IsAccountBased() == true) {
 				_inited = false;
 				ErrorPopup.ShowCustomError(ans.errorCode.ToString());
@@ -926,6 +929,7 @@ public class ShopClient : MonoBehaviour
 	void OnClosed()
 	{
 		TorchLogger.Log("Disconnected from shop server!!");
+		_logined = false;
 	}
 
 	void Update ()
