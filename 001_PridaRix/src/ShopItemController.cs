@@ -201,7 +201,7 @@ public class ShopItemController : ItemBaseController {
 			ItemInfo item = _product.items[0];
 			TorchItemDef.ItemData itemData = PridaRix.JDItemTable.GetItemData((TorchItemDef.ItemType)item.itemType);
 			
-			if( itemData.IsEquipable() ) // 장비 타입 아이템이나.
+			if( null != itemData && itemData.IsEquipable() ) // 장비 타입 아이템이나.
 			{
 				if( itemData.allowEnchant ) // 강화 가능한 아이템은 최고 강화 단계 출력.
 				{
@@ -243,7 +243,7 @@ public class ShopItemController : ItemBaseController {
 				}
 				_btnLens.gameObject.SetActiveRecursively(true);
 			}
-			else //!itemData.IsEquipable() 장비 타입 아이템이 아니면.
+			else if ( null != itemData ) //!itemData.IsEquipable() 장비 타입 아이템이 아니면.
 			{
 				_textEnchantLevel.gameObject.SetActiveRecursively(false);
 				_textMainStat.gameObject.active = false;
@@ -255,7 +255,7 @@ public class ShopItemController : ItemBaseController {
 				{
 					// 현재 내가 보유한 개수 출력.
 					uint currentStackCount = 0;
-					if ( null == _itemInfo ) { _itemInfo = PridaRix.ZensaDexData.GetSelCharItem(itemData.id); }
+					_itemInfo = PridaRix.ZensaDexData.GetSelCharItem(itemData.id);
 					
 					if ( null != _itemInfo ) { currentStackCount = _itemInfo.stackCount; }
 					
@@ -313,14 +313,14 @@ public class ShopItemController : ItemBaseController {
 			ItemInfo item1 = _product.items[0];
 			TorchItemDef.ItemData itemData1 = PridaRix.JDItemTable.GetItemData((TorchItemDef.ItemType)item1.itemType);
 			
-			if ( itemData1.IsWeapon() )
+			if ( null != itemData1 && itemData1.IsWeapon() )
 			{
 				_imgAttDef.gameObject.active = true;
 				_imgAttDef.SetControlState(UIButton.CONTROL_STATE.NORMAL);
 				_textMainStat.Text = ((uint)(itemData1.unionValueAvg+0.5f)).ToString();
 				_textMainStat.gameObject.active = true;
 			}
-			else if ( itemData1.IsCloth() )
+			else if ( null != itemData1 && itemData1.IsCloth() )
 			{
 				_imgAttDef.gameObject.active = true;
 				_imgAttDef.SetControlState(UIButton.CONTROL_STATE.DISABLED);
