@@ -29,6 +29,7 @@ public class SpriteAnimHandler : MonoBehaviour {
 	}
 	
 	public void StartAnim(float loopDuration, bool isLooping = true) {
+		StopAnim();
 		_isLooping = isLooping;
 
 		UpdateAnimSpeed(loopDuration);
@@ -82,7 +83,7 @@ public class SpriteAnimHandler : MonoBehaviour {
 				currTextureOffset.y = currTileY*stepOffsetY;
 			}
 			
-		} while (_isLooping);
+		} while (_isLooping && (tilesX*tilesY) > 0);
 
 		_isPlaying = false;
 		if(_hideEnd) gameObject.SetActiveRecursively(false);
