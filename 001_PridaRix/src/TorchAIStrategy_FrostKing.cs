@@ -300,7 +300,7 @@ public class TorchAIStrategy_FrostKing : TorchAIStrategy
                 // Uncharged skills send a charge ratio of 1; for a charge skill, the attacker's
                 // final ratio is forwarded.
                 float chargeRatio = 1;
-                if(skillIndex != ulong.MaxValue)
+                if(skillIndex != uint.MaxValue)
                 {
                     if(true == attackerPC._skillList[skillIndex]._chargeContext._isChargeSkill)
                     {  
@@ -442,6 +442,8 @@ public class TorchAIStrategy_FrostKing : TorchAIStrategy
     {
         // Disabling clears the existing trail segments; Use is only ever turned on here, never
         // off.
+        if( null == _weaponTrail )
+            return;
         _weaponTrail.Emit = active;
 	    if( active )
 	    {
