@@ -59,7 +59,7 @@ public class TorchAIStrategy_HellAvenger : TorchAIStrategy
 
 		if (null != _atkEffectParent)
 		{
-			for (int i = 0; i < _atkEffectParent.GetChildCount(); i++)
+			for (int i = _atkEffectParent.GetChildCount() - 1; i >= 0; i--)
 			{
 				Transform child = _atkEffectParent.GetChild(i);
 				child.parent = null;
