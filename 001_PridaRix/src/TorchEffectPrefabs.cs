@@ -35,7 +35,12 @@ public class TorchEffectPrefabs : MonoBehaviour
 
     void Awake()
     {
-        // The last Awake wins, so a later copy replaces the stored instance.
+        // The first instance is kept, so a later copy destroys itself.
+        if (_instance != null && _instance != this)
+        {
+            Destroy(transform.gameObject);
+            return;
+        }
         _instance = this;
 
         DontDestroyOnLoad(transform.gameObject);
