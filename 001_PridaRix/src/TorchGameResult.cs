@@ -145,7 +145,7 @@ public class TorchGameResult : MonoBehaviour
 			{
 				TorchItemQuestHelper.UpdateItemQuest(TorchItemQuestHelper._singleTimeAttackExecuter);
 			}
-			else
+			else if (!isSuccess)
 			{
 				localPC.ChangeHp(null, -((int)(localPC._MaxHP + 0.1f)), false, 0);
 				localPC.Kill(null, localPC.transform.position);
