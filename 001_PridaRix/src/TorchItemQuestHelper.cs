@@ -29,10 +29,7 @@ public class TorchItemQuestHelper
 
 	private static void init()
 	{
-		if (null == _selCharData)
-		{
-			_selCharData = PridaRix.ZensaDexData.GetSelectedCharData();
-		}
+		_selCharData = PridaRix.ZensaDexData.GetSelectedCharData();
 		_unlockList.Clear();
 		if (null == _uiController)
 		{
@@ -143,7 +140,7 @@ public class TorchItemQuestHelper
 		{
 			return false;
 		}
-		if (now.DayOfYear == 1 && lastDayOfYear < 365)
+		if (now.DayOfYear == 1 && lastDayOfYear < (DateTime.IsLeapYear(now.Year - 1) ? 366 : 365))
 		{
 			daily = false;
 		}
@@ -172,6 +169,7 @@ public class TorchItemQuestHelper
 		{
 			return;
 		}
+		TorchItemQuestHelper._unlockList.Clear();
 		foreach (PerItemInfo current in charData.items)
 		{
 			TorchItemDef.ItemData itemData = PridaRix.JDItemTable.GetItemData((TorchItemDef.ItemType)current.itemType);
@@ -311,7 +309,7 @@ public class TorchItemQuestHelper
 
 		public override bool AddCount()
 		{
-			return true;
+			return false;
 		}
 
 		public override bool CheckComplete(obritia.Game.ItemOption option)
