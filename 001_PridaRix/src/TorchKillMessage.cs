@@ -56,10 +56,11 @@ public class TorchKillMessage : MonoBehaviour
 	
 	public void Clear()
 	{
-		StopCoroutine( "Process_ShowMessge" );
+		StopCoroutine( "Process_ShowMessage" );
 		_isShowing	= false;
 		_curItem	= null;
 		_messages.Clear();
+		StartCoroutine( "Process_ShowMessage" );
 		if ( null != _titleObj ) {
 			_titleObj.SetActiveRecursively( false );
 		}
