@@ -618,7 +618,6 @@ public class TorchLevelConfig : MonoBehaviour
 			for( int i = 0; i < levelTriggerQueue._triggers.Length; i++ )
 			{
 				TorchLevelTrigger levelTrigger = levelTriggerQueue._triggers[i];
-				levelTrigger.Clear();
 				
 				foreach( Transform trigger in levelTrigger._triggerObjs )
 				{
