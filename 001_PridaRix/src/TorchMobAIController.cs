@@ -954,7 +954,9 @@ public class TorchMobAIController : TorchCharacterController {
 		yield return new WaitForSeconds(duration);
 		aiContext._customMinDistToTarget = prevDist;
 		if (aiContext._customMinDistToTarget < 0f) {
-			_minDistToTarget = _currTarget.collider.bounds.extents.z + transform.collider.bounds.extents.z + 0.1f;
+			if (null != _currTarget) {
+				_minDistToTarget = _currTarget.collider.bounds.extents.z + transform.collider.bounds.extents.z + 0.1f;
+			}
 		}
 		else {
 			_minDistToTarget = aiContext._customMinDistToTarget;
