@@ -552,7 +552,7 @@ public partial class TorchMobLevelTable : MonoBehaviour
         data = new MobLevelData();
         data.level                 = 26;
         data.attack                = 1260;
-        data.hp                    = 53344;
+        data.hp                    = 73344;
         data.gainExp               = 5396;
         data.attackSpeedRate       = 1.0f;
         data.moveSpeed             = 3.0f;
