@@ -1146,7 +1146,7 @@ public partial class TorchMobLevelTable : MonoBehaviour
 		mummy.level = 59;
 		mummy.attack = 2596;
 		mummy.hp = 25774;
-		mummy.gainExp = 2017;
+		mummy.gainExp = 2016;
 		mummy.attackSpeedRate = 1.1f;
 		mummy.moveSpeed = 1.2f;
 		mummy.critProb = 0.01f;
