@@ -10,7 +10,7 @@ public partial class TorchPCLocalController : TorchCharacterController
 	{		
 		if (_charState == eCharState.e_Move_Running) {
 			_moveDirection = Vector3.RotateTowards(_moveDirection, _targetDirection, _animContext.rotateSpeed * Mathf.Deg2Rad * Time.deltaTime, 1000);
-			_moveSpeed = _moveSpeedFactor * _affect_SpeedModifier * _boostSkill_SpeedModifier * Mathf.Lerp(_moveSpeed, _animContext.runSpeed, _animContext.speedSmoothing * Time.deltaTime);
+			_moveSpeed = Mathf.Lerp(_moveSpeed, _moveSpeedFactor * _affect_SpeedModifier * _boostSkill_SpeedModifier * _animContext.runSpeed, _animContext.speedSmoothing * Time.deltaTime);
 			transform.rotation = Quaternion.LookRotation(_moveDirection);
 			
 			MoveTo();
