@@ -742,6 +742,7 @@ public partial class TorchPCLocalController : TorchCharacterController
 			}
 			else
 			{
+				_pcHurtUI.gameObject.active = true;
 				TickHurtUI(_hurtFlickerInterval, 1.0f);
 			}
 		}
