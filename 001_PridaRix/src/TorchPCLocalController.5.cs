@@ -254,7 +254,7 @@ public partial class TorchPCLocalController : TorchCharacterController
 				goToPushBackState = isPushBack;
 			}
 			
-            if( goToPushBackState )
+            if( goToPushBackState && null != attacker )
             {
                 TorchCharacterController attackerCtrl = attacker.GetComponent<TorchCharacterController>();
                 if( null != attackerCtrl )
@@ -649,7 +649,7 @@ public partial class TorchPCLocalController : TorchCharacterController
                                 ?(Mathf.Min(0,_hitEffects.Length-1))
                                 :-1;
 
-            if( JDConfig.Instance.IsBossRaid() )
+            if( JDConfig.Instance.IsBossRaid() && null != attacker )
             {
                 TorchMobAIController attackerCtrl = attacker.GetComponent<TorchMobAIController>();
                 if( null != attackerCtrl && attackerCtrl.GetObjectType() == TorchRaceContext.eRaceID.e_FrostKing )
