@@ -266,7 +266,7 @@ public partial class TorchPCLocalController : TorchCharacterController
             else
             {
                 if(!skill._learned) continue;
-                if(skill._level <= 1) continue;
+                if(skill._level < 1) continue;
 
                 SkillLevelData skillLevelData = TorchSkillLevelTable.GetSkillLevelData(GetObjectType(), (uint)i, (uint)(skill._level + 1));
                 if(skillLevelData == null) continue;
@@ -320,7 +320,7 @@ public partial class TorchPCLocalController : TorchCharacterController
             if(skill._levelData == null)
             {
                 skill._levelData = TorchSkillLevelTable.GetSkillLevelData(GetObjectType(), (uint)i, (uint)skill._level);
-                if(skill._levelData == null) return;
+                if(skill._levelData == null) continue;
             }
 
             if(skill._equiped)
@@ -955,6 +955,10 @@ public partial class TorchPCLocalController : TorchCharacterController
                         UIButton button = _skillBtns[skillGroup - 1];
                         button.Text = ((int)(skill._currCoolTime + 0.5f)).ToString();
                     }
+                }
+                else
+                {
+                    EnableSkillButtons(skill, true);
                 }
             }
         }
