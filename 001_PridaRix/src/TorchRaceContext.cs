@@ -115,6 +115,10 @@ public class TorchRaceContext : MonoBehaviour
 	
 	void Awake()
 	{
+		if ( _instance != null && _instance != this ) {
+			Destroy( gameObject );
+			return;
+		}
 		_instance =	this;
 		
 		// for DontDestroyOnLoad(gameObject)
