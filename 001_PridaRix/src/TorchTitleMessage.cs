@@ -62,7 +62,7 @@ public class TorchTitleMessage : MonoBehaviour {
 	}
 
 	public void Clear() {
-		StopCoroutine("Process_ShowMessge");
+		StopCoroutine("Process_ShowMessage");
 		_isShowing = false;
 		_curItem = null;
 		_messages.Clear();
@@ -70,6 +70,7 @@ public class TorchTitleMessage : MonoBehaviour {
 			_titleObj.SetActiveRecursively(false);
 		if (null != _anim)
 			_anim.gameObject.SetActiveRecursively(false);
+		StartCoroutine("Process_ShowMessage");
 	}
 
 	public void Queue(string title, BackColor bc, float duration = 2.0f, bool effectAnim = false) {
