@@ -133,7 +133,7 @@ public class TorchTrigger : MonoBehaviour
 	{
 		if (IsStrongMobAttack(atkContext))
 		{
-			if (_flockingContext._currStrongAttackerCnt <= _flockingContext._maxStrongAttackerCnt &&
+			if (_flockingContext._currStrongAttackerCnt < _flockingContext._maxStrongAttackerCnt &&
 			    (Time.time - _flockingContext._lastStrongAttackTime) > _flockingContext._retryIntervalStrongAttack)
 			{
 				return true;
