@@ -37,6 +37,11 @@ public class TowerResultMenuController : MonoBehaviour
 	private int					_point;
 
 	/// <summary>
+	/// True once Process_WaitTowerEndNoti has granted the normal gold after its wait.
+	/// </summary>
+	private bool				_waitRewardGranted	= false;
+
+	/// <summary>
 	/// Static, so it outlives this menu between levels; set by OnTowerResultAns and cleared when
 	/// the event level is entered.
 	/// </summary>
@@ -105,6 +110,8 @@ public class TowerResultMenuController : MonoBehaviour
 
 			// 이벤트 보상은 서버에서 받아오므로, 포인트만 로컬에서 갱신
 			PridaRix.ZensaDexData.UpdateTowerLevelScore( TimeAttackContext.Instance.TowerLevel, _point );
+
+			_waitRewardGranted	= false;
 
 			// Started by name so OnTowerEndNoti can stop it when the server's notice arrives.
 			StartCoroutine( "Process_WaitTowerEndNoti" );
@@ -213,6 +220,7 @@ public class TowerResultMenuController : MonoBehaviour
 			yield return new WaitForSeconds(0.1f);
 		}
 
+		_waitRewardGranted	= true;
 		updateGoldBonus();
 		
 		TorchSpinner.Instance.ShowSpinner( false );
@@ -250,6 +258,7 @@ public class TowerResultMenuController : MonoBehaviour
 		if ( false == Network.Instance.SendLoginToGameServer() )
 		{
 			TorchSpinner.Instance.ShowSpinner( false );
+			showRetryPopup( isGotoNext );
 			yield break;
 		}
 
@@ -270,6 +279,7 @@ public class TowerResultMenuController : MonoBehaviour
 		if ( false == Network.Instance.SendTowerResultReq( (uint) _point ) )
 		{
 			TorchSpinner.Instance.ShowSpinner( false );
+			showRetryPopup( isGotoNext );
 			yield break;
 		}
 
@@ -438,6 +448,9 @@ public class TowerResultMenuController : MonoBehaviour
 
 	void OnBtnExit()
 	{
+		_btnNext.SetControlState( UIButton.CONTROL_STATE.DISABLED );
+		_btnGiveUp.SetControlState( UIButton.CONTROL_STATE.DISABLED );
+
 		TimeAttackContext.Instance.TowerLevel++;
 
 		if ( false == _sendResultOK )
@@ -471,6 +484,8 @@ public class TowerResultMenuController : MonoBehaviour
 
 		TorchSpinner.Instance.ShowSpinner( false );
 
+		if ( true == _waitRewardGranted )
+			return;
 
 		bool itemRewarded	= false;
 
