@@ -987,7 +987,7 @@ public class UIRootController : MonoBehaviour
                 viewPos.y = -viewPos.y;
             }
             
-            if( isEnemy && idx == indicators.Count )
+            if( idx == indicators.Count )
             {
                 AddOutOfFrustrumIndicator(6, isEnemy);
             }
@@ -1073,6 +1073,7 @@ public class UIRootController : MonoBehaviour
     {
         _noticeMsgs.Clear();
         _itemPickUpDisplay.gameObject.SetActiveRecursively( false );
+        _currNoticeMsg = string.Empty;
         
     }
     
@@ -1167,6 +1168,7 @@ public class UIRootController : MonoBehaviour
             else 
             {
                 popupSel = Transform.Instantiate(_popupSelPrefab) as GameObject;
+                popupSel.name = "_popupsel";
             }
             
             popupSel.transform.parent = dialog;
