@@ -34,7 +34,9 @@ public class ExpBoosterUI : MonoBehaviour {
 		}
 
 		if (BoosterManager.Instance.IsUsingExpBooster()) {
+			_imgExpBooster.SetControlState(UIButton.CONTROL_STATE.NORMAL);
 			_imgExpBooster.Text = BoosterManager.Instance.GetRestTimeString();
+			_textDesc.Text = _showDesc ? TorchStringTable.Instance.GetString("in_use_exp_booster") : string.Empty;
 		} else {
 			_imgExpBooster.SetControlState(UIButton.CONTROL_STATE.DISABLED);
 			_imgExpBooster.Text = string.Empty;
