@@ -79,7 +79,7 @@ public class GroundStickyProjectileUpdater : ProjectileBase {
 						if(isDuplicatedHit)
 							continue;
 
-						int damage = (int)(_chargeDamageMultiplier * ownerController.CalcAttack(_damage) + 0.5f);
+						int damage = (int)(_chargeDamageMultiplier * (null != ownerController ? ownerController.CalcAttack(_damage) : _damage) + 0.5f);
 						bool isHit = controller.ProcessHit_Local(_Owner, _skillIndex, _comboIndex, 0, damage,
 							                                        _applyAttr, true, _critical,SkillStartPos, SkillStartRotY );
 
