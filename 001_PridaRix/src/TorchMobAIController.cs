@@ -1827,7 +1827,7 @@ public class TorchMobAIController : TorchCharacterController {
 			
 			if (Network.Instance._offlineMode == false) {
 				float hitPowerRatio = 1f;
-				if (skillIndex != ulong.MaxValue && local._skillList[skillIndex]._chargeContext._isChargeSkill) {
+				if (skillIndex != uint.MaxValue && local._skillList[skillIndex]._chargeContext._isChargeSkill) {
 					hitPowerRatio = local._skillList[skillIndex]._chargeContext._finalChargeRatio;
 				}
 				
