@@ -90,6 +90,11 @@ public class StartTests
 			// each slot shows its character's name
 			Assert.Contains("[Slot1] button: Robin", slots);
 			Assert.Contains("[Slot2] button: Conan", slots);
+			// a delete on another slot, cancelled, leaves the selection as it was
+			player.Send("tap Slot1");
+			player.Send("tap Slot2/Btn_Delete");
+			player.Send("tap _btnCancel");
+			Assert.Contains("_textCharName: Conan", player.Send("tap Slot2"));
 
 			player.Send("tap OnBtnCharDelete");
 			string code = Regex.Match(player.Send("tap _btnOK"), @"Type (\d+) to delete").Groups[1].Value;
