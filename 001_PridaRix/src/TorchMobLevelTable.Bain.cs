@@ -1,7 +1,7 @@
 /*
  * Level rows of the Bain (eRaceID.e_Bain, key 40), levels 1 to 60. The Bain is a common mob of the
  * Zombie's region (an item quest counts 200 Bain kills), so its rows are the Zombie's
- * (TorchMobLevelTable.22.cs): they are built by that table's method and stored under the Bain's key.
+ * (TorchMobLevelTable.Zombie.cs): they are built by that table's method and stored under the Bain's key.
  */
 using UnityEngine;
 
