@@ -105,13 +105,13 @@ public class GameResultMenuController : MonoBehaviour
 			PerItemInfo item = new PerItemInfo();
 
 			if( JDConfig.Instance._stageNo < 15 )
-				item.itemType = 900020;
+				item.itemType = (uint)TorchItemDef.ItemType.NormalStone;
 			else if( JDConfig.Instance._stageNo < 30 )
-				item.itemType = 900021;
+				item.itemType = (uint)TorchItemDef.ItemType.MiddleStone;
 			else if( JDConfig.Instance._stageNo < 55 )
-				item.itemType = 900022;
+				item.itemType = (uint)TorchItemDef.ItemType.HighStone;
 			else
-				item.itemType = 900040;
+				item.itemType = (uint)TorchItemDef.ItemType.HighestStone;
 
 			item.stackCount = 1;
 			localPC._gameResult.itemList.Add(item);

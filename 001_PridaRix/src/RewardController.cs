@@ -35,25 +35,25 @@ public class RewardController : MonoBehaviour
             icon.transform.localRotation = Quaternion.identity;
             _imgUnit = icon.GetComponent<UIButton>();
 
-            if(null != _matGold && itemType == 900005u)
+            if(null != _matGold && itemType == (uint)TorchItemDef.ItemType.Gold)
             {
                 _imgUnit.SetMaterial(_matGold);
                 _imgUnit.SetSize(_imgSize.x, _imgSize.y);
             }
 
-            else if(null != _matGem && itemType == 900006u)
+            else if(null != _matGem && itemType == (uint)TorchItemDef.ItemType.Gem)
             {
                 _imgUnit.SetMaterial(_matGem);
                 _imgUnit.SetSize(_imgSize.x, _imgSize.y);
             }
 
-            else if(null != _matBP && itemType == 900007u)
+            else if(null != _matBP && itemType == (uint)TorchItemDef.ItemType.BP)
             {
                 _imgUnit.SetMaterial(_matBP);
                 _imgUnit.SetSize(_imgSize.x, _imgSize.y);
             }
 
-            else if(null != _matPiece && itemType == 900100u)
+            else if(null != _matPiece && itemType == (uint)TorchItemDef.ItemType.AncientPiece)
             {
                 _imgUnit.SetMaterial(_matPiece);
                 _imgUnit.SetSize(_imgSize.x, _imgSize.y);

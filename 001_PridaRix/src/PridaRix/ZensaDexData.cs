@@ -999,7 +999,7 @@ namespace PridaRix
         {
             // 조끼
             JDSaveData_v1.PerItemInfo itemInfo = new JDSaveData_v1.PerItemInfo();
-            itemInfo.itemType = 200000;
+            itemInfo.itemType = (uint)TorchItemDef.ItemType.LightBow01;
             itemInfo.stackCount = 1;
             itemInfo.enchantLevel = 0;
             itemInfo.equiped = true;
@@ -1010,7 +1010,7 @@ namespace PridaRix
 
             // 장갑
             itemInfo = new JDSaveData_v1.PerItemInfo();
-            itemInfo.itemType = 210000;
+            itemInfo.itemType = (uint)TorchItemDef.ItemType.AR_Hair01_a;
             itemInfo.stackCount = 1;
             itemInfo.enchantLevel = 0;
             itemInfo.equiped = true;
@@ -1021,7 +1021,7 @@ namespace PridaRix
             
             // 바지
             itemInfo = new JDSaveData_v1.PerItemInfo();
-            itemInfo.itemType = 220000;
+            itemInfo.itemType = (uint)TorchItemDef.ItemType.AR_Body01_a;
             itemInfo.stackCount = 1;
             itemInfo.enchantLevel = 0;
             itemInfo.equiped = true;
@@ -1032,7 +1032,7 @@ namespace PridaRix
             
             // 부츠
             itemInfo = new JDSaveData_v1.PerItemInfo();
-            itemInfo.itemType = 230000;
+            itemInfo.itemType = (uint)TorchItemDef.ItemType.AR_Gloves01_a;
             itemInfo.stackCount = 1;
             itemInfo.enchantLevel = 0;
             itemInfo.equiped = true;
@@ -1043,7 +1043,7 @@ namespace PridaRix
             
             // 머리
             itemInfo = new JDSaveData_v1.PerItemInfo();
-            itemInfo.itemType = 240000;
+            itemInfo.itemType = (uint)TorchItemDef.ItemType.AR_Boots01_a;
             itemInfo.stackCount = 1;
             itemInfo.enchantLevel = 0;
             itemInfo.equiped = true;
@@ -1056,7 +1056,7 @@ namespace PridaRix
         private static void addAssassinDefaultItem(JDSaveData_v1.PerCharData charData)
         {
             JDSaveData_v1.PerItemInfo itemInfo = new JDSaveData_v1.PerItemInfo();
-            itemInfo.itemType = 100000;
+            itemInfo.itemType = (uint)TorchItemDef.ItemType.DualSword01;
             itemInfo.stackCount = 1;
             itemInfo.enchantLevel = 0;
             itemInfo.equiped = true;
@@ -1066,7 +1066,7 @@ namespace PridaRix
             charData.items.Add(itemInfo);
 
             itemInfo = new JDSaveData_v1.PerItemInfo();
-            itemInfo.itemType = 110000;
+            itemInfo.itemType = (uint)TorchItemDef.ItemType.AS_Hair01_a;
             itemInfo.stackCount = 1;
             itemInfo.enchantLevel = 0;
             itemInfo.equiped = true;
@@ -1076,7 +1076,7 @@ namespace PridaRix
             charData.items.Add(itemInfo);
 
             itemInfo = new JDSaveData_v1.PerItemInfo();
-            itemInfo.itemType = 120000;
+            itemInfo.itemType = (uint)TorchItemDef.ItemType.AS_Body01_a;
             itemInfo.stackCount = 1;
             itemInfo.enchantLevel = 0;
             itemInfo.equiped = true;
@@ -1086,7 +1086,7 @@ namespace PridaRix
             charData.items.Add(itemInfo);
 
             itemInfo = new JDSaveData_v1.PerItemInfo();
-            itemInfo.itemType = 130000;
+            itemInfo.itemType = (uint)TorchItemDef.ItemType.AS_Gloves01_a;
             itemInfo.stackCount = 1;
             itemInfo.enchantLevel = 0;
             itemInfo.equiped = true;
@@ -1096,7 +1096,7 @@ namespace PridaRix
             charData.items.Add(itemInfo);
 
             itemInfo = new JDSaveData_v1.PerItemInfo();
-            itemInfo.itemType = 140000;
+            itemInfo.itemType = (uint)TorchItemDef.ItemType.AS_Boots01_a;
             itemInfo.stackCount = 1;
             itemInfo.enchantLevel = 0;
             itemInfo.equiped = true;
@@ -1127,7 +1127,7 @@ namespace PridaRix
         private static void addBerserkerDefaultItem(JDSaveData_v1.PerCharData charData)
         {
             JDSaveData_v1.PerItemInfo itemInfo = new JDSaveData_v1.PerItemInfo();
-            itemInfo.itemType = 300000;
+            itemInfo.itemType = (uint)TorchItemDef.ItemType.DualClaw01;
             itemInfo.stackCount = 1;
             itemInfo.enchantLevel = 0;
             itemInfo.equiped = true;
@@ -1137,7 +1137,7 @@ namespace PridaRix
             charData.items.Add(itemInfo);
 
             itemInfo = new JDSaveData_v1.PerItemInfo();
-            itemInfo.itemType = 310000;
+            itemInfo.itemType = (uint)TorchItemDef.ItemType.BS_Hair01_a;
             itemInfo.stackCount = 1;
             itemInfo.enchantLevel = 0;
             itemInfo.equiped = true;
@@ -1147,7 +1147,7 @@ namespace PridaRix
             charData.items.Add(itemInfo);
 
             itemInfo = new JDSaveData_v1.PerItemInfo();
-            itemInfo.itemType = 320000;
+            itemInfo.itemType = (uint)TorchItemDef.ItemType.BS_Body01_a;
             itemInfo.stackCount = 1;
             itemInfo.enchantLevel = 0;
             itemInfo.equiped = true;
@@ -1157,7 +1157,7 @@ namespace PridaRix
             charData.items.Add(itemInfo);
 
             itemInfo = new JDSaveData_v1.PerItemInfo();
-            itemInfo.itemType = 330000;
+            itemInfo.itemType = (uint)TorchItemDef.ItemType.BS_Gloves01_a;
             itemInfo.stackCount = 1;
             itemInfo.enchantLevel = 0;
             itemInfo.equiped = true;
@@ -1167,7 +1167,7 @@ namespace PridaRix
             charData.items.Add(itemInfo);
 
             itemInfo = new JDSaveData_v1.PerItemInfo();
-            itemInfo.itemType = 340000;
+            itemInfo.itemType = (uint)TorchItemDef.ItemType.BS_Boots01_a;
             itemInfo.stackCount = 1;
             itemInfo.enchantLevel = 0;
             itemInfo.equiped = true;
