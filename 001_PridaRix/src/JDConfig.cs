@@ -161,8 +161,8 @@ public class JDConfig : MonoBehaviour
 			this._levelIndex = TorchStaticConfig._startLevelIndex;
 		}
 		TorchStaticConfig._startFromGameSceneOK = true;
-		PridaRix.CSVTableReader cSVTableReader = new PridaRix.CSVTableReader(this._assetConfig.text);
-		List<List<object>> table = cSVTableReader.GetTable("ConfigTable");
+		PridaRix.CSVTableReader reader = new PridaRix.CSVTableReader(this._assetConfig.text);
+		List<List<object>> table = reader.GetTable("ConfigTable");
 		foreach (List<object> current in table)
 		{
 			this.versions_.clientVer_ = uint.Parse(string.Format("{0}", current[0]));

@@ -46,37 +46,37 @@ public class TorchItemQuestHelper
 	public static void UpdateItemQuest(TorchItemQuestHelper.Executer executer)
 	{
 		TorchItemQuestHelper.init();
-		foreach (PerItemInfo current in TorchItemQuestHelper._selCharData.items)
+		foreach (PerItemInfo itemInfo in TorchItemQuestHelper._selCharData.items)
 		{
-			TorchItemDef.ItemData itemData = PridaRix.JDItemTable.GetItemData((TorchItemDef.ItemType)current.itemType);
+			TorchItemDef.ItemData itemData = PridaRix.JDItemTable.GetItemData((TorchItemDef.ItemType)itemInfo.itemType);
 			if (itemData != null)
 			{
-				if (itemData.IsEquipable() && current.equiped && current.options.Count > 0)
+				if (itemData.IsEquipable() && itemInfo.equiped && itemInfo.options.Count > 0)
 				{
-					foreach (obritia.Game.ItemOption current2 in current.options)
+					foreach (obritia.Game.ItemOption option in itemInfo.options)
 					{
-						if (current2.locked)
+						if (option.locked)
 						{
-							TorchItemDef.ItemQuestData questData = TorchItemQuestTable.GetQuestData((int)current2.questId);
+							TorchItemDef.ItemQuestData questData = TorchItemQuestTable.GetQuestData((int)option.questId);
 							if (questData != null)
 							{
 								if (executer.CheckType((TorchItemQuestTable.ItemQuestType)questData._type))
 								{
 									executer._questData = questData;
-									executer._itemInfo = current;
+									executer._itemInfo = itemInfo;
 									if (executer.AddCount())
 									{
-										current2.questCount += 1u;
+										option.questCount += 1u;
 										PridaRix.ZensaDexData.SetDirty();
 									}
-									if (executer.CheckComplete(current2))
+									if (executer.CheckComplete(option))
 									{
-										current2.questCount = (uint)questData._count;
-										current2.locked = false;
+										option.questCount = (uint)questData._count;
+										option.locked = false;
 										TorchItemDef.UnlockedItemOption item = new TorchItemDef.UnlockedItemOption();
 										item.itemData = itemData;
 										item.questData = questData;
-										item.option = current2;
+										item.option = option;
 										TorchItemQuestHelper._unlockList.Add(item);
 										PridaRix.ZensaDexData.SetDirty();
 									}
@@ -89,11 +89,11 @@ public class TorchItemQuestHelper
 		}
 		if (TorchItemQuestHelper._unlockList.Count > 0)
 		{
-			foreach (TorchItemDef.UnlockedItemOption current3 in TorchItemQuestHelper._unlockList)
+			foreach (TorchItemDef.UnlockedItemOption unlocked in TorchItemQuestHelper._unlockList)
 			{
 				if (!JDConfig.Instance._menuPhase && null != TorchItemQuestHelper._uiController)
 				{
-					TorchItemQuestHelper._uiController.ShowNotice(string.Format(TorchStringTable.Instance.GetString("unlock_option_notice_a_b_c", true), TorchColorTag.ColoredItemName(current3.itemData.grade, current3.itemData.displayName, 1u, false), current3.questData._desc, TorchItemDef.ItemData.OptionString((TorchItemDef.ItemData.OptionName)current3.option.index, current3.option.val, current3.itemData.IsWeapon())), 3f, false);
+					TorchItemQuestHelper._uiController.ShowNotice(string.Format(TorchStringTable.Instance.GetString("unlock_option_notice_a_b_c", true), TorchColorTag.ColoredItemName(unlocked.itemData.grade, unlocked.itemData.displayName, 1u, false), unlocked.questData._desc, TorchItemDef.ItemData.OptionString((TorchItemDef.ItemData.OptionName)unlocked.option.index, unlocked.option.val, unlocked.itemData.IsWeapon())), 3f, false);
 				}
 			}
 		}
@@ -108,20 +108,20 @@ public class TorchItemQuestHelper
 		}
 		if (itemData.IsEquipable() && itemInfo.options.Count > 0)
 		{
-			foreach (obritia.Game.ItemOption current in itemInfo.options)
+			foreach (obritia.Game.ItemOption option in itemInfo.options)
 			{
-				if (current.locked)
+				if (option.locked)
 				{
-					TorchItemDef.ItemQuestData questData = TorchItemQuestTable.GetQuestData((int)current.questId);
+					TorchItemDef.ItemQuestData questData = TorchItemQuestTable.GetQuestData((int)option.questId);
 					if (questData != null)
 					{
 						if (questData._type == 6u)
 						{
-							current.questCount = itemInfo.enchantLevel;
-							if (questData._count <= (long)((ulong)current.questCount))
+							option.questCount = itemInfo.enchantLevel;
+							if (questData._count <= (long)((ulong)option.questCount))
 							{
-								current.questCount = (uint)questData._count;
-								current.locked = false;
+								option.questCount = (uint)questData._count;
+								option.locked = false;
 							}
 							PridaRix.ZensaDexData.SetDirty();
 						}
@@ -149,9 +149,9 @@ public class TorchItemQuestHelper
 			daily = false;
 		}
 		PridaRix.ZensaDexData.SaveLastRunDate();
-		for (uint num = 1u; num <= 4u; num += 1u)
+		for (uint slotNo = 1u; slotNo <= 4u; slotNo += 1u)
 		{
-			PerCharData charData = PridaRix.ZensaDexData.GetCharData(num);
+			PerCharData charData = PridaRix.ZensaDexData.GetCharData(slotNo);
 			if (null != charData)
 			{
 				charData.towerRestTryCount = 10u;
@@ -170,38 +170,38 @@ public class TorchItemQuestHelper
 			return;
 		}
 		TorchItemQuestHelper._unlockList.Clear();
-		foreach (PerItemInfo current in charData.items)
+		foreach (PerItemInfo itemInfo in charData.items)
 		{
-			TorchItemDef.ItemData itemData = PridaRix.JDItemTable.GetItemData((TorchItemDef.ItemType)current.itemType);
+			TorchItemDef.ItemData itemData = PridaRix.JDItemTable.GetItemData((TorchItemDef.ItemType)itemInfo.itemType);
 			if (itemData != null)
 			{
-				if (itemData.IsEquipable() && current.options.Count > 0)
+				if (itemData.IsEquipable() && itemInfo.options.Count > 0)
 				{
-					foreach (obritia.Game.ItemOption current2 in current.options)
+					foreach (obritia.Game.ItemOption option in itemInfo.options)
 					{
-						if (current2.locked)
+						if (option.locked)
 						{
-							TorchItemDef.ItemQuestData questData = TorchItemQuestTable.GetQuestData((int)current2.questId);
+							TorchItemDef.ItemQuestData questData = TorchItemQuestTable.GetQuestData((int)option.questId);
 							if (questData != null)
 							{
 								if (questData._type == 10u)
 								{
 									if (daily)
 									{
-										current2.questCount += 1u;
+										option.questCount += 1u;
 									}
 									else
 									{
-										current2.questCount = 0u;
+										option.questCount = 0u;
 									}
-									if (current2.questCount >= (uint)questData._count)
+									if (option.questCount >= (uint)questData._count)
 									{
-										current2.questCount = (uint)questData._count;
-										current2.locked = false;
+										option.questCount = (uint)questData._count;
+										option.locked = false;
 										TorchItemDef.UnlockedItemOption item = new TorchItemDef.UnlockedItemOption();
 										item.itemData = itemData;
 										item.questData = questData;
-										item.option = current2;
+										item.option = option;
 										TorchItemQuestHelper._unlockList.Add(item);
 										PridaRix.ZensaDexData.SetDirty();
 									}
@@ -214,11 +214,11 @@ public class TorchItemQuestHelper
 		}
 		if (TorchItemQuestHelper._unlockList.Count > 0)
 		{
-			foreach (TorchItemDef.UnlockedItemOption current3 in TorchItemQuestHelper._unlockList)
+			foreach (TorchItemDef.UnlockedItemOption unlocked in TorchItemQuestHelper._unlockList)
 			{
 				if (!JDConfig.Instance._menuPhase && null != TorchItemQuestHelper._uiController)
 				{
-					TorchItemQuestHelper._uiController.ShowNotice(string.Format(TorchStringTable.Instance.GetString("unlock_option_notice_a_b_c", true), TorchColorTag.ColoredItemName(current3.itemData.grade, current3.itemData.displayName, 1u, false), current3.questData._desc, TorchItemDef.ItemData.OptionString((TorchItemDef.ItemData.OptionName)current3.option.index, current3.option.val, current3.itemData.IsWeapon())), 3f, false);
+					TorchItemQuestHelper._uiController.ShowNotice(string.Format(TorchStringTable.Instance.GetString("unlock_option_notice_a_b_c", true), TorchColorTag.ColoredItemName(unlocked.itemData.grade, unlocked.itemData.displayName, 1u, false), unlocked.questData._desc, TorchItemDef.ItemData.OptionString((TorchItemDef.ItemData.OptionName)unlocked.option.index, unlocked.option.val, unlocked.itemData.IsWeapon())), 3f, false);
 				}
 			}
 		}
