@@ -262,7 +262,7 @@ namespace PridaRixPlayer
 			behaviour._itemData = TorchItemManager.Instance.GetItemData(potion);
 		}
 
-		// A sprite animation of one tile (a sheet of none would loop without waiting) on its renderer.
+		// A sprite animation of one tile (a sheet of none would end at once) on its renderer.
 		static GameObject SpriteAnim(GameObject go)
 		{
 			go.AddComponent<MeshRenderer>();
