@@ -118,7 +118,7 @@ public class TorchItemQuestHelper
 						if (questData._type == 6u)
 						{
 							option.questCount = itemInfo.enchantLevel;
-							if (questData._count <= (long)((ulong)option.questCount))
+							if (questData._count <= option.questCount)
 							{
 								option.questCount = (uint)questData._count;
 								option.locked = false;
@@ -242,7 +242,7 @@ public class TorchItemQuestHelper
 
 		public virtual bool CheckComplete(obritia.Game.ItemOption option)
 		{
-			return this._questData._count <= (long)((ulong)option.questCount);
+			return this._questData._count <= option.questCount;
 		}
 	}
 
