@@ -539,7 +539,7 @@ public class DeathMatchContext : MonoBehaviour
 		
 		DateTime startTime = DateTime.Now;
 		
-		while (restTime > (float)(DateTime.Now - startTime).TotalSeconds)
+		while (restTime > (DateTime.Now - startTime).TotalSeconds)
 		{
 			yield return new WaitForSeconds(1.0f);
 			
