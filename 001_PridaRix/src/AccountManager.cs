@@ -121,9 +121,10 @@ public class AccountManager : MonoBehaviour
 				}
 				else
 				{
-					if (PridaRix.ZensaDexData.LoadGameData(ref remoteGameData) != PridaRix.ZensaDexData.GameDataError.e_OK)
+					PridaRix.ZensaDexData.GameDataError remoteErr = PridaRix.ZensaDexData.LoadGameData(ref remoteGameData);
+					if (remoteErr != PridaRix.ZensaDexData.GameDataError.e_OK)
 					{
-						if (err == PridaRix.ZensaDexData.GameDataError.e_OutOfMemory)
+						if (remoteErr == PridaRix.ZensaDexData.GameDataError.e_OutOfMemory)
 						{
 							return;
 						}
