@@ -1,6 +1,7 @@
 /*
  * Hides a monster's idle flame effect while it attacks, is being hit or warps, and shows the
- * effect again when each of those ends. The effect reference may be left unset.
+ * effect again when each of those ends or an attack is cancelled. The effect reference may be left
+ * unset.
  */
 using UnityEngine;
 
@@ -19,6 +20,11 @@ public class TorchAIStrategy_DarkPagan : TorchAIStrategy
 	}    
     
 	public override void EndAttack(Transform currTarget, TorchMobAIController.AttackContext ctx)
+	{
+        SetActiveFlame(true);
+	}
+
+	public override void CancelAttack(Transform currTarget)
 	{
         SetActiveFlame(true);
 	}
